@@ -1,0 +1,52 @@
+namespace BotGateway.Services.Logger
+{
+    public interface ILogger
+    {
+        void TraceVerbose(string message);
+        void TraceInfo(string message);
+        void TraceError(string message); 
+        void TraceDebug(string message);
+        bool Init();
+        void Close();
+    }
+
+    public interface ISubcribeLogger
+    {
+        void Subcribe(MessageType types);
+        void UnSubcribe(MessageType types);
+        bool Init();
+        void Close(); 
+    }
+
+    public delegate void LogEventHandler(object sender, LogEventArgs arg);
+
+    /// <summary>
+    /// Single-bit values, so levels combine: Debug | Info is 0x05.
+    /// </summary>
+    [System.Flags]
+    public enum MessageType
+    {
+        None = 0x00,
+        Debug = 0x01,
+        Verbose = 0x02,
+        Info = 0x04,
+        Error = 0x08
+    }
+
+    /// <summary>
+    /// Combinable the same way; Insights is 0x10.
+    /// </summary>
+    [System.Flags]
+    public enum LogType
+    {
+        None = 0x00,
+        BaseLog = 0x01,
+        FileLog = 0x02,
+        UILog = 0x04,
+        EventLog = 0x08,
+        Insights = 0x10,
+    }
+    
+
+    public delegate void UILogEventHandler(object sender, LogEventArgs e);
+}

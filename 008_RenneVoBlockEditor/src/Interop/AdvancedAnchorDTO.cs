@@ -1,0 +1,13 @@
+using RenneVo.Core;
+using RenneVo.Core.Elements;
+
+namespace RenneVo.BlockEditor.Interop
+{
+	/// <summary>
+	/// Has no members, so Newtonsoft serializes it as an empty object.
+	/// </summary>
+	public class AdvancedAnchorDTO
+	{
+		public AdvancedAnchorDTO() { }
+	}
+}

@@ -1,0 +1,14 @@
+using RenneVo.Core;
+using RenneVo.Core.Conditions;
+
+namespace RenneVo.BlockEditor.Interop
+{
+	/// <summary>
+	/// Connector reference holding only the ID taken from Connector.ID.
+	/// </summary>
+	public class ConnectorDTO
+	{
+		public string ID { get; set; }
+		public ConnectorDTO() { }
+	}
+}

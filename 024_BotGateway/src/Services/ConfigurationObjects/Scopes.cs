@@ -1,0 +1,7 @@
+namespace BotGateway.Services.ConfigurationObjects
+{
+    public class Scopes
+    {
+        public static string Gateway = "botgateway";
+    }
+}

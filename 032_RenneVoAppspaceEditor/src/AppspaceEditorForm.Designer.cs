@@ -1,0 +1,8 @@
+namespace RenneVo.AppspaceEditor
+{
+	partial class AppspaceEditorForm
+	{
+		#region Windows Form Designer generated code
+		#endregion
+	}
+}

@@ -1,0 +1,13 @@
+namespace RenneVo.AppspaceEditor.ConnectorWizard
+{
+	/// <summary>
+	/// Typed enumerator; Current is meaningful only after MoveNext returns true.
+	/// </summary>
+	public interface IDictionaryItemEnumerator
+	{
+		DictionaryItem Current { get; }
+
+		bool MoveNext();
+		void Reset();
+	}
+}

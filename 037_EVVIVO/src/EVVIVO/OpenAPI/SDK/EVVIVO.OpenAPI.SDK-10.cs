@@ -1,0 +1,3 @@
+namespace EVVIVO.OpenAPI.SDK
+{
+}

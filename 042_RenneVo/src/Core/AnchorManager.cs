@@ -1,0 +1,9 @@
+using RenneVo.Core.Bricks;
+
+namespace RenneVo.Core
+{
+	internal class AnchorManager
+	{
+
+	}
+}
