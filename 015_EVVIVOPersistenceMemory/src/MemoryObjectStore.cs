@@ -106,9 +106,8 @@ namespace EVVIVO.Persistence.Memory
         {
             var key = scopeKey + "." + entryKey;
             var r = _cache.TryGetValue(key, out var temp);
-            // A missing key leaves temp null, which becomes default(T) for reference types but
-            // throws for value types. A stored value of another type also throws.
-            entry = (T)temp;
+            // A missing key gives default(T). A stored value of another type throws.
+            entry = r ? (T)temp : default;
             return r;
         }
         public bool TryGetConfigurationEntry(string scopeKey, string entryKey, out string entry)
@@ -163,7 +162,7 @@ namespace EVVIVO.Persistence.Memory
             return true;
         }
 
-        public bool TrySaveConfigurationEntries(string scopeKey, Dictionary<string, string> entries, StorageMethod storageMethod = StorageMethod.Persistent, int? ttlSeconds = null)
+        public bool TrySaveConfigurationEntries(string scopeKey, Dictionary<string, string> entries, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
         {
             foreach (var kvp in entries)
             {
@@ -177,7 +176,7 @@ namespace EVVIVO.Persistence.Memory
             }
             return true;
         }
-        public bool TrySaveConfigurationEntry<T>(string scopeKey, string entryKey, T entry, StorageMethod storageMethod = StorageMethod.Persistent, int? ttlSeconds = null)
+        public bool TrySaveConfigurationEntry<T>(string scopeKey, string entryKey, T entry, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
         {
             try
             {
@@ -195,7 +194,7 @@ namespace EVVIVO.Persistence.Memory
                 return false;
             }
         }
-        public bool TrySaveConfigurationEntry(string scopeKey, string entryKey, string entry, StorageMethod storageMethod = StorageMethod.Persistent, int? ttlSeconds = null)
+        public bool TrySaveConfigurationEntry(string scopeKey, string entryKey, string entry, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
         {
             try
             {

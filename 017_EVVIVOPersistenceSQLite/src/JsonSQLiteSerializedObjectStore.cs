@@ -212,13 +212,13 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 		return true;
 	}
 
-	public bool TrySaveConfigurationEntry<T>(string scopeKey, string entryKey, T entry, StorageMethod storageMethod = StorageMethod.Permanent, int? ttlSeconds = null)
+	public bool TrySaveConfigurationEntry<T>(string scopeKey, string entryKey, T entry, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
 	{
 		string persistEntry = JsonConvert.SerializeObject(entry, _serializerSettings);
 		return TrySaveConfigurationEntry(scopeKey, entryKey, persistEntry);
 	}
 
-	public bool TrySaveConfigurationEntry(string scopeKey, string entryKey, string entry, StorageMethod storageMethod = StorageMethod.Permanent, int? ttlSeconds = null)
+	public bool TrySaveConfigurationEntry(string scopeKey, string entryKey, string entry, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
 	{
 		DatabaseLock.EnterWriteLock();
 		try
@@ -241,7 +241,7 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 		return false;
 	}
 
-	public bool TrySaveConfigurationEntries(string scopeKey, Dictionary<string, string> entries, StorageMethod storageMethod = StorageMethod.Permanent, int? ttlSeconds = null)
+	public bool TrySaveConfigurationEntries(string scopeKey, Dictionary<string, string> entries, StorageMethod storageMethod = StorageMethod.json, int? ttlSeconds = null)
 	{
 		foreach (KeyValuePair<string, string> item in entries)
 		{

@@ -71,20 +71,20 @@ namespace EVVIVO.Logging.Providers.Sqlite
 
         public void Debug(string message, params object[] args)
         {
-            Log(message, args, LoggingLevel.Debug);
+            Log(message, args, LoggingLevel.Verbose);
         }
 
         public void Info(string message, params object[] args)
         {
-            Log(message, args, LoggingLevel.Info);
+            Log(message, args, LoggingLevel.Informational);
         }
 
         /// <summary>
-        /// Verbose is stored at Debug level, so the two cannot be told apart in the database.
+        /// Verbose and Debug are both stored at Verbose level, so the two cannot be told apart in the database.
         /// </summary>
         public void Verbose(string message, params object[] args)
         {
-            Log(message, args, LoggingLevel.Debug);
+            Log(message, args, LoggingLevel.Verbose);
         }
 
         public void Warning(string message, params object[] args)
@@ -108,25 +108,25 @@ namespace EVVIVO.Logging.Providers.Sqlite
 
         public void Fatal(string message, params object[] args)
         {
-            Log(message, args, LoggingLevel.Fatal);
+            Log(message, args, LoggingLevel.Critical);
         }
 
         public void Fatal(string message, Exception exception, params object[] args)
         {
-            Log(message, args, LoggingLevel.Fatal, exception.ToString());
+            Log(message, args, LoggingLevel.Critical, exception.ToString());
         }
 
         /// <summary>
-        /// Critical is stored at Fatal level.
+        /// Critical and Fatal are both stored at Critical level.
         /// </summary>
         public void Critical(string message, params object[] args)
         {
-            Log(message, args, LoggingLevel.Fatal);
+            Log(message, args, LoggingLevel.Critical);
         }
 
         public void Critical(string message, Exception exception, params object[] args)
         {
-            Log(message, args, LoggingLevel.Fatal, exception.ToString());
+            Log(message, args, LoggingLevel.Critical, exception.ToString());
         }
     }
 }

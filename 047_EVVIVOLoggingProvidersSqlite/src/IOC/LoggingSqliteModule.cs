@@ -1,3 +1,4 @@
+using System.Linq;
 using EVVIVO.Logging.Contracts;
 using Autofac;
 using Autofac.Core;
@@ -40,6 +41,20 @@ namespace EVVIVO.Logging.Providers.Sqlite.IOC
             // The Preparing handler is attached to every registration in the container, not only
             // to this module's components.
             registration.Preparing += registration_Preparing;
+        }
+
+        /// <summary>
+        /// Gives a constructor asking for ILogger a logger named after the component's type.
+        /// </summary>
+        private void registration_Preparing(object sender, PreparingEventArgs e)
+        {
+            var limitType = e.Component.Activator.LimitType;
+            e.Parameters = e.Parameters.Union(new[]
+            {
+                new ResolvedParameter(
+                    (p, i) => p.ParameterType == typeof(ILogger),
+                    (p, i) => i.Resolve<ILoggerFactory>().Create(limitType))
+            });
         }
     }
 }

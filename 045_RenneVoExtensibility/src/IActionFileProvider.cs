@@ -1,0 +1,6 @@
+namespace RenneVo.Extensibility
+{
+    public interface IActionFileProvider : IFileProvider, IRegisterProvider
+    {
+    }
+}

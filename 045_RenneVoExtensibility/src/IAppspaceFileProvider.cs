@@ -1,0 +1,6 @@
+namespace RenneVo.Extensibility
+{
+    public interface IAppspaceFileProvider : IFileProvider, IRegisterProvider
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace RenneVo.Extensibility
+{
+    public interface IBlockFileProvider : IFileProvider, IRegisterProvider
+    {
+    }
+}
