@@ -162,9 +162,9 @@ namespace EVVIVO.Apps.NativeClient.Host
             }
 
             _httpsv = new HttpServer(IPAddress.Loopback, useSSLCertValid ? 9003 : 9002, useSSLCertValid);
-            _httpsv.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
             if (useSSLCertValid)
             {
+                _httpsv.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
                 _httpsv.SslConfiguration.ServerCertificate = _cert;
             }
             _httpsv.OnPost += (sender, e) =>

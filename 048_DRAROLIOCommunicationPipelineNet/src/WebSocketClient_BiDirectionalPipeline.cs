@@ -263,8 +263,15 @@ namespace DRAROLIO.Communication.Pipeline.NetCoreWebSocket
             return false;
         }
 
+        private bool _disposed;
+
         public void Dispose()
         {
+            // Both the services wrapper and the container that built this dispose it; the second
+            // call would find the lock already disposed.
+            if (_disposed) return;
+            _disposed = true;
+
             // Waits for any connect in progress so a socket it opens is still disposed here.
             _clientLock.Wait();
 

@@ -5,6 +5,7 @@ namespace BotService.Client.Contracts.AttendedAutomation {
         /// Attended is 0, so a value that is never set reads as Attended.
         /// </summary>
         Attended,
-		Unattended
+		Unattended,
+		EXE
     }
 }

@@ -10,6 +10,7 @@ namespace BotService.Client.Contracts.Bot
         Offline = 0,
         Waiting = 1,
         Processing = 2,
-        Error = 3
+        Error = 3,
+        Ready = Waiting
     }
 }

@@ -48,6 +48,21 @@ namespace BotService.Client.Contracts.IOC
             registration.Preparing += this.OnComponentPreparing;
         }
 
+        /// <summary>
+        /// Adds a parameter that gives a constructor asking for ILogger a logger named after the
+        /// component's type, and one asking for ILogger&lt;T&gt; the typed logger.
+        /// </summary>
+        private void OnComponentPreparing(object sender, PreparingEventArgs e)
+        {
+            var limitType = e.Component.Activator.LimitType;
+            e.Parameters = e.Parameters.Union(new[]
+            {
+                new ResolvedParameter(
+                    (p, i) => p.ParameterType == _t || (p.ParameterType.IsGenericType && p.ParameterType.GetGenericTypeDefinition() == typeof(ILogger<>)),
+                    (p, i) => p.ParameterType == _t ? _lf.CreateLogger(limitType) : CreateLogger(_mi, p.ParameterType, _lf))
+            });
+        }
+
         protected override void Load(ContainerBuilder builder)
         {
             // Makes the factory itself resolvable as one shared instance.

@@ -49,6 +49,10 @@ namespace BotService.Client.Contracts.RpaJob
 		/// <para /> Value: 100
 		/// </summary>
 		[EnumMember]
-		Error = 100
+		Error = 100,
+
+		// Names the finishing callers use for the two end states above.
+		Success = Complete,
+		Failure = Error
 	}
 }
