@@ -8,10 +8,12 @@ namespace RenneVo.AccessibleObject {
         private Parser.SelectDelegate expression;
 
         /// <summary>
-        /// anchor is filled by the parser from the path.
+        /// anchor is filled by the parser from the path. scrapeText reads an element's screen text
+        /// for the ScrapeText attribute, which matches nothing without it.
         /// </summary>
-        public CompiledExpression(string path, out string anchor, IFindItHost findItHost) {
+        public CompiledExpression(string path, out string anchor, IFindItHost findItHost, Parser.StringAttributeDelegate scrapeText = null) {
             Parser P = new Parser(findItHost);
+            P.ScrapeText = scrapeText;
             this.expression = P.Parse(path, out anchor);
         }
 

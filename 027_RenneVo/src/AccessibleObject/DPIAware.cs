@@ -1,5 +1,6 @@
 using Accessibility;
 using RenneVo.Logging;
+using RenneVo.DMS.Utilities;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

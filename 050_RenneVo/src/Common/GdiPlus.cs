@@ -7,6 +7,7 @@ namespace RenneVo.Common
     using System.Runtime.InteropServices;
     using System.Text;
     using System.Windows.Forms;
+    using RECTF = GPRECTF;
 
     /// <summary>
     /// This library provides access to the GDI+ Flat API of the gdiplus.dll library, but using C# and .NET managed classes.
@@ -15,6 +16,16 @@ namespace RenneVo.Common
     /// </summary>
     public class GdiPlus
     {
+        /// <summary>
+        /// GDI+ integer rectangle (GpRect).
+        /// </summary>
+        public struct RECT
+        {
+            public int X;
+            public int Y;
+            public int Width;
+            public int Height;
+        }
 
         /// <summary>
         /// Gets the GDI HDC from a graphics

@@ -4,6 +4,8 @@ using System.Text;
 
 namespace RenneVo.Common
 {
+    public delegate void DelegateMessage(string message);
+
     public class PipeServer
     {
         private string _pipeName; 

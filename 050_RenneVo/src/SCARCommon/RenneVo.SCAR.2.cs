@@ -54,13 +54,29 @@ namespace RenneVo.SCARCommon
         /// <summary>
         /// Value 3 is skipped; V4 is 4, so keep the explicit numbers.
         /// </summary>
-        V4 = 4
+        V4 = 4,
+        Version1 = V1,
+        Version2 = V2,
+        Version3 = V3,
+        LocalThreadth = V4,
+        NoPreprocess = 5
     }
 
     public enum RecheckType : uint
     {
         RecheckValue = 0,
-        RecheckConfidence = 1
+        RecheckConfidence = 1,
+        /// <summary>
+        /// Value holds characters to recheck one by one.
+        /// </summary>
+        Character = RecheckValue,
+        Verify = RecheckValue,
+        StringValue = RecheckValue,
+        /// <summary>
+        /// Value holds a confidence threshold, ExtraValue the replacement for characters under it.
+        /// </summary>
+        LowConfidence = RecheckConfidence,
+        ConfidenceLevelUnder = RecheckConfidence
     }
 
     public enum SmoothProcessType : uint
@@ -73,7 +89,12 @@ namespace RenneVo.SCARCommon
         /// Unnumbered members count on from 0, so V3 is 4; adding members in the middle shifts
         /// them.
         /// </summary>
-        V3
+        V3,
+        HardwareSmooth = SmoothOffBeforeCapture,
+        DirectTextSmooth = UnsmoothWhenEnable,
+        DirectTextSmoothSpecial = UnsmoothAlways,
+        None = IgnoreSmooth,
+        DirectTextSmoothOrdinary = V3
     }
 
     #endregion

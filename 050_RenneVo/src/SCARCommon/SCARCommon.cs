@@ -23,6 +23,35 @@ namespace RenneVo.SCARCommon
 
     #endregion
 
+    #region RECT
+
+    /// <summary>
+    /// 矩形 (native layout Left, Top, Right, Bottom); XML carries Left, Top, Width, Height.
+    /// </summary>
+    public struct RECT
+    {
+        public Int32 Left;
+        public Int32 Top;
+        [XmlIgnore]
+        public Int32 Right;
+        [XmlIgnore]
+        public Int32 Bottom;
+
+        public Int32 Width
+        {
+            get { return Right - Left; }
+            set { Right = Left + value; }
+        }
+
+        public Int32 Height
+        {
+            get { return Bottom - Top; }
+            set { Bottom = Top + value; }
+        }
+    }
+
+    #endregion
+
     #region SPIF
 
     /// <summary>

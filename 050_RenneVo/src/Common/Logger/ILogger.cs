@@ -1,5 +1,3 @@
-using RenneVo.Common.IPC;
-
 namespace RenneVo.Common.Logger
 {
     #region ILogger
@@ -92,10 +90,4 @@ namespace RenneVo.Common.Logger
     /// <param name="sender">sender</param>
     /// <param name="arg">args of event</param>
     public delegate void LogEventHandler(object sender, LogEventArgs arg);
-
-    /// <summary>
-    /// remote log channel init delegate
-    /// </summary>
-    /// <returns></returns>
-    public delegate LogChannel RemoteLoggerInit();
 }

@@ -31,9 +31,10 @@ namespace RenneVo.Common.Logger
         }
     }
 
+    public delegate void CallBackLogEventHandler(object sender, LogEventArgs arg);
+
     public class CallBackLogger : ISubcribeLogger
     {
-        public delegate void CallBackLogEventHandler(object sender, LogEventArgs arg);
         public event CallBackLogEventHandler OnReceiveLog;
 
         /// <summary>
@@ -382,11 +383,12 @@ namespace RenneVo.Common.Logger
                 _logInstances.Add(logId, instance);
 
                 // RemoteLog excludes the other types. With it set, no Logger is made, so Get
-                // returns null and the FileLog and CallBackLog flags are ignored.
+                // returns null and the File and Callback flags are ignored.
                 if ((types & LogType.RemoteLog ) == LogType.RemoteLog)
                 {
                     instance.RemoteLogger = new RemoteLogger();
                     instance.RemoteLogger.OnRemoteLoggerInit = onRemoteLoggerInit;
+                    instance.RemoteLogger.LogId = logId;
                     instance.RemoteLogger.Init();
                 }
                 else
@@ -406,13 +408,13 @@ namespace RenneVo.Common.Logger
                             ISubcribeLogger logger = null;
                             switch (type)
                             {
-                                case LogType.FileLog:
+                                case LogType.File:
                                     logger = new FileLogger();
                                     (logger as FileLogger).LogFolder = logFolder;
                                     (logger as FileLogger).LogFileNamePrefix = logFileNamePrefix;
                                     break;
 
-                                case LogType.CallBackLog:
+                                case LogType.Callback:
                                     logger = new CallBackLogger();
                                     break;
 
@@ -470,9 +472,10 @@ namespace RenneVo.Common.Logger
             LogInstance logInstance = null;
             if (_logInstances.TryGetValue(logId, out logInstance) && logInstance != null)
             {
-                // An unknown logId gives null, but a logType not registered for an existing id
-                // throws KeyNotFoundException.
-                return logInstance.SubcribeLogInstances[logType];
+                // An unknown logId or a logType not registered for the id gives null.
+                ISubcribeLogger subcribeLogger = null;
+                logInstance.SubcribeLogInstances.TryGetValue(logType, out subcribeLogger);
+                return subcribeLogger;
             }
 
             return null;

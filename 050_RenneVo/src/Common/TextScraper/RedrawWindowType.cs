@@ -28,6 +28,10 @@ namespace RenneVo.Common.TextScraper
         /// try all possible redraw window types, cancel when capture success
         /// </summary>
         TryAll,
+        /// <summary>
+        /// capture the scrape zone right away (the default of a text scrape info)
+        /// </summary>
+        IMMEDIATE = ScrapeZone,
     }
 
     #endregion
