@@ -691,6 +691,12 @@ namespace EVVIVO.OpenAPI.SDK
         public List<V1_LearnAPI_CreateNewFingerprint_Error_Messages> Messages { get; set; }
         public bool Success { get; set; }
     }
+    public class V1_BatchAPI_RemoveBatch_Result {
+        public bool Success { get; set; }
+    }
+    public class V1_ProcessingAPI_RemoveWorkItem_Result {
+        public bool Success { get; set; }
+    }
     /// <summary>
     /// KLOpenAPI V1 API Learn Delete Fingerprint Result
     /// </summary>

@@ -1,4 +1,5 @@
 using System.IO;
+using MimeTypes;
 
 namespace EVVIVO.OpenAPI.SDK
 {

@@ -31,10 +31,10 @@ namespace EVVIVO.OpenAPI.SDK
         /// Neither argument is checked; a null or malformed base URL only fails once a call is
         /// made.
         /// </summary>
-        public KLOpenAPI_V1_BatchAPI(string baseUrl, string apiToken)
+        public KLOpenAPI_V1_BatchAPI(string url, string apikey)
         {
-            _baseUrl = baseUrl;
-            _apiToken = apiToken;
+            _baseUrl = url;
+            _apiToken = apikey;
         }
 
     /// <summary>

@@ -22,10 +22,10 @@ public class KLOpenAPI_V1_ProcessingAPI
     /// Neither argument is checked here. A bad base URL or token only shows up when the first call
     /// is made.
     /// </summary>
-    public KLOpenAPI_V1_ProcessingAPI(string baseUrl, string apiToken)
+    public KLOpenAPI_V1_ProcessingAPI(string url, string apikey)
     {
-        _baseUrl = baseUrl;
-        _apiToken = apiToken; 
+        _baseUrl = url;
+        _apiToken = apikey; 
     }
     public async Task<KLOpenAPI_DataResponseWorkItemDTO> NewWorkItem(KLOpenAPI_WorkItemNamedParameter body)
     {

@@ -12,6 +12,12 @@ namespace EVVIVO.OpenAPI.SDK {
         public bool Success { get; set; }
     }
     
+    public class V1_RepositoryAPI_SetContentTypeFieldLabel_Error_Messages {
+        public object Data { get; set; }
+        public bool Success { get; set; }
+        public string MessageKey { get; set; }
+    }
+    
     /// <summary>
     /// One entry in an error's Messages list. MessageKey is a key string, not display text, so map
     /// it before showing it to a user. Data is typed object because its shape differs from key to

@@ -37,5 +37,21 @@ namespace RenneVo.Block.Toolbox
 
             mergedDocument.Save(mergedPath);
         }
+
+        /// <summary>
+        /// Writes a copy of the form with each field named by a key set to its value; keys that
+        /// name no field are skipped.
+        /// </summary>
+        public void FillPDFForm(string pathToForm, string pathToWrite, Dictionary<string, string> values)
+        {
+            Aspose.Pdf.Facades.Form form = new Aspose.Pdf.Facades.Form(pathToForm, pathToWrite);
+
+            foreach (KeyValuePair<string, string> kvp in values)
+            {
+                form.FillField(kvp.Key, kvp.Value);
+            }
+
+            form.Save();
+        }
     }
 }
