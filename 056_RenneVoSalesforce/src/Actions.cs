@@ -1,6 +1,4 @@
 using System;
-using RenneVo.Salesforce.Models;
-using RenneVo.Salesforce.Controllers;
 
 namespace RenneVo.Salesforce
 {

@@ -70,7 +70,7 @@ namespace RenneVo.Salesforce
             // ORDER BY.
             SOQLQuery = "SELECT Id,name,RenneVo__RecentPackage__c FROM RenneVo__Package__c LIMIT 1";
             queryResult = SFDCServices.query(SOQLQuery);
-            if (queryResult.records[0] != null)
+            if (queryResult.records != null && queryResult.records[0] != null)
             {
                 strPackid = ((SFDC.RenneVo__Package__c)(queryResult.records[0])).Id.ToString();
             }
