@@ -18,8 +18,10 @@ namespace RenneVo.DMS.Service.Log
         /// given, log files are named with LogId.
         /// </summary>
         public static void InitLog(LogType logTypes, string logFolder = null, string logFileNamePrefix = null)
-        {       
-           LogFactory.Create(LogId, logTypes, null, logFolder, logFileNamePrefix ?? LogId);
+        {
+           // Every part of the host shares LogId and only the first InitLog creates the log, so it
+           // always carries the file and callback sinks that the services subscribe to.
+           LogFactory.Create(LogId, logTypes | LogType.File | LogType.Callback, null, logFolder, logFileNamePrefix ?? LogId);
            Logger = LogFactory.Get(LogId);
         }
 
@@ -34,7 +36,12 @@ namespace RenneVo.DMS.Service.Log
             // nothing.
             var subscribeLogger = LogFactory.GetSubcribeLog(LogId, logType);
             if (subscribeLogger != null)
+            {
+                // The services share the sinks, so a type one of them subscribed already is not
+                // subscribed twice.
+                subscribeLogger.UnSubcribe(Logger, msgTypes);
                 subscribeLogger.Subcribe(Logger, msgTypes);
+            }
         }
 
         public static void UnSubcribeLog(LogType logType, MessageType msgTypes)

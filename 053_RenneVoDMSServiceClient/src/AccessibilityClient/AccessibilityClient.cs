@@ -254,7 +254,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                 if (!string.IsNullOrEmpty(hostDir))
                 {
                     // The host executable is expected beside this assembly.
-                    hostDir += "\\RenneVo.DMS.ServiceHost.exe";
+                    hostDir = Path.Combine(hostDir, "RenneVo.DMS.ServiceHost.exe");
                     System.Diagnostics.Process process = System.Diagnostics.Process.Start(hostDir);
                     // Idle input means the host's message loop is running. The pipe may still be
                     // unready, which the retries in CreateServiceClient allow for.

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RenneVo.SCARClient;
 using RenneVo.SCARCommon;
+using OCRResult = RenneVo.Common.OCRResult;
 using RenneVo.DMS.ServiceClient.OCRClient;
 using RenneVo.DMS.ServiceClient.OCRService;
 using RenneVo.DMS.ServiceClient.Properties;

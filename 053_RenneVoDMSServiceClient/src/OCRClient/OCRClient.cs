@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using RenneVo.DMS.ServiceClient.OCRService;
 using Logger = RenneVo.Common.Logger;
 using RenneVo.SCARCommon;
+using OCRResult = RenneVo.Common.OCRResult;
 
 
 namespace RenneVo.DMS.ServiceClient.OCRClient
@@ -170,7 +171,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                 string folder = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 if (!String.IsNullOrEmpty(folder))
                 {
-                    var filename = folder + @"\RenneVo.DMS.ServiceHost.exe";
+                    var filename = Path.Combine(folder, "RenneVo.DMS.ServiceHost.exe");
                     var process = Process.Start(filename);
 
                     // WaitForInputIdle without a timeout blocks until the host's message loop goes

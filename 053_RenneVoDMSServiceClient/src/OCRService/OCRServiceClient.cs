@@ -8,6 +8,7 @@ using RenneVo.DMS.ServiceClient.OCRService;
 using System.ServiceModel;
 using RenneVo.Common.Logger;
 using RenneVo.SCARCommon;
+using OCRResult = RenneVo.Common.OCRResult;
 
 namespace RenneVo.DMS.ServiceClient.OCRService
 {

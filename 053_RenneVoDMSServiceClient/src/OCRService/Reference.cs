@@ -3,52 +3,6 @@ namespace RenneVo.DMS.ServiceClient.OCRService {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="OCRResult", Namespace="http://schemas.datacontract.org/2004/07/RenneVo.Common")]
-    [System.SerializableAttribute()]
-    public partial class OCRResult : object, System.Runtime.Serialization.IExtensibleDataObject {
-        
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private RenneVo.Common.VisionLog[] logListField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string textField;
-        
-        [global::System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public RenneVo.Common.VisionLog[] LogList {
-            get {
-                return this.logListField;
-            }
-            set {
-                this.logListField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Text {
-            get {
-                return this.textField;
-            }
-            set {
-                this.textField = value;
-            }
-        }
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="OCRService.IOCRService", CallbackContract=typeof(RenneVo.DMS.ServiceClient.OCRService.IOCRServiceCallback), SessionMode=System.ServiceModel.SessionMode.Required)]
     public interface IOCRService {
@@ -62,12 +16,12 @@ namespace RenneVo.DMS.ServiceClient.OCRService {
         System.Drawing.Rectangle[] EndLocate(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/Recognize", ReplyAction="http://tempuri.org/IOCRService/RecognizeResponse")]
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult Recognize(System.Drawing.Rectangle screenCoord);
+        RenneVo.Common.OCRResult Recognize(System.Drawing.Rectangle screenCoord);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IOCRService/Recognize", ReplyAction="http://tempuri.org/IOCRService/RecognizeResponse")]
         System.IAsyncResult BeginRecognize(System.Drawing.Rectangle screenCoord, System.AsyncCallback callback, object asyncState);
         
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult EndRecognize(System.IAsyncResult result);
+        RenneVo.Common.OCRResult EndRecognize(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/ScreenSnap", ReplyAction="http://tempuri.org/IOCRService/ScreenSnapResponse")]
         RenneVo.SCARCommon.ScreenSnap ScreenSnap(System.Drawing.Rectangle screenCoordinate, System.TimeSpan timeOut, bool SmoothOffBeforeCapture);
@@ -86,20 +40,20 @@ namespace RenneVo.DMS.ServiceClient.OCRService {
         System.Drawing.Rectangle[] EndLocateRegEx(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/RecognizeForOCRResult", ReplyAction="http://tempuri.org/IOCRService/RecognizeForOCRResultResponse")]
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult RecognizeForOCRResult(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.ScreenSnap screenSnap, RenneVo.SCARCommon.OCRInfo info);
+        RenneVo.Common.OCRResult RecognizeForOCRResult(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.ScreenSnap screenSnap, RenneVo.SCARCommon.OCRInfo info);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IOCRService/RecognizeForOCRResult", ReplyAction="http://tempuri.org/IOCRService/RecognizeForOCRResultResponse")]
         System.IAsyncResult BeginRecognizeForOCRResult(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.ScreenSnap screenSnap, RenneVo.SCARCommon.OCRInfo info, System.AsyncCallback callback, object asyncState);
         
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult EndRecognizeForOCRResult(System.IAsyncResult result);
+        RenneVo.Common.OCRResult EndRecognizeForOCRResult(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/Recheck", ReplyAction="http://tempuri.org/IOCRService/RecheckResponse")]
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult Recheck(RenneVo.SCARCommon.ScreenSnap screenSnap, System.Drawing.Rectangle location, RenneVo.DMS.ServiceClient.OCRService.OCRResult ocrResult, RenneVo.SCARCommon.RecheckParameter[] parameters, RenneVo.SCARCommon.OCRInfo info);
+        RenneVo.Common.OCRResult Recheck(RenneVo.SCARCommon.ScreenSnap screenSnap, System.Drawing.Rectangle location, RenneVo.Common.OCRResult ocrResult, RenneVo.SCARCommon.RecheckParameter[] parameters, RenneVo.SCARCommon.OCRInfo info);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IOCRService/Recheck", ReplyAction="http://tempuri.org/IOCRService/RecheckResponse")]
-        System.IAsyncResult BeginRecheck(RenneVo.SCARCommon.ScreenSnap screenSnap, System.Drawing.Rectangle location, RenneVo.DMS.ServiceClient.OCRService.OCRResult ocrResult, RenneVo.SCARCommon.RecheckParameter[] parameters, RenneVo.SCARCommon.OCRInfo info, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRecheck(RenneVo.SCARCommon.ScreenSnap screenSnap, System.Drawing.Rectangle location, RenneVo.Common.OCRResult ocrResult, RenneVo.SCARCommon.RecheckParameter[] parameters, RenneVo.SCARCommon.OCRInfo info, System.AsyncCallback callback, object asyncState);
         
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult EndRecheck(System.IAsyncResult result);
+        RenneVo.Common.OCRResult EndRecheck(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/RecognizeText", ReplyAction="http://tempuri.org/IOCRService/RecognizeTextResponse")]
         string RecognizeText(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.ScreenSnap screenSnap, RenneVo.SCARCommon.OCRInfo info);
@@ -134,20 +88,20 @@ namespace RenneVo.DMS.ServiceClient.OCRService {
         System.Drawing.Bitmap EndScreenCaptureAndShowBlobs(out System.Drawing.Rectangle[] blobList, System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/ScreenCaptureAndRecognize", ReplyAction="http://tempuri.org/IOCRService/ScreenCaptureAndRecognizeResponse")]
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult ScreenCaptureAndRecognize(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info);
+        RenneVo.Common.OCRResult ScreenCaptureAndRecognize(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IOCRService/ScreenCaptureAndRecognize", ReplyAction="http://tempuri.org/IOCRService/ScreenCaptureAndRecognizeResponse")]
         System.IAsyncResult BeginScreenCaptureAndRecognize(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info, System.AsyncCallback callback, object asyncState);
         
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult EndScreenCaptureAndRecognize(System.IAsyncResult result);
+        RenneVo.Common.OCRResult EndScreenCaptureAndRecognize(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/RecognizeWithSCARInfo", ReplyAction="http://tempuri.org/IOCRService/RecognizeWithSCARInfoResponse")]
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult RecognizeWithSCARInfo(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info);
+        RenneVo.Common.OCRResult RecognizeWithSCARInfo(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IOCRService/RecognizeWithSCARInfo", ReplyAction="http://tempuri.org/IOCRService/RecognizeWithSCARInfoResponse")]
         System.IAsyncResult BeginRecognizeWithSCARInfo(System.Drawing.Rectangle screenCoordinate, RenneVo.SCARCommon.OCRInfo info, System.AsyncCallback callback, object asyncState);
         
-        RenneVo.DMS.ServiceClient.OCRService.OCRResult EndRecognizeWithSCARInfo(System.IAsyncResult result);
+        RenneVo.Common.OCRResult EndRecognizeWithSCARInfo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IOCRService/SetSmoothTextManually", ReplyAction="http://tempuri.org/IOCRService/SetSmoothTextManuallyResponse")]
         void SetSmoothTextManually(bool isSetManually);

@@ -261,7 +261,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
             if (!string.IsNullOrEmpty(directory))
             {
                 // The host executable is expected in the same directory as this assembly.
-                directory += @"\RenneVo.DMS.ServiceHost.exe";
+                directory = Path.Combine(directory, "RenneVo.DMS.ServiceHost.exe");
 
                 Process process = Process.Start(directory);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Drawing;
-using RenneVo.DMS.ClientUtils;
 using RenneVo.DMS.Utilities;
 using System.Windows.Interop;
 using System.Windows.Media;

@@ -1,6 +1,5 @@
 using RenneVo.Common.ViewModel;
 using RenneVo.Common;
-using RenneVo.DMS.Image;
 
 namespace TextScraperServiceForm
 {

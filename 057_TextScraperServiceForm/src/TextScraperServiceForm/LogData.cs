@@ -22,7 +22,7 @@ namespace TextScraperServiceForm
         /// <value>
         /// The type.
         /// </value>
-        public Logger.MessageType Type { get; set; }
+        public RenneVo.Common.Logger.MessageType Type { get; set; }
         /// <summary>
         /// Gets or sets the location of Form.
         /// </summary>

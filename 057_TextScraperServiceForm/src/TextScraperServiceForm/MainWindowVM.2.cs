@@ -3,9 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using RenneVo.Common;
 using RenneVo.Common.ViewModel;
-using RenneVo.DMS.Logging;
 using System.Windows.Automation;
-using RenneVo.DMS.ClientUtils;
 using TextScraperForm;
 
 namespace TextScraperServiceForm
@@ -14,7 +12,7 @@ namespace TextScraperServiceForm
     /// View model for the main window: holds log and block lists, the full list of accessibility
     /// control types, and the types the user picked to look for.
     /// </summary>
-    public class MainWindowVM : BaseVM
+    public partial class MainWindowVM : BaseVM
     {
         #region Constructors
 
@@ -43,10 +41,6 @@ namespace TextScraperServiceForm
         #endregion
 
         #region Properties
-
-        public ObservableCollection<LogData> LogCollection { get; set; }
-
-        public ObservableCollection<BlockData> BlockCollection { get; set; }
 
         public ObservableCollection<ControlTypeVM> AllControlTypes { get; set; }
 

@@ -1,5 +1,4 @@
 using RenneVo.Common.ViewModel;
-using RenneVo.Services.ServicePortTypes.ScreenCalibration;
 
 namespace TextScraperServiceForm
 {

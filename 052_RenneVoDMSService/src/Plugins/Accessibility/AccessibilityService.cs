@@ -8,6 +8,7 @@ using System.ServiceModel;
 using System.Drawing;
 
 using RenneVo.DMS.Service;
+using RenneVo.DMS.Service.Log;
 namespace RenneVo.DMS.Service.Plugins.Accessibility
 {
     /// <summary>
@@ -42,7 +43,7 @@ namespace RenneVo.DMS.Service.Plugins.Accessibility
             // subscribers.
             var callBackLog = LogHelper.GetSubcribeLog(LogType.Callback) as CallBackLogger;
             if (callBackLog != null)
-                callBackLog.SetOnReceiveLog(OnSendLog);
+                callBackLog.OnReceiveLog += OnSendLog;
         }
 
         /// <summary>

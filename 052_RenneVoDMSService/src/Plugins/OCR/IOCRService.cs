@@ -4,15 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Drawing;
+using OCRResult = RenneVo.Common.OCRResult;
 
 namespace RenneVo.DMS.Service.Plugins.OCR
 {
-	/// <summary>
-	/// Values keep declaration order: ENGLISH 0, FRENCH 1, SPANISH 2. Reordering changes the
-	/// numbers sent between processes.
-	/// </summary>
-	public enum SupportedLanguages { ENGLISH, FRENCH, SPANISH };
-
     /// <summary>
     /// This separate copy exists in the OCR namespace so that this contract compiles on its own.
     /// </summary>

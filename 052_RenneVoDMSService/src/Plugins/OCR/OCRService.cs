@@ -9,6 +9,8 @@ using RenneVo.Common.Logger;
 using RenneVo.SCARCommon;
 using RenneVo.SCARTesseract.Managed;
 using RenneVo.TesseractWrapper.Managed;
+using RenneVo.DMS.Service.Log;
+using OCRResult = RenneVo.Common.OCRResult;
 
 namespace RenneVo.DMS.Service.Plugins.OCR
 {
@@ -65,7 +67,7 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 				CallBackLogger log = LogHelper.GetSubcribeLog(LogType.Callback) as CallBackLogger;
 				// Set event to send logs to all subscribers
 				if (log != null)
-					log.SetOnReceiveLog(OnSendLog);
+					log.OnReceiveLog += OnSendLog;
 
 				// Set DataFolder, MaxScreenInfos, MaxScreenSnaps from key registry
 				string dataFolder = RxRegistry.DataFolder;

@@ -1,0 +1,11 @@
+using System;
+
+namespace RenneVo.TesseractWrapper.Managed
+{
+    public class TesseractException : Exception
+    {
+        public TesseractException(string message) : base(message)
+        {
+        }
+    }
+}
