@@ -9,7 +9,6 @@ using System.Threading;
 using BotGateway.Common;
 using BotGateway.Services.Logger;
 using BotGateway.Services.ScreenRecorderService;
-using EVVIVO.Persistence.Contracts.ORM;
 
 namespace BotGateway.Services
 {

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace BotGateway.Host.Dispatch.Server
 {
-    public class RpaJobManagementService : IRpaJobManagementService
+    public class RpaJobManagementService : BotGateway.Host.Dispatch.Contracts.IRpaJobManagementService
     {
         private readonly BotService.Contracts.IRpaJobManagementService _rpaJobManagementService;
         private readonly BotService.Contracts.IBotConfigurationService _botConfigurationService;

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace DMS.Tests
 {
+    [Collection("Host programs")]
     public class EditorFormTests
     {
         private class PositionHandler : ISCARPositionHandler

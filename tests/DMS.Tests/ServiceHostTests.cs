@@ -10,6 +10,7 @@ using Xunit;
 
 namespace DMS.Tests
 {
+    [Collection("Host programs")]
     public class ServiceHostTests
     {
         private static readonly string TestFolder = Path.GetDirectoryName(typeof(ServiceHostTests).Assembly.Location);

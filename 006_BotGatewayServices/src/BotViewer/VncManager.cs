@@ -1,5 +1,5 @@
 using BotGateway.Services.Logger;
-using BotGateway.Common.IPC;
+using RenneVo.Common;
 using System;
 using System.Threading;
 

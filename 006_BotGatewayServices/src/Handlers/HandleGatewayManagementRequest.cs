@@ -14,7 +14,7 @@ namespace BotGateway.Services.Handlers
     /// </summary>
     public class HandleGatewayManagementRequest : IHandleGatewayManagementRequest
     {
-        public HandleGatewayManagementRequest(VncManager vncManager, ScreenRecordingServiceClient screenRecordingServiceClient, FileTransferManager fileTransferManager)
+        public HandleGatewayManagementRequest(VncManager vncManager, Lazy<ScreenRecordingServiceClient> screenRecordingServiceClient, FileTransferManager fileTransferManager)
         {
             _vncManager = vncManager;
             _screenRecordingServiceClient = screenRecordingServiceClient;
@@ -35,7 +35,7 @@ namespace BotGateway.Services.Handlers
         {
             try{
                 // The run id, as a string, names the recording on the recorder service.
-                bool isUploading = _screenRecordingServiceClient.UploadToPriorityQueue(runId.ToString());
+                bool isUploading = _screenRecordingServiceClient.Value.UploadToPriorityQueue(runId.ToString());
                 // A successful queue is taken to mean the video is on the bot, so both flags
                 // always match.
                 return new RequestVideoUploadFromBotResultDTO() { IsUploading = isUploading, IsVideoOnBot = isUploading };
@@ -48,7 +48,7 @@ namespace BotGateway.Services.Handlers
             try{
                 // Unlike the other handlers, a failure here reaches the caller as an exception,
                 // not as a default result.
-                int uploadStatus = _screenRecordingServiceClient.GetUploadInfo(runId.ToString());
+                int uploadStatus = _screenRecordingServiceClient.Value.GetUploadInfo(runId.ToString());
                 return new VideoUploadPercentageDTO(){ UploadPercentage = uploadStatus };
             } catch (Exception) {
                 throw new Exception("Could not get Upload Percentage");
@@ -78,7 +78,9 @@ namespace BotGateway.Services.Handlers
         }
 
         private VncManager _vncManager;
-        private ScreenRecordingServiceClient _screenRecordingServiceClient;
+        // Taken on first use: creating the client starts the recorder and waits for it, which must not hold
+        // up the building of the dispatch layer.
+        private Lazy<ScreenRecordingServiceClient> _screenRecordingServiceClient;
         private FileTransferManager _fileTransferManager;
     }
 }

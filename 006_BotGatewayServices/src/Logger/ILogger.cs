@@ -30,7 +30,9 @@ namespace BotGateway.Services.Logger
         Debug = 0x01,
         Verbose = 0x02,
         Info = 0x04,
-        Error = 0x08
+        Error = 0x08,
+        // The MEL bridge logs warnings as Info, so a Warning subscription is an Info one.
+        Warning = Info
     }
 
     /// <summary>
@@ -45,6 +47,9 @@ namespace BotGateway.Services.Logger
         UILog = 0x04,
         EventLog = 0x08,
         Insights = 0x10,
+        // Other names the tray app and the recorder use for the file sink.
+        FileLogger = FileLog,
+        File = FileLog,
     }
     
 

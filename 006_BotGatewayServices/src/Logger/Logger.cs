@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using EVVIVO.Persistence.Contracts.ORM;
 using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 using EventId = Microsoft.Extensions.Logging.EventId;
 

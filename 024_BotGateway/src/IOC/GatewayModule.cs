@@ -11,6 +11,7 @@ namespace BotGateway.IOC
             builder.RegisterType<RSAAsymetricCryptography>().AsImplementedInterfaces();
             builder.RegisterType<GatewayTicketService>().AsImplementedInterfaces();
             builder.RegisterType<GatewayURLService>().AsImplementedInterfaces();
+            builder.RegisterType<GatewayManagementService>().AsImplementedInterfaces().SingleInstance();
 
             base.Load(builder);
         }
