@@ -117,7 +117,7 @@ namespace LorveNor.UI.Input
 		  // The raw event runs before any translation. If it handles the message, neither keyboard
 		  // nor mouse listeners see it.
 		  if (this.RawEventSubscribed)
-  			blnHandled = this.RaiseRawEvent(wparam, message, (int)lparam);
+  			blnHandled = this.RaiseRawEvent(message, wparam, (int)lparam);
 
 			if (!blnHandled)
 			{
@@ -386,7 +386,7 @@ namespace LorveNor.UI.Input
 									if (blnProcess)
 									{
 	                                    if (kbdHook.EnabledRawEvents)
-	               		                   blnHandled = kbdHook.RaiseRawEvent(wparam, message, (int)lparam);
+	               		                   blnHandled = kbdHook.RaiseRawEvent(message, wparam, (int)lparam);
 										// This also breaks when the application-wide raw event
 										// already marked the input handled. However, that case
 										// never reaches this loop, because the keyboard branch
@@ -464,7 +464,7 @@ namespace LorveNor.UI.Input
 							if (blnProcess)
 							{
     	                                    if (mouseHook.EnabledRawEvents)
-               		                   blnHandled = mouseHook.RaiseRawEvent(wparam, message, (int)lparam);
+               		                   blnHandled = mouseHook.RaiseRawEvent(message, wparam, (int)lparam);
 								if (blnHandled)
 									break;
 

@@ -1,0 +1,115 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using LorveNor.UI.Input;
+using Xunit;
+
+namespace UIInput.Tests
+{
+    public class HookTests
+    {
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, ulong delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, ulong delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, ulong delay);
+
+        /// <summary>
+        /// Shows the form, and once it is up gives the user's input through the X test extension;
+        /// the form is closed by the test's handlers, or after 5 seconds.
+        /// </summary>
+        private static void RunWithInput(Form form, MtHook hook, Action<IntPtr> input)
+        {
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = new Point(100, 100);
+            form.Size = new Size(300, 200);
+            ((System.ComponentModel.ISupportInitialize)hook).EndInit();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                input(display);
+                XFlush(display);
+                XCloseDisplay(display);
+            };
+            var timeout = new Timer { Interval = 5000 };
+            timeout.Tick += (s, e) => form.Close();
+            form.Shown += (s, e) => { timer.Start(); timeout.Start(); };
+            try
+            {
+                Application.Run(form);
+            }
+            finally
+            {
+                timer.Dispose();
+                timeout.Dispose();
+                hook.Uninstall();
+            }
+        }
+
+        [Fact]
+        public void ApplicationMouseHookRaisesItsEventsForAClickOnTheProgramsWindow()
+        {
+            var form = new Form();
+            var hook = new MtMouseAppHook();
+            MtMouseEventArgs down = null;
+            bool clicked = false;
+            int rawDown = 0;
+            hook.EnabledRawEvents = true;
+            hook.RawEvent += (h, e) => { if (e.Msg == 0x201) rawDown = e.WParam; };
+            hook.MouseDown += (h, e) => down = e.Clone();
+            hook.MouseClick += (h, e) => { clicked = true; form.Close(); };
+            Point target = Point.Empty;
+
+            RunWithInput(form, hook, display =>
+            {
+                target = form.PointToScreen(new Point(50, 40));
+                XTestFakeMotionEvent(display, -1, target.X, target.Y, 0);
+                XTestFakeButtonEvent(display, 1, true, 0);
+                XTestFakeButtonEvent(display, 1, false, 0);
+            });
+
+            Assert.Equal(1, rawDown);   // WM_LBUTTONDOWN with MK_LBUTTON
+            Assert.NotNull(down);
+            Assert.Equal(MouseButtons.Left, down.Button);
+            Assert.Equal(target, down.MousePosition);
+            Assert.Equal("{MouseLeft:Down}", down.GetText(MtInputTextTypes.Command));
+            Assert.True(clicked);
+            Assert.False(MtAppHook.Current.IsInstalled);
+        }
+
+        [Fact]
+        public void ApplicationKeyboardHookRaisesKeyEventsForTheKeysTypedIntoTheProgram()
+        {
+            var form = new Form();
+            var box = new TextBox();
+            form.Controls.Add(box);
+            var hook = new MtKeyboardAppHook();
+            MtKeyEventArgs down = null;
+            char typed = '\0';
+            hook.KeyDown += (h, e) => down = e.Clone();
+            hook.KeyPress += (h, e) => typed = e.KeyChar;
+            hook.KeyUp += (h, e) => form.Close();
+
+            RunWithInput(form, hook, display =>
+            {
+                // Without a window manager the keys go to the window under the pointer.
+                Point inside = form.PointToScreen(new Point(50, 40));
+                XTestFakeMotionEvent(display, -1, inside.X, inside.Y, 0);
+                uint keycode = XKeysymToKeycode(display, (IntPtr)'a');
+                XTestFakeKeyEvent(display, keycode, true, 0);
+                XTestFakeKeyEvent(display, keycode, false, 0);
+            });
+
+            Assert.NotNull(down);
+            Assert.Equal(Keys.A, down.KeyCode);
+            Assert.Equal("{A}", down.GetText(MtInputTextTypes.Command));
+            Assert.Equal('a', typed);
+            Assert.Equal("a", box.Text);
+        }
+    }
+}
