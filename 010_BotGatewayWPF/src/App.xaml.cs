@@ -26,6 +26,7 @@ using BotService.Client.Contracts;
 using BotService.Client.Contracts.RpaJob;
 using BotGateway.WPF.Service.Models;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using System.Threading.Tasks;
 
 namespace BotGateway.WPF
@@ -180,6 +181,19 @@ namespace BotGateway.WPF
                     });
 
                     _logger.LogInformation("Updated Gateway Info");
+
+                    // The recorder gets these settings when the client first connects to it (and on
+                    // every reconnect): where to record, how much to keep and where to upload.
+                    var uploadConnection = await botGatewayHostClientServices.Services.BotManagementService.GetBotGatewayStorageAccountUploadConnectionStringAsync();
+                    _settings.TryGetConfigurationEntry("gateway", "RecordingStorageQuotaInGB", out var recordingQuota);
+                    ScreenRecordingServiceClient.RecorderInformation = new BotGateway.Services.ScreenRecorderService.RecorderInformation
+                    {
+                        RecordingUploadOption = "Normal",
+                        RecordingFileLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AlvaDor", "BotGateway", "Recordings"),
+                        RecordingStorageQuota = decimal.Parse(recordingQuota),
+                        AzureStorageConnectionstring = uploadConnection.Success ? uploadConnection.Value.UploadOnlyConnectionString : null,
+                        EnableScreenRecording = true
+                    };
 
                     var botRelayConnectionResponse = await botGatewayHostClientServices.Services.BotManagementService
                         .GetBotRelayListenerConnectionDTOAsync(ConnectionService.BotId);
