@@ -34,7 +34,8 @@ namespace BotGatewayHostServer
         public List<Job> Jobs { get; } = new List<Job>();
         /// <summary>Asset contents by asset id.</summary>
         public Dictionary<Guid, byte[]> Assets { get; } = new Dictionary<Guid, byte[]>();
-        public string UploadConnectionString { get; set; } = "UseDevelopmentStorage=true";
+        /// <summary>Container address with its access token, as the recorder's uploader takes it; no blob service runs here.</summary>
+        public string UploadConnectionString { get; set; } = "http://127.0.0.1:10000/devstoreaccount1/recordings?sv=2018-03-28&sr=c&sp=rw&sig=stand-in";
         public string BotTableSasUrl { get; set; } = "http://127.0.0.1:10002/devstoreaccount1/bots";
 
         public int AddTwoNums(int a, int b) { return a + b; }

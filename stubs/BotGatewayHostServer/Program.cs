@@ -19,7 +19,7 @@ namespace BotGatewayHostServer
 
             var botId = Guid.NewGuid();
             var automationId = Guid.NewGuid();
-            lock (server.BotService) server.BotService.Automations.Add(new BotService.Client.Contracts.Automation.AutomationDTO { AutomationId = automationId, DisplayName = "Automation", BotIds = new System.Collections.Generic.List<Guid> { botId } });
+            lock (server.BotService) server.BotService.Automations.Add(new BotService.Client.Contracts.Automation.AutomationDTO { AutomationId = automationId, DisplayName = "Automation", BotIds = new System.Collections.Generic.List<Guid> { botId }, ConfiguredAssets = new System.Collections.Generic.List<BotService.Client.Contracts.AttendedAutomation.AssetMetadataDTO>() });
             Console.WriteLine("Bot id: " + botId);
             Console.WriteLine("Installer token: " + server.AddBot(botId, "Bot", "127.0.0.1"));
             Console.WriteLine($"RequesterUrl: ws://127.0.0.1:{dispatchPort}{GatewayHostServer.DispatchPath}");
