@@ -207,13 +207,21 @@ namespace RenneVo.Core
         /// </summary>
         Anchor = 2,
 
+        /// <summary>
+        /// The names the marker editor uses for the same three types ("Condition For RegWin Recognition",
+        /// "Condition For Action Launch", "Anchor For Path Optimization").
+        /// </summary>
+        ValidatorMarker = ConditionForRegWin,
+        RequiredMarker = ConditionForActionLaunch,
+        AQuickRescanOfThisPathIsRequired = Anchor,
+
     }
 
     /// <summary>
     /// Mouse
     /// Event arguments.
     /// </summary>
-    public delegate void MouseEventHandlerExt(Object sender, MouseEventArgsExt e);
+    public delegate void MouseEventHandlerExt(Object sender, WindowsHook.MouseEventExtArgs e);
 
     /// <summary>
     /// Node Attribute values.

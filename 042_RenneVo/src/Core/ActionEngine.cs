@@ -1,5 +1,4 @@
 using RenneVo.Scripting.Actions;
-using RenneVo.OCR;
 using System.Collections.Generic;
 using System.Threading;
 using System;
@@ -14,7 +13,6 @@ using ActiproSoftware.SyntaxEditor;
 using RenneVo.Imaging;
 using RenneVo.Scripting.Connectors;
 using Newtonsoft.Json;
-using EVVIVO.Apps.NativeClient.Contracts.Constructs;
 using System.Text.RegularExpressions;
 using RenneVo.Core.Scripting.Actions;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Data;
 using GatewayOperationsService.Client;
 using Newtonsoft.Json;
-using RenneVo.Core.AlvaDor;
 
 namespace RenneVo.Core
 {

@@ -1,4 +1,3 @@
-using RenneVo.Core.Bricks;
 
 namespace RenneVo.Core
 {

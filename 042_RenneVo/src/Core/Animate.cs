@@ -34,7 +34,7 @@ namespace RenneVo.Core
 			return form.ShowDialog();
 		}
 
-		public static DialogResult ShowDialogRight(Form form, int offset)
+		public static DialogResult ShowDialogRight(Form form, int offset = 0)
 		{
 			form.AutoScaleMode = AutoScaleMode.Dpi;
 			form.StartPosition = FormStartPosition.Manual;
@@ -53,7 +53,7 @@ namespace RenneVo.Core
 			return destinationPoint;
 		}
 
-		public static Rectangle CalculateDestinationBounds(Form form, int offset)
+		public static Rectangle CalculateDestinationBounds(Form form, int offset = 0)
 		{
 			Point destinationLocation = Animate.CalculateDestinationPoint(form, offset);
 			Rectangle destinationBounds = new Rectangle(destinationLocation.X, destinationLocation.Y, form.Width, form.Height);

@@ -467,7 +467,7 @@ namespace RenneVo.Core
 			{
 				XModelElement element = new XModelElement(info.ID, info.Description);
 				// ExtractOnly elements get extract rights only; all others may also be updated.
-				element.Capability = info.ExtractOnly ? AccessPrivilege.FullExtract : AccessPrivilege.FullExtractUpdate;
+				element.Capability = info.ExtractOnly ? AccessPrivilege.ExtractOnly : AccessPrivilege.ExtractPaste;
 				element.InitialConstant = info.InitialConstant;
 				element.InitialConstantProvided = info.InitialConstantProvided;
 				elements.Add(element);
@@ -613,7 +613,7 @@ namespace RenneVo.Core
 			foreach (IXModelElementInfo info in Provider.XModelProvider.GetDefaultElements())
 			{
 				XModelElement element = new XModelElement(info.ID, info.Description);
-				element.Capability = info.ExtractOnly ? AccessPrivilege.FullExtract : AccessPrivilege.FullExtractUpdate;
+				element.Capability = info.ExtractOnly ? AccessPrivilege.ExtractOnly : AccessPrivilege.ExtractPaste;
 				element.InitialConstant = info.InitialConstant;
 				element.InitialConstantProvided = info.InitialConstantProvided;
 				elements.Add(element);
@@ -675,6 +675,22 @@ namespace RenneVo.Core
 		{
 			this._fileProvider = fileProvider;
 			this.IAsset = asset;
+		}
+
+		/// <summary>
+		/// A new asset held in memory (XML and URL), not yet stored by a provider.
+		/// </summary>
+		public Asset()
+			: this(new MemoryAsset(), null)
+		{
+		}
+
+		private class MemoryAsset : IAsset
+		{
+			public string URL { get; set; }
+			public string XML { get; set; }
+			public string Name { get { return null; } }
+			public bool ReadOnly { get { return false; } }
 		}
 
 		public IAsset IAsset { get; set; }

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using RenneVo.Internationalization;
-using Commander.DataObjects;
 using RenneVo.DMS;
 using RenneVo.Imaging;
 

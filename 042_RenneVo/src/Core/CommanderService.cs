@@ -3,7 +3,6 @@ using System.Collections;
 using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
-using RenneVo.Script;
 using System.Collections.Generic;
 
 namespace RenneVo.Core

@@ -7,7 +7,6 @@ using RenneVo.Core.FindIts;
 using RenneVo.DMS;
 using RenneVo.Scripting;
 using Point=System.Drawing.Point;
-using RenneVo.Scripting.Media;
 
 namespace RenneVo.Core
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 namespace RenneVo.Core
 {
-	public delegate void MKAMouseActivityEventHandler(object sender, MKAMouseEventArgs e);
 	
 	public class MKAMouseEventArgs : EventArgs
 	{

@@ -29,7 +29,7 @@ namespace RenneVo.Core
             {
 
                 Connector con = _regWin.BoundToAppspace.Connectors.GetByKey(_connectorID);
-                IConnectorRuntime cr = con.Runtime;
+                ConnectorRuntime cr = con.Runtime;
                 // The runtime context is set to this window before the position is worked out,
                 // because a connector runtime may be shared.
                 cr.SetRuntimeContext(_regWin);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RenneVo.ButtonLib;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 
 namespace RenneVo.Core
 {

@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using RenneVo.DMS.Common.MappingTypes;
 
 namespace RenneVo.Core
 {

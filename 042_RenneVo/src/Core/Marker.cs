@@ -47,7 +47,7 @@ namespace RenneVo.Core
 		}
 
 
-        public Scripting.Connectors.ScreenLink GetScreenLink()
+        public RenneVo.Scripting.Connectors.ScreenLink GetScreenLink()
         {
             string resultMessage;
             return GetScreenLink(out resultMessage);
@@ -57,7 +57,7 @@ namespace RenneVo.Core
         /// Throws when the marker is unbound. Returns null and sets resultMessage when no node link
         /// can be built.
         /// </summary>
-        public Scripting.Connectors.ScreenLink GetScreenLink(out string resultMessage)
+        public RenneVo.Scripting.Connectors.ScreenLink GetScreenLink(out string resultMessage)
         {
             if (BoundToRegWin == null)
                 throw new Exception("Unbound snippet cannot paste or extract");
@@ -71,7 +71,7 @@ namespace RenneVo.Core
                 return null;
             }
 
-            return new Scripting.Connectors.ScreenLink(nodeLink, BoundToRegWin);
+            return new RenneVo.Scripting.Connectors.ScreenLink(nodeLink, BoundToRegWin);
         }
 	    
 		/// <summary>

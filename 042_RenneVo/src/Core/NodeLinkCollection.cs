@@ -269,7 +269,7 @@ namespace RenneVo.Core
 
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			return this.GetEnumerator();
+			return (System.Collections.IEnumerator)this.GetEnumerator();
 		}
 
 		public virtual int IndexOf(NodeLink value)

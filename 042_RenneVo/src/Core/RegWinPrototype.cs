@@ -5,7 +5,7 @@ namespace RenneVo.Core
     using System.IO;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using RenneVo.Core.Serializers;
+    using static RenneVo.Core.Serializers;
 
     /// <summary>
     /// Wraps a template Appspace. Name and caption come from its first RegWin, so every template

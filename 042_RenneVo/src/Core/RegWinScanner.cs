@@ -213,7 +213,7 @@ namespace RenneVo.Core
         /// Start the scanner
         /// </summary>
         /// <param name="regWins"></param>
-        public void Start(RegWin[] regWins)
+        public void Start(params RegWin[] regWins)
         {
             this.PerformScannerAction(ScannerActions.Start, regWins);
         }

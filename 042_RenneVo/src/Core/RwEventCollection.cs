@@ -11,7 +11,7 @@ namespace RenneVo.Core
     [XmlInclude(typeof(RwEventShortcut))]
     [XmlInclude(typeof(RwEventLogger))]
     [Serializable()]
-    public class RwEventCollection : IRwEventList
+    public class RwEventCollection : IRwEventList, IList, ICollection, IEnumerable
     {
         private enum Tag
         {
@@ -738,7 +738,7 @@ namespace RenneVo.Core
         //
 
         [Serializable()]
-        private sealed class Enumerator : IRwEventEnumerator
+        private sealed class Enumerator : IRwEventEnumerator, IEnumerator
         {
             private readonly RwEventCollection _collection;
             private readonly int _version;

@@ -36,7 +36,7 @@ namespace RenneVo.Core
             {
                 try
                 {
-                    TextScraperClient.Instance.SetConfiguration(redraw);
+                    TextScraperClient.Instance.SetConfiguration((RenneVo.Common.TextScraper.RedrawWindowType)redraw);
                     Logger.Log("ScrapeText", "ScreenScrape:01, try number: " + tryNum);
                     Logger.Log("ScrapeText", "ScreenScrape:02:Instance is null=" + (TextScraperClient.Instance == null));
                     RenneVo.Common.TextResult res = TextScraperClient.Instance.ScrapeText(new Rectangle(left, top, width, height));
@@ -108,7 +108,7 @@ namespace RenneVo.Core
         {
             try
             {
-                TextScraperClient.Instance.SetConfiguration(redraw);
+                TextScraperClient.Instance.SetConfiguration((RenneVo.Common.TextScraper.RedrawWindowType)redraw);
                 RenneVo.Common.TextResult res = TextScraperClient.Instance.ScrapeAndFindText(new Rectangle(left, top, width, height), text);
 
                 // occurance is zero-based. With 2 blocks found, occurance 1 is the highest value

@@ -50,7 +50,7 @@ namespace RenneVo.Core
         /// The static ScriptParameter.ScreenLink is assigned before the dialog is built and stays
         /// set after the call. Returns null unless the user confirms with OK.
         /// </summary>
-        public static IEnumerable<ScriptParameter> Edit(ScriptParameter[] parameters, ScriptParameter[] defaults, string caption, bool onRight, int offset, ScreenLink screenLink)
+        public static IEnumerable<ScriptParameter> Edit(ScriptParameter[] parameters, ScriptParameter[] defaults, string caption, bool onRight, int offset, ScreenLink screenLink = null)
         {
             ScriptParameter.ScreenLink = screenLink;
 

@@ -18,10 +18,10 @@ namespace RenneVo.Core
 
         static Serializers()
         {
-            _appspaceSerializer = new Serializer<Appspace>(Scripting.Actions.ParameterFormatter.GetAllTypes());
+            _appspaceSerializer = new Serializer<Appspace>(RenneVo.Scripting.Actions.ParameterFormatter.GetAllTypes());
             _xModelSerializer = new Serializer<XModel>(new Type[] { });
             _actionSerializer = new Serializer<Action>(new Type[] { });
-            _blockSerializer = new Serializer<Block>(Scripting.Actions.ParameterFormatter.GetAllTypes());
+            _blockSerializer = new Serializer<Block>(RenneVo.Scripting.Actions.ParameterFormatter.GetAllTypes());
             _configSerializer = new Serializer<ConfigDataCollection>(new Type[] { });
             _licenseSerializer = new Serializer<RxLicense>(new Type[] { });
             _magicButtonOverridesSerializer = new Serializer<MagicButtonOverride[]>(new Type[] { typeof(Core.MagicButtonBehaviorActionAlert) });
@@ -105,7 +105,7 @@ namespace RenneVo.Core
 
     public class Serializer<T>
     {
-        public Serializer(Type[] extraTypes)
+        public Serializer(params Type[] extraTypes)
         {
             ExtraTypes = extraTypes;
             // Built once per instance and reused. Extra types must list every derived type that

@@ -119,7 +119,7 @@ namespace RenneVo.Core
             if (_completeHandler != null) { _completeHandler(this, EventArgs.Empty); }
         }
 
-        public void Revive(EventHandler completeHandler, ReloadTypes reloadType)
+        public void Revive(EventHandler completeHandler = null, ReloadTypes reloadType = ReloadTypes.None)
         {
             // Ignored when not sleeping, and completeHandler is not called in that case.
             if (!IsSleeping) return;

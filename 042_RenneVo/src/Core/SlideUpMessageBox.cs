@@ -233,7 +233,7 @@ namespace RenneVo.Core {
         /// Shows the box modally and returns the clicked button's result. With a non-null
         /// dontAskKey, a previously remembered answer is returned at once and no box is created.
         /// </summary>
-        public static DialogResult ShowMessage(string message, MessageBoxButtons buttons, string title, Image image, string dontAskKey, bool leftSide, int offset) {
+        public static DialogResult ShowMessage(string message, MessageBoxButtons buttons, string title, Image image = null, string dontAskKey = null, bool leftSide = false, int offset = 20) {
             if (dontAskKey != null) {
                 DialogResult doNotAsk = GetDoNotAsk(dontAskKey);
                 if (doNotAsk != DialogResult.None) {

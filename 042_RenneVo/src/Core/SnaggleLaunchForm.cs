@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RenneVo.ActivitySDK;
 using RenneVo.AccessibleObject;
 using RenneVo.Logging;
 using RenneVo.Core.Hilighting;

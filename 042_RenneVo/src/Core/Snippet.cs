@@ -4,25 +4,11 @@ using System.Drawing;
 using System.IO;
 using System.Xml.Serialization;
 
-using RenneVo.CommonDefinitions;
 using RenneVo.Scripting.Connectors;
-using EVVIVO.Apps.Utilities;
 using RenneVo.DMS;
 
 namespace RenneVo.Core
 {
-  /// <summary>
-  /// The Connector Access Privileges as defined by the Extract/Paste strings.
-  /// </summary>
-  public enum AccessPrivilege
-  {
-    None,         //Not Allowed.
-    PasteOnly,    //Paste is allowed, but not Extract.
-    ExtractOnly,  //Extract is allowed, but not Paste.
-    ExtractPaste  //Both Extract and Paste is allowed.
-  }
-
-  /// <summary>
   /// The standard core object for a Snippet.
   /// </summary>
   public class Snippet : PathProvider, ICloneable, IExtractPastable

@@ -19,12 +19,10 @@ using System.Xml;
 using Microsoft.Win32;
 using RenneVo.AccessibleObject;
 using RenneVo.DMS;
-using RenneVo.DMS.Common;
 using RenneVo.DMS.ServiceClient;
 using RenneVo.Extensibility;
 using RenneVo.Java;
 using RenneVo.Logging;
-using RenneVo.RegistryActivation;
 
 
 namespace RenneVo.Core
@@ -937,6 +935,13 @@ namespace RenneVo.Core
                  return false;
              }
          }
+
+        /// <summary>
+        /// A form that implements this keeps its visibility when ChangeAllFormsVisibility hides or shows the others.
+        /// </summary>
+        public interface IBypassChangeVisibility
+        {
+        }
 
         public static VisibilityRestorer ChangeAllFormsVisibility(Form exceptForm, bool visible)
         {

@@ -12,14 +12,13 @@ using System.Windows.Forms;
 
 using RenneVo.Extensibility;
 
-using RenneVo.Core.Ratchetry;
 
 using AccessibleObject = RenneVo.AccessibleObject;
 using RenneVo.Core;
 using RenneVo.Core.Hilighting;
 using RenneVo.Core.Properties;
 
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 
 namespace RenneVo.Core.AppspaceWizard {
 	public partial class AppspaceWizardControl : System.Windows.Forms.UserControl, IConnectorManager, IAppspaceWizard {

@@ -1,6 +1,4 @@
-using RenneVo.Core.CSharpScripting.WindowsForm.TemplateControls.ImageHandling;
 using RenneVo.Core.Scripting.Utilities;
-using Utilitiesg.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -122,7 +120,7 @@ namespace RenneVo.Core.FindIts
         /// <summary>
         /// Static, so every runtime shares it; it is created with a one-second span.
         /// </summary>
-        public static ExpiringCache _cache = new ExpiringCache(TimeSpan.FromSeconds(1));
+        public static Scripting.Utilities.ExpiringCache _cache = new Scripting.Utilities.ExpiringCache(TimeSpan.FromSeconds(1));
         class CachedFind{
             public FindItResultMatch Selected;
             public List<FindItResultMatch> Matches = new List<FindItResultMatch>();

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RenneVo.AccessibleObject;
+using RenneVo.DMS.Utilities;
 
 namespace RenneVo.Core.FindIts
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.Common;
+using WindowsHook;
 
 namespace RenneVo.Core.Hilighting
 {

@@ -1,5 +1,4 @@
 using System;
-using RenneVo.Core.Gui;
 
 namespace RenneVo.Core.Hilighting
 {

@@ -1,5 +1,4 @@
 using System;
-using RenneVo.DMS.Common; 
 
 
 namespace RenneVo.Core.MacroEditor

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Text;
 using RenneVo.Core;
-using RenneVo.Core.SnippetControl;
 
 namespace RenneVo.Core.MacroEditor
 {

@@ -108,7 +108,7 @@ public class ActionContext
 
   public bool WaitFor(string message, TestCondition condition, TimeSpan timeout)
   {
-    return _engine.WaitFor(new WaitCondition(message, new ActionStateCustom(condition, "Custom"), timeout)).ConditionTrue;
+    return _engine.WaitFor(new WaitCondition(message, new ActionStateCustom(condition, "Custom", null), timeout)).ConditionTrue;
   }
 
   public void PlaySuppressedEvents()

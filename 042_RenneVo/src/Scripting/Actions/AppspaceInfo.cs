@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using RenneVo.Core;
-using RenneVo.Core.License;
-using RenneVo.Core.Data;
-using RenneVo.Core.Actions;
 using RenneVo.Logging;
 
 namespace RenneVo.Scripting.Actions

@@ -222,8 +222,8 @@ namespace RenneVo.Scripting.Actions
                         while (!parser.EndOfData)
                         {                           
                             // Get the fields.
-                            foreach (string field in parser.ReadFields())                            
-                                parseLine.Add(field);
+                            foreach (string @field in parser.ReadFields())                            
+                                parseLine.Add(@field);
                         }
                         csvData.Add(parseLine.ToArray());
                     }
@@ -280,10 +280,10 @@ namespace RenneVo.Scripting.Actions
        
         internal void AddToLog(string logEntry, bool includeScreenshot)
         {
-            AddToLog(logEntry, includeScreenshot, Core.LogLevel.Standard);
+            AddToLog(logEntry, includeScreenshot, LogLevel.Standard);
         }
 
-        internal void AddToLog(string logEntry, bool includeScreenshot, Core.LogLevel level)
+        internal void AddToLog(string logEntry, bool includeScreenshot, LogLevel level)
         {
             // Null or empty entries are dropped silently, without a service call.
             if (string.IsNullOrEmpty(logEntry)) return;
@@ -291,13 +291,13 @@ namespace RenneVo.Scripting.Actions
             Service.AddToLogWithLevel(logEntry, includeScreenshot, ConvertLevel(level));
         }
 
-        internal Core.DEBService.LogLevel ConvertLevel(Core.LogLevel level)
+        internal Core.DEBService.LogLevel ConvertLevel(LogLevel level)
         {
             switch(level)
             {
-                case Core.LogLevel.Standard: return Core.DEBService.LogLevel.Standard;
-                case Core.LogLevel.Debug: return Core.DEBService.LogLevel.Debug;
-                case Core.LogLevel.Critical: return Core.DEBService.LogLevel.Critical;
+                case LogLevel.Standard: return Core.DEBService.LogLevel.Standard;
+                case LogLevel.Debug: return Core.DEBService.LogLevel.Debug;
+                case LogLevel.Critical: return Core.DEBService.LogLevel.Critical;
             }
             // Any level without a case above is logged as Standard.
             return Core.DEBService.LogLevel.Standard;

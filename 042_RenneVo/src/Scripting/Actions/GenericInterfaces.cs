@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RenneVo.DMS.Common;
 using RenneVo.DMS;
 using System.Windows.Forms;
 using System.Diagnostics;

@@ -68,7 +68,7 @@ namespace RenneVo.Scripting.Actions
     {
       var botOption = BotOptions.None;
       if (enable)
-        botOption = BotOptions.RebootBot;
+        botOption = BotOptions.Reboot;
 
       // Flags are only ever ORed in, so passing false leaves any option that was already set
       // unchanged; an option cannot be cleared once it is set.
@@ -80,7 +80,7 @@ namespace RenneVo.Scripting.Actions
       var botOption = BotOptions.None;
 
       if (enable)
-        botOption = BotOptions.EnableMaintenanceMode;
+        botOption = BotOptions.MaintenanceMode;
 
       OptionsOnCompletion.BotOptions = OptionsOnCompletion.BotOptions | botOption;
     }
@@ -90,7 +90,7 @@ namespace RenneVo.Scripting.Actions
       var botOption = BotOptions.None;
 
       if (enable)
-        botOption = BotOptions.EnableMaintenanceModeAllBots;
+        botOption = BotOptions.GlobalMaintenanceMode;
       
       OptionsOnCompletion.BotOptions = OptionsOnCompletion.BotOptions | botOption;
     }
@@ -208,17 +208,17 @@ namespace RenneVo.Scripting.Actions
 
     internal RpaJobRunLogLevel ConvertLevel(LogLevel level)
     {
-      // Standard -> RpaJobRunLogLevel.Info (4)
-      // Debug    -> RpaJobRunLogLevel.Debug (2)
+      // Standard -> RpaJobRunLogLevel.Informational (4)
+      // Debug    -> RpaJobRunLogLevel.Verbose (5)
       // Critical -> RpaJobRunLogLevel.Critical (1)
-      RpaJobRunLogLevel apiLevel = RpaJobRunLogLevel.Info;
+      RpaJobRunLogLevel apiLevel = RpaJobRunLogLevel.Informational;
       switch (level)
       {
         case LogLevel.Standard:
-          apiLevel = RpaJobRunLogLevel.Info;
+          apiLevel = RpaJobRunLogLevel.Informational;
           break;
         case LogLevel.Debug:
-          apiLevel = RpaJobRunLogLevel.Debug;
+          apiLevel = RpaJobRunLogLevel.Verbose;
           break;
         case LogLevel.Critical:
           apiLevel = RpaJobRunLogLevel.Critical;

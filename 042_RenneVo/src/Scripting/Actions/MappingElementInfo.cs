@@ -1,8 +1,6 @@
 using System;
 using RenneVo.Core;
 using RenneVo.Scripting.Connectors;
-using RenneVo.ScreenScrape;
-using RenneVo.Core.Environment;
 
 namespace RenneVo.Scripting.Actions
 {

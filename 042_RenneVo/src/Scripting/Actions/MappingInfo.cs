@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using RenneVo.Core;
-using RenneVo.ScreenScrape;
 
 namespace RenneVo.Scripting.Actions
 {

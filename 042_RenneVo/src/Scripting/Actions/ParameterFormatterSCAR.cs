@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml.Serialization;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using RenneVo.DMS.ServiceClient.Forms;
 using RenneVo.SCARCommon;
 

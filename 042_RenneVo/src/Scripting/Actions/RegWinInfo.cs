@@ -7,14 +7,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Media;
 using RenneVo.Core;
-using RenneVo.Core.Actions;
 using RenneVo.Scripting.Connectors;
 using System.Threading;
-using RenneVo.Core.Data;
-using ButtonLib;
 
 using System.Drawing.Drawing2D;
-using RenneVo.Core.Connectors;
 using RenneVo.Logging;
 
 namespace RenneVo.Scripting.Actions

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using RenneVo.Core;
-using RenneVo.Core.Data;
 using RenneVo.Scripting.Connectors;
-using RenneVo.Core.Actions;
 
 namespace RenneVo.Scripting.Actions
 {

@@ -1,19 +1,12 @@
 using System;
 using System.Windows.Forms;
 using RenneVo.Core;
-using RenneVo.Core.Data;
 using RenneVo.Scripting.Actions;
 using System.ComponentModel;
 using System.Diagnostics;
-using RenneVo.Input;
 
 namespace RenneVo.Scripting.Actions
 {
-    /// <summary>
-    /// Returns false and sets error when a part's input is not accepted.
-    /// </summary>
-    public delegate bool TextPartValidationDelegate(string input, out string error);
-
     /// <summary>
     /// Describes the text shown in the parsing dialog and the named parts the user marks out in it.
     /// </summary>
@@ -160,75 +153,5 @@ namespace RenneVo.Scripting.Actions
         public string Button3Text { get { return _button3Text; } set { _button3Text = value; } }
         public bool WordWrap { get { return _wordWrap; } set { _wordWrap = value; } }
 
-    }
-}
-
-namespace RenneVo.Core
-{
-    internal class TextParsingForm
-    {
-        /// <summary>
-        /// Shows the parsing dialog modally, pausing parking or the screen curtain around it when
-        /// requested.
-        /// </summary>
-        static internal void Prompt(ActionEngine engine, TextParsingDefinition textParsingDefinition)
-        {
-            string formName = textParsingDefinition.TitlebarText;
-            if (formName == null) { throw new Exception("You must supply a title bar name for ActionTextParser"); }
-            try
-            {
-                // Parking takes precedence; the screen curtain is paused only when parking is off.
-                if (textParsingDefinition.ParkingPause)
-                {
-                    engine.ParkingEventFire(new ParkingArgs(Mouse.Position, PauseType.Start));
-                }
-                else
-                {
-                    if (textParsingDefinition.ScreenCurtainPause)
-                    {
-                        engine.ScreenCurtainEventFire(new ScreenCurtainArgs(PauseType.Start, false));
-                    }
-                }
-                RunParsingForm(formName, textParsingDefinition);
-            }
-            finally
-            {
-                if (textParsingDefinition.ParkingPause)
-                {
-                    engine.ParkingEventFire(new ParkingArgs(PauseType.End));
-                }
-                else
-                {
-                    if (textParsingDefinition.ScreenCurtainPause)
-                    {
-                        engine.ScreenCurtainEventFire(new ScreenCurtainArgs(PauseType.End, false));
-                    }
-                }
-            }
-        }
-
-        private static void RunParsingForm(string name, TextParsingDefinition textParsingDefinition)
-        {
-            Stopwatch sw = new Stopwatch();
-            sw.Start();
-            ParsingForm form = new ParsingForm(textParsingDefinition);
-            try
-            {
-                form.ShowDialog();
-            }
-            finally
-            {
-                sw.Stop();
-                // Nested finally ensures Dispose runs even if Close throws.
-                try
-                {
-                    form.Close();
-                }
-                finally
-                {
-                    form.Dispose();
-                }
-            }
-        }
     }
 }

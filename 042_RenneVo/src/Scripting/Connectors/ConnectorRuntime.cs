@@ -13,6 +13,7 @@ using RenneVo.AccessibleObject;
 using RenneVo.AccessibleObject.Java;
 
 using RenneVo.SCARCommon;
+using Utility = RenneVo.Core.Utility;
 using RenneVo.Scripting.Actions;
 
 namespace RenneVo.Scripting.Connectors

@@ -13,7 +13,7 @@ namespace RenneVo.Scripting.Connectors
   /// same element.
   /// </summary>
   [XmlRoot("ScreenLink")]
-  internal class ScreenLinkXMLSimple
+  public class ScreenLinkXMLSimple
   {
     public ScreenLinkXMLSimple(){}
 
@@ -78,7 +78,7 @@ namespace RenneVo.Scripting.Connectors
   }
 
   [XmlRoot("ScreenLink")]
-  internal class ScreenLinkXML
+  public class ScreenLinkXML
   {
     public ScreenLinkXML(){}
 

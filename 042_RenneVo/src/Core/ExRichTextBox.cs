@@ -1,0 +1,60 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenneVo.Core
+{
+    /// <summary>
+    /// The colours ExRichTextBox writes text in.
+    /// </summary>
+    public enum RtfColor
+    {
+        Black,
+        Blue,
+        White
+    }
+
+    /// <summary>
+    /// A RichTextBox that appends text in a given font and colour, on the HiglightColor background (TextParsingForm).
+    /// </summary>
+    public class ExRichTextBox : RichTextBox
+    {
+        public ExRichTextBox()
+        {
+            TextColor = RtfColor.Black;
+            HiglightColor = RtfColor.White;
+        }
+
+        /// <summary>
+        /// The default colour of text.
+        /// </summary>
+        public RtfColor TextColor { get; set; }
+
+        /// <summary>
+        /// The background of appended text.
+        /// </summary>
+        public RtfColor HiglightColor { get; set; }
+
+        public void AppendTextAsRtf(string text, Font font, RtfColor textColor)
+        {
+            Select(TextLength, 0);
+            SelectionFont = font;
+            SelectionColor = ToColor(textColor);
+            SelectionBackColor = ToColor(HiglightColor);
+            SelectedText = text;
+            Select(TextLength, 0);
+        }
+
+        private static Color ToColor(RtfColor color)
+        {
+            switch (color)
+            {
+                case RtfColor.Blue:
+                    return Color.Blue;
+                case RtfColor.White:
+                    return Color.White;
+                default:
+                    return Color.Black;
+            }
+        }
+    }
+}
