@@ -283,8 +283,6 @@ namespace RenneVo.CommandLine
 
                 this.HideIt(false);
 
-                Application.DoEvents();
-
             }
             else
             {

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RenneVo.ActionEditor.Properties;
+using RenneVo.BlockEditor;
 using RenneVo.Core;
 using RenneVo.Core.MacroEditor;
 using RenneVo.Core.Scripting;

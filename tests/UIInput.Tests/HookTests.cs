@@ -18,8 +18,9 @@ namespace UIInput.Tests
         [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, ulong delay);
 
         /// <summary>
-        /// Shows the form, and once it is up gives the user's input through the X test extension;
-        /// the form is closed by the test's handlers, or after 5 seconds.
+        /// Shows the form, and once it is up gives the user's input through the X test extension,
+        /// again every 300 ms while another test's window holds the display; the form is closed by
+        /// the test's handlers, or after 5 seconds.
         /// </summary>
         private static void RunWithInput(Form form, MtHook hook, Action<IntPtr> input)
         {
@@ -30,7 +31,7 @@ namespace UIInput.Tests
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                timer.Stop();
+                form.Activate();
                 IntPtr display = XOpenDisplay(IntPtr.Zero);
                 input(display);
                 XFlush(display);
