@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RenneVo.Extensibility;
 using RenneVo.Core;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using RenneVo.Extensibility;
 using RenneVo.Core;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 
 namespace RenneVo.AssetProviderBasic
 {

@@ -16,8 +16,9 @@ using RenneVo.Core;
 using static RenneVo.Core.ActionEngine;
 using RenneVo.Core.Scripting;
 using RenneVo.Core.Scripting.Actions;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using RenneVo.ScriptEditor;
+using RenneVo.AppspaceEditor;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using RenneVo.BlockEditor.Blocks;
@@ -415,8 +416,8 @@ namespace RenneVo.BlockEditor
                         pageMarker.Path = "(Root)//Document[State!='Invisible']";
                         pageMarker.Role = AccessibleRole.Document;
                         pageMarker.AllowCaching = true;
-                        pageMarker.Type = MarkerTypes.PositiveDefault;
-                        pageMarker.NodeValidator = new NodeValidator(NodeAttribute.BoundingRectangle,
+                        pageMarker.Type = MarkerTypes.ConditionForRegWin;
+                        pageMarker.NodeValidator = new NodeValidator(NodeAttribute.None,
                             NodeComparer.None, null, new Rectangle(0, 0, 59, 18), null);
                         pageMarker.NodeValidator.ResolveConnector();
                         CurrentRegWin.Markers.Add(pageMarker);
@@ -470,9 +471,9 @@ namespace RenneVo.BlockEditor
                 imageMarker.Path = String.Format("({0})", result.AnchorID);
                 imageMarker.Role = result.Role;
                 imageMarker.AllowCaching = true;
-                imageMarker.Type = MarkerTypes.Positive;
-                imageMarker.NodeValidator = new NodeValidator(NodeAttribute.IsImageAnchorVisible,
-                    NodeComparer.Equal, "True", new Rectangle(0, 0, 59, 18), null);
+                imageMarker.Type = MarkerTypes.ConditionForRegWin;
+                imageMarker.NodeValidator = new NodeValidator(NodeAttribute.Visible,
+                    NodeComparer.Equals, "True", new Rectangle(0, 0, 59, 18), null);
                 imageMarker.NodeValidator.ResolveConnector();
                 // The collection link is cleared before the FindIt is added to the screen's
                 // collection.
@@ -1468,14 +1469,13 @@ namespace RenneVo.BlockEditor
             {
                 if (configParam.IsRequired)
                 {
-                    if (configParam.Type == BlockConfigType.String 
-                        || configParam.Type == BlockConfigType.Integer
-                        || configParam.Type == BlockConfigType.Connector
-                        || configParam.Type == BlockConfigType.DropDownList
-                        || configParam.Type == BlockConfigType.Element
-                        || configParam.Type == BlockConfigType.Bucket
-                        || configParam.Type == BlockConfigType.RowName
-                        || configParam.Type == BlockConfigType.MappingReadOnly)
+                    if (configParam.Type == BlockConfigType.TEXT 
+                        || configParam.Type == BlockConfigType.NUMBER
+                        || configParam.Type == BlockConfigType.USERSECUREVALUE
+                        || configParam.Type == BlockConfigType.SCREEN
+                        || configParam.Type == BlockConfigType.ELEMENT
+                        || configParam.Type == BlockConfigType.VARIABLEBUCKET
+                        || configParam.Type == BlockConfigType.VARIABLEKEY)
                     {
                         if (!string.IsNullOrEmpty(configParam.Value))
                         {
@@ -1486,8 +1486,8 @@ namespace RenneVo.BlockEditor
                         break;
                     }
 
-                    if (configParam.Type == BlockConfigType.ElementList 
-                        || configParam.Type == BlockConfigType.BucketList)
+                    if (configParam.Type == BlockConfigType.MULTIPLEELEMENTS 
+                        || configParam.Type == BlockConfigType.MULTIPLEVARIABLEKEYS)
                     {
                         if (configParam.ArrayValue.Count == 0)
                         {
@@ -1500,7 +1500,7 @@ namespace RenneVo.BlockEditor
                         }
                     }
 
-                    if (configParam.Type == BlockConfigType.StringList)
+                    if (configParam.Type == BlockConfigType.LIST || configParam.Type == BlockConfigType.MULTIPLESCREENS)
                     {
                         if (configParam.ArrayValue.Count == 0)
                         {
@@ -1513,7 +1513,7 @@ namespace RenneVo.BlockEditor
                         }
                     }
 
-                    if (configParam.Type == BlockConfigType.Mappings)
+                    if (configParam.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                     {
                         if (configParam.MappingValues.Count == 0)
                         {
@@ -1549,14 +1549,14 @@ namespace RenneVo.BlockEditor
                 {
                     foreach (var configParam in currentBlockConfig.ConfigParams)
                     {
-                        if (configParam.Type == BlockConfigType.DropDownList)
+                        if (configParam.Type == BlockConfigType.SCREEN)
                         {
                             if (configParam.Value != null && configParam.Value.Equals(originalScreenName))
                             {
                                 configParam.Value = newScreenName;
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.StringList)
+                        else if (configParam.Type == BlockConfigType.MULTIPLESCREENS)
                         {
                             var index = configParam.ArrayValue.IndexOf(originalScreenName);
                             if (index != -1)
@@ -1585,14 +1585,14 @@ namespace RenneVo.BlockEditor
                 {
                     foreach (var configParam in currentBlockConfig.ConfigParams)
                     {
-                        if (configParam.Type == BlockConfigType.Element)
+                        if (configParam.Type == BlockConfigType.ELEMENT)
                         {
                             if (configParam.Value != null && configParam.Value.Equals(originalElementName))
                             {
                                 configParam.Value = newElementName;
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.ElementList)
+                        else if (configParam.Type == BlockConfigType.MULTIPLEELEMENTS)
                         {
                             var index = configParam.ArrayValue.IndexOf(originalElementName);
                             if (index != -1)
@@ -1600,7 +1600,7 @@ namespace RenneVo.BlockEditor
                                 configParam.ArrayValue[index] = newElementName;
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.Mappings)
+                        else if (configParam.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                         {
                             foreach (var blockElementToVariableMapping in configParam.MappingValues)
                             {
@@ -1626,14 +1626,14 @@ namespace RenneVo.BlockEditor
             {
                 foreach (var configParam in currentBlockConfig.ConfigParams )
                 {
-                    if (configParam.Type == BlockConfigType.DropDownList)
+                    if (configParam.Type == BlockConfigType.SCREEN)
                     {
                         if (configParam.Value != null && configParam.Value.Equals(removedScreenName))
                         {
                             configParam.Value = null;
                         }
                     }
-                    else if (configParam.Type == BlockConfigType.StringList)
+                    else if (configParam.Type == BlockConfigType.MULTIPLESCREENS)
                     {
                         var index = configParam.ArrayValue.IndexOf(removedScreenName);
                         if (index != -1)
@@ -1657,14 +1657,14 @@ namespace RenneVo.BlockEditor
             {
                 foreach (var configParam in currentBlockConfig.ConfigParams)
                 {
-                    if (configParam.Type == BlockConfigType.Element)
+                    if (configParam.Type == BlockConfigType.ELEMENT)
                     {
                         if (configParam.Value != null && configParam.Value.Equals(removedElementName))
                         {
                             configParam.Value = null;
                         }
                     }
-                    else if (configParam.Type == BlockConfigType.ElementList)
+                    else if (configParam.Type == BlockConfigType.MULTIPLEELEMENTS)
                     {
                         var index = configParam.ArrayValue.IndexOf(removedElementName);
                         if (index != -1)
@@ -1672,7 +1672,7 @@ namespace RenneVo.BlockEditor
                             configParam.ArrayValue.RemoveAt(index);
                         }
                     }
-                    else if (configParam.Type == BlockConfigType.Mappings)
+                    else if (configParam.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                     {
                         foreach (var blockElementToVariableMapping in configParam.MappingValues)
                         {
@@ -1700,14 +1700,14 @@ namespace RenneVo.BlockEditor
                 {
                     foreach (var configParam in currentBlockConfig.ConfigParams)
                     {
-                        if (configParam.Type == BlockConfigType.Bucket)
+                        if (configParam.Type == BlockConfigType.VARIABLEBUCKET)
                         {
                             if (configParam.Value != null && configParam.Value.Equals(bucketName))
                             {
                                 configParam.Value = null;
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.Mappings)
+                        else if (configParam.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                         {
                             var mappingBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Mapping Bucket")).ToList();
@@ -1723,7 +1723,7 @@ namespace RenneVo.BlockEditor
                                 }
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.RowName)
+                        else if (configParam.Type == BlockConfigType.VARIABLEKEY)
                         {
                             var variableBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Variable Bucket")).ToList();
@@ -1736,7 +1736,7 @@ namespace RenneVo.BlockEditor
                                 }
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.BucketList)
+                        else if (configParam.Type == BlockConfigType.MULTIPLEVARIABLEKEYS)
                         {
                             var variableBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Variable Bucket")).ToList();
@@ -1758,7 +1758,7 @@ namespace RenneVo.BlockEditor
                 {
                     foreach (var configParam in currentBlockConfig.ConfigParams )
                     {
-                        if (configParam.Type == BlockConfigType.Mappings)
+                        if (configParam.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                         {
                             var mappingBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Mapping Bucket")).ToList();
@@ -1778,7 +1778,7 @@ namespace RenneVo.BlockEditor
                                 }
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.RowName)
+                        else if (configParam.Type == BlockConfigType.VARIABLEKEY)
                         {
                             var variableBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Variable Bucket")).ToList();
@@ -1793,7 +1793,7 @@ namespace RenneVo.BlockEditor
                                 }
                             }
                         }
-                        else if (configParam.Type == BlockConfigType.BucketList)
+                        else if (configParam.Type == BlockConfigType.MULTIPLEVARIABLEKEYS)
                         {
                             var variableBucketConfigParams = currentBlockConfig.ConfigParams
                                 .Where(item => item.Name.Equals("Variable Bucket")).ToList();
@@ -1841,7 +1841,10 @@ namespace RenneVo.BlockEditor
             var references = new List<string>();
             foreach (var file in filePaths)
             {
-                references.Add(file);
+                // A library the program folder holds too (Newtonsoft.Json) is already referenced by the script
+                // itself; a second copy of it would make the compile fail.
+                if (!File.Exists(Path.Combine(Application.StartupPath, Path.GetFileName(file))))
+                    references.Add(file);
             }
 
             CurrentAction.OtherReferences = references.ToArray();

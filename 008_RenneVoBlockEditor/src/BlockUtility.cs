@@ -17,13 +17,13 @@ namespace RenneVo.BlockEditor
             string paramString = "";
             foreach (var p in configParams)
             {
-                if (p.Type == BlockConfigType.String || p.Type == BlockConfigType.Password || p.Type == BlockConfigType.RegWin || p.Type == BlockConfigType.RegWinList || p.Type == BlockConfigType.ClickIt || p.Type == BlockConfigType.ClickItList)
+                if (p.Type == BlockConfigType.TEXT || p.Type == BlockConfigType.USERSECUREVALUE || p.Type == BlockConfigType.SCREEN || p.Type == BlockConfigType.VARIABLEBUCKET || p.Type == BlockConfigType.ELEMENT || p.Type == BlockConfigType.VARIABLEKEY)
                 {
                     var val = EscapeForVerbatimStringLiteral(p.Value);
                     paramString += string.Format("@\"{0}\"",val);
                     paramString += ",";
                 }
-                else if (p.Type == BlockConfigType.Bool)
+                else if (p.Type == BlockConfigType.BOOLEAN)
                 {
                     bool b = false;
                     // A missing or unparsable value becomes false. ToLower turns "True" into the
@@ -32,14 +32,14 @@ namespace RenneVo.BlockEditor
                     paramString += string.Format("{0}", b.ToString().ToLower());
                     paramString += ",";
                 }
-                else if (p.Type == BlockConfigType.Number)
+                else if (p.Type == BlockConfigType.NUMBER)
                 {
                     // Throws on a null or non-numeric value. "2.50" is emitted as 2.50.
                     decimal d = decimal.Parse(p.Value);
                     paramString += string.Format("{0}", d.ToString());
                     paramString += ",";
                 }
-                else if (p.Type == BlockConfigType.Snippet || p.Type == BlockConfigType.Snippets || p.Type == BlockConfigType.SnippetUpdateOptionList)
+                else if (p.Type == BlockConfigType.LIST || p.Type == BlockConfigType.MULTIPLEELEMENTS || p.Type == BlockConfigType.MULTIPLESCREENS || p.Type == BlockConfigType.MULTIPLEVARIABLEKEYS)
                 {
                     paramString += "new List<string>{ ";
                     foreach(var ar in p.ArrayValue)
@@ -53,7 +53,7 @@ namespace RenneVo.BlockEditor
                     paramString = paramString.Substring(0, paramString.Length - 1);
                     paramString += "},";
                 }
-                else if (p.Type == BlockConfigType.SnippetDataMapping)
+                else if (p.Type == BlockConfigType.VARIABLETOELEMENTMAPPING)
                 {
                     paramString += "new List<KeyValuePair<string,string>>{ ";
                     foreach(var map in p.MappingValues)

@@ -79,17 +79,17 @@ namespace RenneVo.BlockEditor
 
             // The header chosen here and the interface section chosen below use the same checks.
             // Keep them in step so that each declared IStartBy interface gets its start method.
-            if (rp.AutomationType == AutomationType.Bot)
+            if (rp.AutomationType == AutomationType.BotAutomation)
             {
                 actionText += string.Format("\r\n    public class {0}: ActionRuntime, IStartByTest, IStartByAlvaDor, IHasParameters", rp.BlockName);
             }
-            else if (rp.AutomationType == AutomationType.User)
+            else if (rp.AutomationType == AutomationType.UserAutomation)
             {
                 if (rp.UserAutomationType == UserAutomationType.MagicButton)
                 {
                     actionText += string.Format("\r\n    public class {0}: ActionRuntime, IStartByTest, IStartByRegWin, IHasParameters", rp.BlockName);
                 }
-                else if (rp.UserAutomationType == UserAutomationType.AttendedBot)
+                else if (rp.UserAutomationType == UserAutomationType.IndexPanel)
                 {
                     actionText += string.Format("\r\n    public class {0}: ActionRuntime, IStartByTest, IStartByAlvaDorButton, IHasParameters", rp.BlockName);
                 }
@@ -111,18 +111,18 @@ namespace RenneVo.BlockEditor
         #endregion
 ", rp.BlockName, rp.MaxTimeToExecute);
 
-            if (rp.AutomationType == AutomationType.Bot)
+            if (rp.AutomationType == AutomationType.BotAutomation)
             {
                 actionText += GetBotInterface(rp);
             }
-            else if (rp.AutomationType == AutomationType.User)
+            else if (rp.AutomationType == AutomationType.UserAutomation)
             {
                 if (rp.UserAutomationType == UserAutomationType.MagicButton)
                 {
                     actionText += GetMagicButtonInterface(rp);
 
                 }
-                else if (rp.UserAutomationType == UserAutomationType.AttendedBot)
+                else if (rp.UserAutomationType == UserAutomationType.IndexPanel)
                 {
                     actionText += GetIndexPanelInterface(rp);
                 }

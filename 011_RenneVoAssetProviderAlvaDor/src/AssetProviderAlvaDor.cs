@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using RenneVo.Core;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using RenneVo.Extensibility;
 using RenneVo.AssetProviderAlvaDor.ProtocolProvider;
 

@@ -544,6 +544,25 @@ namespace RenneVo.Commander
             }
         }
 
+        /// <summary>
+        /// Runs the entries that uiContextMenu1_Popup inserted: the action pack's help page, or a menu
+        /// extension of the action's runtime. Designer items have their own Click handlers.
+        /// </summary>
+        private void uiContextMenu1_CommandClick(object sender, CommandEventArgs e)
+        {
+            GridEXRow row = gridActions.GetRow();
+            if (row == null) return;
+            Action a = (Action)row.DataRow;
+            if (e.Command.Key == "ACTIONPACKKEY")
+            {
+                Browser.Open(AssetManager.Current.Provider.GetActionPackHelpURL((string)e.Command.Tag));
+            }
+            else if ((string)e.Command.Tag == "EXTENSION" && e.Command.CommandType != Janus.Windows.UI.CommandBars.CommandType.Separator)
+            {
+                ((Scripting.Actions.IHasMenuExtensions)a.Runtime).LoadMenuExtension(e.Command.Key, CommanderForm.Current);
+            }
+        }
+
         private void uiContextMenu1_Popup(object sender, EventArgs e)
         {
             if (CommanderServiceManager.Current.SleepManager.IsSleeping)

@@ -10,7 +10,7 @@ using System.Threading;
 using System.Windows.Automation;
 using System.IO;
 using RenneVo.Core;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using RenneVo.Extensibility;
 using RenneVo.Scripting.Actions;
 
@@ -1645,7 +1645,7 @@ namespace RenneVo.Commander
 			{
 				FileReload();
 			}
-			CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.AssetsOnly);
+			CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.AutoReload);
 		}
 
 		private void AppspaceEditorRequested(object sender, EventArgs e)

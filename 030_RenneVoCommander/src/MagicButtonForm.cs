@@ -7,6 +7,7 @@ using Janus.Windows.GridEX;
 using RenneVo.Commander.Properties;
 using RenneVo.Core;
 using RenneVo.Core.Hilighting;
+using WindowsHook;
 using RenneVo.Core.Scripting.Actions;
 using RenneVo.Logging;
 
@@ -424,7 +425,7 @@ namespace RenneVo.Commander
                 // deferred message, wrapped at 80 characters.
                 foreach (Marker marker in regWin.Markers)
                 {
-                    if (marker.Type == MarkerTypes.RegWin)
+                    if (marker.Type == MarkerTypes.ConditionForRegWin)
                     {
                         NodeLink nodelink = marker.GetNodeLink();
                         string message;

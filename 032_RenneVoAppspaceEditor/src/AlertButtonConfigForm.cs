@@ -10,14 +10,8 @@ using RenneVo.Core;
 using RenneVo.AppspaceEditor;
 using RenneVo.DMS;
 using RenneVo.ButtonLib;
-using RenneVo.DMS.Logon;
-using XmlizerLib;
-using RenneVo.DMS.Builder;
-using RenneVo.DMS.Extension;
 using RenneVo.ScriptEditor;
-using UserQueries;
 using RenneVo.Extensibility;
-using DMSModule.Signals;
 
 namespace RenneVo.AppspaceEditor
 {

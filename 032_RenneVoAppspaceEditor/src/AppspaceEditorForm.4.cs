@@ -257,7 +257,6 @@ namespace RenneVo.AppspaceEditor
         // Connector
         //
         // ********************************************
-        private Connector _currentConnector;
 		private Connector CurrentConnector
 		{
 			get { return _currentConnector; }

@@ -18,7 +18,7 @@ using Janus.Windows.GridEX;
 
 using RenneVo.Core;
 using RenneVo.Core.Scripting;
-using RenneVo.Core.Serializers;
+using static RenneVo.Core.Serializers;
 using RenneVo.ButtonLib;
 
 namespace RenneVo.AppspaceEditor

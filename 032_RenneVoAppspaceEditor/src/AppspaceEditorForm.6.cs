@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI;
 using Janus.Windows.UI.CommandBars;
+using InheritableBoolean = Janus.Windows.UI.InheritableBoolean;
 
 using RenneVo.Core;
 
@@ -13,13 +14,6 @@ namespace RenneVo.AppspaceEditor
 {
 	public partial class AppspaceEditorForm : System.Windows.Forms.Form, IConnectorManager
     {
-        private UICommand CommandRegWinMarkersNew;
-        private UICommand CommandRegWinMarkersDelete;
-        private UICommand CommandRegWinMarkersEdit;
-        private UICommand CommandRegWinSnippetsNew;
-        private UICommand CommandRegWinSnippetsEdit;
-        private UICommand CommandRegWinSnippetsDelete;
-
         private void AppspaceEditorForm_Resize(object sender, System.EventArgs e)
         {
             // On resize, the first control in the editor panel is redrawn so its layout keeps up

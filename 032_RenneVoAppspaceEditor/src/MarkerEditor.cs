@@ -71,13 +71,13 @@ namespace RenneVo.AppspaceEditor
 			{
 				// Connector gets one combo entry per connector whose runtime supports evaluation.
 				// If there are none, no Connector entry appears.
-				if (attribKind == NodeAttribute.Connector)
+				if (attribKind == NodeAttribute.CustomCondition)
 				{
 					foreach(Connector connector in this.RegWin.BoundToAppspace.Connectors)
 					{
 						if (connector.Runtime.IsEvaluateSupported())
 						{
-							cmbAttribute.Items.Add(new UIComboBoxItemWithCustomCondition(connector.ID, NodeAttribute.Connector, "", this, connector, this.RegWin, this.Path));
+							cmbAttribute.Items.Add(new UIComboBoxItemWithCustomCondition(connector.ID, NodeAttribute.CustomCondition, "", this, connector, this.RegWin, this.Path));
 						}
 					}
 				}
@@ -96,8 +96,8 @@ namespace RenneVo.AppspaceEditor
 			cmbCompare.Items.Clear();
 
 			cmbCompare.Items.Add("Equals", NodeComparer.Equals);
-			cmbCompare.Items.Add("Matches Regex", NodeComparer.MatchesRegex);
-			cmbCompare.Items.Add("IsImmutable", NodeComparer.IsImmutable);
+			cmbCompare.Items.Add("Matches Regex", NodeComparer.Regex);
+			cmbCompare.Items.Add("IsImmutable", NodeComparer.Immutable);
 		}
 		
 		public static Marker Edit(RegWin regWin, Marker marker)
@@ -128,7 +128,7 @@ namespace RenneVo.AppspaceEditor
 				markerEditor.Attribute = marker.NodeValidator.Attribute;
 				// An Invalid attribute forces an Invalid comparer. The Comparer setter turns
 				// Invalid into an empty selection.
-				markerEditor.Comparer = (markerEditor.Attribute == NodeAttribute.Invalid ? NodeComparer.Invalid : marker.NodeValidator.Comparer);
+				markerEditor.Comparer = (markerEditor.Attribute == NodeAttribute.None ? NodeComparer.None : marker.NodeValidator.Comparer);
 				// The expression is set after Attribute because the attribute handler writes
 				// "True" into the box for a Connector attribute. Assigning the expression here
 				// puts the stored text back.
@@ -220,7 +220,7 @@ namespace RenneVo.AppspaceEditor
 			{
 				if(cmbAttribute.SelectedValue == null)
 				{
-					return NodeAttribute.Invalid;
+					return NodeAttribute.None;
 				}
 				else
 				{
@@ -238,7 +238,7 @@ namespace RenneVo.AppspaceEditor
 			{
 				if(cmbCompare.SelectedValue == null)
 				{
-					return NodeComparer.Invalid;
+					return NodeComparer.None;
 				}
 				else
 				{
@@ -249,7 +249,7 @@ namespace RenneVo.AppspaceEditor
 			{
 				// Invalid becomes a null selection so the compare box shows empty rather than
 				// looking for a value that is not in the list.
-				cmbCompare.SelectedValue = (value != NodeComparer.Invalid ? cmbCompare.SelectedValue = value : null);
+				cmbCompare.SelectedValue = (value != NodeComparer.None ? cmbCompare.SelectedValue = value : null);
 			}
 		}
 		public string Expression
@@ -287,7 +287,7 @@ namespace RenneVo.AppspaceEditor
 			string validationMessage = String.Empty;
 			// With no attribute or an Invalid one, the label is cleared instead of showing a
 			// result.
-			if(cmbAttribute.SelectedValue != null && (NodeAttribute)cmbAttribute.SelectedValue != NodeAttribute.Invalid)
+			if(cmbAttribute.SelectedValue != null && (NodeAttribute)cmbAttribute.SelectedValue != NodeAttribute.None)
 			{
 				if(IsValid(out validationMessage))
 				{
@@ -427,7 +427,7 @@ namespace RenneVo.AppspaceEditor
 			cmbAttribute.Enabled = availability && (Path != null) ;
 			cmbCompare.Enabled = availability && (Path != null) ;
 			// The IsImmutable comparer takes no expression, so the box stays disabled for it.
-			editBoxRegex.Enabled = availability && (Path != null) && (cmbCompare.SelectedValue == null || ((NodeComparer)cmbCompare.SelectedValue != NodeComparer.IsImmutable)); 
+			editBoxRegex.Enabled = availability && (Path != null) && (cmbCompare.SelectedValue == null || ((NodeComparer)cmbCompare.SelectedValue != NodeComparer.Immutable)); 
 			lblValid.Visible = availability;
 
 			cmbMarkerType.Enabled = (availability && (Path != null));
@@ -503,7 +503,7 @@ namespace RenneVo.AppspaceEditor
 		{
 			// A new element invalidates the previous condition. The offset rectangle is reset to
 			// the node's default before the attribute defaults are recomputed.
-			cmbAttribute.SelectedValue = NodeAttribute.Invalid;
+			cmbAttribute.SelectedValue = NodeAttribute.None;
 			SetEnabledState();
 			if(this.Path != null)
 			{
@@ -527,7 +527,7 @@ namespace RenneVo.AppspaceEditor
 			// SelectedIndex -1 means no selection. Casting a null SelectedValue would throw.
 			if (cmbCompare.SelectedIndex > -1)
 			{
-				if ((NodeComparer) cmbCompare.SelectedValue != NodeComparer.IsImmutable)
+				if ((NodeComparer) cmbCompare.SelectedValue != NodeComparer.Immutable)
 				{
 					editBoxRegex.Enabled = RegWin.IsAvailable; //s'assurer que le comparateur n'est pas IsImmutable
 				}
@@ -554,14 +554,14 @@ namespace RenneVo.AppspaceEditor
 			NodeAttribute attrib = (NodeAttribute) cmbAttribute.SelectedValue;
 
 
-				if (attrib == NodeAttribute.Invalid)
+				if (attrib == NodeAttribute.None)
 				{
 					cmbCompare.SelectedItem = null;
 					cmbCompare.ReadOnly = true;
 					editBoxRegex.Text = null;
 					editBoxRegex.ReadOnly = true;
 				}
-				else if (attrib == NodeAttribute.Connector)
+				else if (attrib == NodeAttribute.CustomCondition)
 				{
 					// Index 0 is Equals, the first comparer added. A connector condition is always
 					// "Equals True".
@@ -1082,7 +1082,7 @@ namespace RenneVo.AppspaceEditor
 					break;
 				case MarkerTypes.AQuickRescanOfThisPathIsRequired:
 					// An anchor carries no condition, so any attribute chosen earlier is cleared.
-					cmbAttribute.SelectedValue = NodeAttribute.Invalid;
+					cmbAttribute.SelectedValue = NodeAttribute.None;
 					desc = "Resolves as needed when used by other marker, snippet or clickit.";
 					break;
 			}

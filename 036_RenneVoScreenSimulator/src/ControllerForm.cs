@@ -458,6 +458,8 @@ namespace RenneVo.ScreenSimulator
 
         private void PropertiesForm_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when ShowInTaskbar recreates the handle during this Load.
+            if (_screenDesignerForm != null) return;
             _screenDesignerForm = new ScreenDesignerForm();
             this._screenDesignerForm.FieldSelected += new EventHandler(this.FieldSelectedHandler);
             this._screenDesignerForm.ScreenClicked += new EventHandler(this.ScreenSelectedHandler);
@@ -623,6 +625,8 @@ namespace RenneVo.ScreenSimulator
                 // simulation runs.
                 this.ShowInTaskbar = true;
                 this.CurrentPropertyObject = _currentScreen;
+                // Mono shows a form whose handle was recreated while hidden only once the handle exists again.
+                if (!this.IsHandleCreated) this.CreateHandle();
                 this.Show();
             }
             else

@@ -1,6 +1,7 @@
 using Janus.Windows.GridEX.EditControls;
 using RenneVo.CefWow.UserControls;
 using RenneVo.Core;
+using RenneVo.Core.FindIts;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -359,7 +360,7 @@ namespace RenneVo.ScreenSimulator
             }
         }
 
-        protected override AccessibleObject CreateAccessibilityInstance()
+        protected override System.Windows.Forms.AccessibleObject CreateAccessibilityInstance()
         {
             
             return new CustomAccessibleObject(this);

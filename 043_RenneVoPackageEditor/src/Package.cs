@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
-using RenneVo.Core.Serializers;
+using RenneVo.Core;
+using static RenneVo.Core.Serializers;
 using RenneVo.PackageEditor.MSI;
 using System.Text.RegularExpressions;
 

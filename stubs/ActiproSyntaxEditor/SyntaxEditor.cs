@@ -24,6 +24,7 @@ namespace ActiproSoftware.SyntaxEditor
     public class Document
     {
         private string _text = "";
+        internal readonly List<SpanIndicatorLayer> Layers = new List<SpanIndicatorLayer>();
         internal event EventHandler IndicatorsChanged;
 
         public event DocumentModificationEventHandler TextChanged;
@@ -33,7 +34,15 @@ namespace ActiproSoftware.SyntaxEditor
             get { return _text; }
             set
             {
+                string old = _text;
                 _text = value ?? "";
+                // The edit is what lies between the common head and tail of the old and new text; indicators move
+                // with the text around it before anyone is told of the change.
+                int head = 0, tail = 0, max = Math.Min(old.Length, _text.Length);
+                while (head < max && old[head] == _text[head]) head++;
+                while (tail < max - head && old[old.Length - 1 - tail] == _text[_text.Length - 1 - tail]) tail++;
+                foreach (SpanIndicatorLayer layer in Layers)
+                    layer.MoveWithEdit(head, old.Length - tail, _text.Length - tail);
                 TextChanged?.Invoke(this, new DocumentModificationEventArgs());
             }
         }
@@ -84,7 +93,7 @@ namespace ActiproSoftware.SyntaxEditor
     {
         private readonly List<SpanIndicator> _indicators = new List<SpanIndicator>();
 
-        public SpanIndicatorLayer(Document document) { Document = document; }
+        public SpanIndicatorLayer(Document document) { Document = document; document.Layers.Add(this); }
 
         public Document Document { get; }
 
@@ -101,6 +110,15 @@ namespace ActiproSoftware.SyntaxEditor
             if (!_indicators.Remove(indicator)) return;
             indicator.Layer = null;
             Document.OnIndicatorsChanged();
+        }
+
+        /// <summary>Keeps each range on its text when [start, oldEnd) was replaced by text ending at newEnd: offsets up to
+        /// the edit stay, offsets after it shift by the change in length, offsets inside it keep to the edit.</summary>
+        internal void MoveWithEdit(int start, int oldEnd, int newEnd)
+        {
+            Func<int, int> map = o => o <= start ? o : Math.Max(start, o + newEnd - oldEnd);
+            foreach (SpanIndicator indicator in _indicators)
+                indicator.TextRange = new TextRange(map(indicator.TextRange.StartOffset), map(indicator.TextRange.EndOffset));
         }
 
         public IEnumerator<SpanIndicator> GetEnumerator() { return _indicators.GetEnumerator(); }

@@ -434,6 +434,14 @@ namespace Janus.Windows.UI.CommandBars
 
         private bool IsMenu => CommandBarType != CommandBarType.ToolBar;
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Mono leaves the items hidden when a hidden form is shown again: lay them out again when the bar shows.
+            foreach (ToolStripItem item in Items)
+                if (item.Available && item.Placement == ToolStripItemPlacement.Main && !item.Visible) { PerformLayout(); break; }
+            base.OnPaint(e);
+        }
+
         internal void Rebuild()
         {
             if (_initializing) return;
@@ -465,6 +473,8 @@ namespace Janus.Windows.UI.CommandBars
 
         protected override void OnLayout(LayoutEventArgs levent)
         {
+            // While the form is hidden every bar reads as invisible: keep the last layout until it shows again.
+            if (!Visible && IsHandleCreated) { base.OnLayout(levent); return; }
             List<UICommandBar> bars = new List<UICommandBar>();
             foreach (Control c in Controls)
                 if (c is UICommandBar bar && bar.Visible) bars.Add(bar);

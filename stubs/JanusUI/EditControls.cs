@@ -122,6 +122,14 @@ namespace Janus.Windows.EditControls
         public void AddRange(UIComboBoxItem[] items) { _items.AddRange(items); }
         public void Clear() { _items.Clear(); }
         public bool Contains(UIComboBoxItem item) { return _items.Contains(item); }
+
+        /// <summary>True when an item is, or has as its value, the object.</summary>
+        public bool Contains(object value)
+        {
+            foreach (UIComboBoxItem item in _items)
+                if (item == value || Equals(item.Value, value)) return true;
+            return false;
+        }
         public void Remove(UIComboBoxItem item) { _items.Remove(item); }
         public int IndexOf(UIComboBoxItem item) { return _items.IndexOf(item); }
         public IEnumerator GetEnumerator() { return _items.GetEnumerator(); }

@@ -18,6 +18,14 @@ namespace System.Windows.Automation
         public static readonly Condition TrueCondition = new Condition();
     }
 
+    /// <summary>
+    /// The views of the (empty) element tree; RenneVo.Commander reads ContentViewCondition at start.
+    /// </summary>
+    public static class Automation
+    {
+        public static readonly Condition ContentViewCondition = new Condition();
+    }
+
     public sealed class AutomationElement
     {
         private AutomationElement()

@@ -23,6 +23,7 @@ namespace AttendedBot.Tests
         public readonly ApiServer Server;
         public Process Example;
         private readonly StringBuilder _output = new StringBuilder();
+        private readonly FixedPortLock _portLock = new FixedPortLock();
 
         public ExampleRun()
         {
@@ -140,6 +141,7 @@ namespace AttendedBot.Tests
             finally
             {
                 Server.Dispose();
+                _portLock.Dispose();
                 try { Directory.Delete(Home, true); } catch (IOException) { }
             }
         }

@@ -39,7 +39,7 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Screen", Type = BlockConfigType.Screen, IsRequired = true }
+                    new BlockConfigParam() { Name = "Screen", Type = BlockConfigType.SCREEN, IsRequired = true }
                 };
                 // This is an interpolated verbatim string. Doubled braces become single braces and
                 // doubled quotes become one quote in the generated code. Only {MethodName} is
@@ -74,7 +74,7 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Bucket For Index Values", Type = BlockConfigType.Bucket, IsRequired = true },
+                    new BlockConfigParam() { Name = "Bucket For Index Values", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
                 };
                 CSharpMethod =
                     $@" 
@@ -118,8 +118,8 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Search Id", Type = BlockConfigType.String, IsRequired = true },
-                    new BlockConfigParam() { Name = "Bucket For Search Values", Type = BlockConfigType.Bucket, IsRequired = true }
+                    new BlockConfigParam() { Name = "Search Id", Type = BlockConfigType.TEXT, IsRequired = true },
+                    new BlockConfigParam() { Name = "Bucket For Search Values", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true }
                 };
                 CSharpMethod =
                     $@" 
@@ -157,9 +157,9 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.Screen, IsRequired = true },
-                    new BlockConfigParam() { Name = "Element To Scroll", Type = BlockConfigType.Element, IsRequired = true },
-                    new BlockConfigParam() { Name = "Target Screen", Type = BlockConfigType.Screen, IsRequired = true }
+                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                    new BlockConfigParam() { Name = "Element To Scroll", Type = BlockConfigType.ELEMENT, IsRequired = true },
+                    new BlockConfigParam() { Name = "Target Screen", Type = BlockConfigType.SCREEN, IsRequired = true }
                 };
                 CSharpMethod =
                     $@" 
@@ -200,10 +200,10 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.Screen, IsRequired = true },
-					new BlockConfigParam() { Name = "Mapping Bucket", Type = BlockConfigType.Bucket, IsRequired = true },
-					new BlockConfigParam() { Name = "Mapping", Type = BlockConfigType.Mapping, IsRequired = true },
-					new BlockConfigParam() { Name = "Pause Between (ms)", Type = BlockConfigType.Int, IsRequired = true, Value="1000" }
+                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+					new BlockConfigParam() { Name = "Mapping Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+					new BlockConfigParam() { Name = "Mapping", Type = BlockConfigType.VARIABLETOELEMENTMAPPING, IsRequired = true },
+					new BlockConfigParam() { Name = "Pause Between (ms)", Type = BlockConfigType.NUMBER, IsRequired = true, Value="1000" }
                 };
                 CSharpMethod =
                     $@"
@@ -269,7 +269,7 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Automation Name", Type = BlockConfigType.String, IsRequired = true },
+                    new BlockConfigParam() { Name = "Automation Name", Type = BlockConfigType.TEXT, IsRequired = true },
                 };
                 CSharpMethod =
                     $@" 
@@ -295,11 +295,11 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Automation";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.Screen, IsRequired = true },
-                    new BlockConfigParam() { Name = "Element To Close", Type = BlockConfigType.Element, IsRequired = true },
-                    new BlockConfigParam() { Name = "Kill Process If Needed", Type = BlockConfigType.Bool, IsRequired = false, Value="false" },
-                    new BlockConfigParam() { Name = "Kill Process After (s)", Type = BlockConfigType.Int, IsRequired = false, Value="20" },
-                    new BlockConfigParam() { Name = "Process Name To Close", Type = BlockConfigType.String, IsRequired = false, Value="" }
+                    new BlockConfigParam() { Name = "Starting Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                    new BlockConfigParam() { Name = "Element To Close", Type = BlockConfigType.ELEMENT, IsRequired = true },
+                    new BlockConfigParam() { Name = "Kill Process If Needed", Type = BlockConfigType.BOOLEAN, IsRequired = false, Value="false" },
+                    new BlockConfigParam() { Name = "Kill Process After (s)", Type = BlockConfigType.NUMBER, IsRequired = false, Value="20" },
+                    new BlockConfigParam() { Name = "Process Name To Close", Type = BlockConfigType.TEXT, IsRequired = false, Value="" }
                 };
                 CSharpMethod =
                     $@" 
@@ -353,9 +353,9 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "Word";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Variable Bucket", Type = BlockConfigType.Bucket, IsRequired = true },
-                    new BlockConfigParam() { Name = "Word File Paths", Type = BlockConfigType.StringList, IsRequired = true },
-                    new BlockConfigParam() { Name = "Merged Word Path", Type = BlockConfigType.Variable, IsRequired = true }
+                    new BlockConfigParam() { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                    new BlockConfigParam() { Name = "Word File Paths", Type = BlockConfigType.MULTIPLEVARIABLEKEYS, IsRequired = true },
+                    new BlockConfigParam() { Name = "Merged Word Path", Type = BlockConfigType.VARIABLEKEY, IsRequired = true }
                 };
                 CSharpMethod =
                     $@" 
@@ -394,9 +394,9 @@ namespace RenneVo.BlockEditor.Blocks
                 Category = "System";
                 ConfigParams = new BlockConfigParam[]
                 {
-                    new BlockConfigParam() { Name = "Variable Bucket", Type = BlockConfigType.Bucket, IsRequired = true },
-                    new BlockConfigParam() { Name = "Zip File Path", Type = BlockConfigType.Variable, IsRequired = true },
-                    new BlockConfigParam() { Name = "Unzipped File Path", Type = BlockConfigType.Variable, IsRequired = true }
+                    new BlockConfigParam() { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                    new BlockConfigParam() { Name = "Zip File Path", Type = BlockConfigType.VARIABLEKEY, IsRequired = true },
+                    new BlockConfigParam() { Name = "Unzipped File Path", Type = BlockConfigType.VARIABLEKEY, IsRequired = true }
                 };
                 CSharpMethod =
                     $@" 

@@ -1,5 +1,4 @@
 using RenneVo.Core;
-using RenneVo.Core.Elements;
 
 namespace RenneVo.BlockEditor.Interop
 {

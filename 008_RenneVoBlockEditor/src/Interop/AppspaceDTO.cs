@@ -1,5 +1,4 @@
 using RenneVo.Core;
-using RenneVo.Core.Conditions;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 

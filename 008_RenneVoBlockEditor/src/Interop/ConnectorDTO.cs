@@ -1,5 +1,4 @@
 using RenneVo.Core;
-using RenneVo.Core.Conditions;
 
 namespace RenneVo.BlockEditor.Interop
 {

@@ -1,5 +1,4 @@
 using RenneVo.BlockEditor.ScreenDialogs;
-using RenneVo.Core.CodeGeneratorNs;
 
 namespace RenneVo.BlockEditor.Interop
 {

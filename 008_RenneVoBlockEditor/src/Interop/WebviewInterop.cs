@@ -31,7 +31,7 @@ namespace RenneVo.BlockEditor.Interop
 
             // Handlers run through BeginInvoke so that form and control members are touched on the
             // UI thread. They are queued, so this method returns before any handler has run.
-            BlockEditorForm.BeginInvoke(new Action(() =>
+            BlockEditorForm.BeginInvoke(new System.Action(() =>
             {
                 if (method == "newBlockFile")
                 {
@@ -81,7 +81,7 @@ namespace RenneVo.BlockEditor.Interop
                     // As with saving, the run uses the code and variables just stored on the form,
                     // so this transform has to come before RunBlocks.
                     TransformSaveBlocksDTO(saveBlocksDTO);
-                    BlockEditorForm.RunBlocks(runOneBlockAtATime: false);
+                    BlockEditorForm.RunBlocks(debug: false);
                 }
                 else if (method == "runNextBlock")
                 {
@@ -101,7 +101,7 @@ namespace RenneVo.BlockEditor.Interop
 
                     var saveBlocksDTO = JsonConvert.DeserializeObject<SaveBlocksDTO>(data);
                     TransformSaveBlocksDTO(saveBlocksDTO);
-                    BlockEditorForm.RunBlocks(runOneBlockAtATime: true);
+                    BlockEditorForm.RunBlocks(debug: true);
                 }
                 else if (method == "newConnector")
                 {

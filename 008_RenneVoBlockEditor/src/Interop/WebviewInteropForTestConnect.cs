@@ -2,8 +2,6 @@ using System;
 using Newtonsoft.Json;
 using RenneVo.BlockEditor.ScreenDialogs;
 using RenneVo.Core;
-using RenneVo.Core.BlockControl;
-using RenneVo.Core.GlobalSettingsNs;
 
 namespace RenneVo.BlockEditor.Interop
 {
@@ -27,7 +25,7 @@ namespace RenneVo.BlockEditor.Interop
             string data = wm.Data;
             // BeginInvoke returns without waiting, so this method ends before the handler runs.
             // Unknown methods do nothing.
-            TestElementEditor.BeginInvoke(new Action(() =>
+            TestElementEditor.BeginInvoke(new System.Action(() =>
             {
                 // сontinued execution in UI thread
 

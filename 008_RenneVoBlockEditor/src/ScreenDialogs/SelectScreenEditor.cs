@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using RenneVo.Core;
-using RenneVo.Core.Converters;
 using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
 using RenneVo.AccessibleObject;

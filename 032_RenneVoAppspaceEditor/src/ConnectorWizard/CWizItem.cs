@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using DictionaryExpandableObjectConverter = RenneVo.Core.StringTransformer.DictionaryExpandableObjectConverter;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard
 {

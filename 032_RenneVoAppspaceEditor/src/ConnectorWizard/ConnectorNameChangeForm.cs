@@ -31,7 +31,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 		{
 			None,
 			Rename,
-			CreateNew
+			CreateNew,
+			Cancel = None
 		}
 
 		/// <summary>

@@ -46,4 +46,25 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         int StepLast{ get; }
         int StepFirst{ get; }
     }
+
+    /// <summary>
+    /// Marks a process offered in the extract step's list.
+    /// </summary>
+    public interface IProcessExtract
+    {
+    }
+
+    /// <summary>
+    /// Marks a process offered in the paste step's list.
+    /// </summary>
+    public interface IProcessPaste
+    {
+    }
+
+    /// <summary>
+    /// Marks the "none" choice of a step, which adds no code.
+    /// </summary>
+    public interface ICWizItemNone
+    {
+    }
 }

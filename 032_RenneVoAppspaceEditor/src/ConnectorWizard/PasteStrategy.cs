@@ -5,7 +5,6 @@ using RenneVo.Core;
 using RenneVo.DMS;
 using RenneVo.Scripting;
 using RenneVo.Scripting.Connectors;
-using RenneVo.Scripting.Runtime;
 using RenneVo.AccessibleObject;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RenneVo.Core;
 
-using RenneVo.Scripting.Runtime;
 using RenneVo.Scripting.Connectors;
 
 using RenneVo.AccessibleObject;

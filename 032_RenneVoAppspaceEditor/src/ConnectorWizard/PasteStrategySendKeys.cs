@@ -10,8 +10,6 @@ using RenneVo.Core.MacroEditor;
 using RenneVo.AccessibleObject;
 
 using RenneVo.Scripting.Connectors;
-using RenneVo.Scripting.Macros;
-using RenneVo.Scripting.Runtime;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard
 {

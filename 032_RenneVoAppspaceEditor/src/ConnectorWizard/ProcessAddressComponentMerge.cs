@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using RenneVo.ButtonLib;
-using RenneVo.AppspaceEditor.ControlExtensions;
 using RenneVo.ScriptEditor.ServerScriptEditor;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using RenneVo.AppspaceEditor.ControlExtensions;
 using RenneVo.ButtonLib;
 using RenneVo.ScriptEditor.ServerScriptEditor;
 

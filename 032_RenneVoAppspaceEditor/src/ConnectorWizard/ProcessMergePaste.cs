@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using RenneVo.ButtonLib;
-using RenneVo.AppspaceEditor.ControlExtensions;
 using System.Text.RegularExpressions;
 using RenneVo.ScriptEditor.ServerScriptEditor;
 

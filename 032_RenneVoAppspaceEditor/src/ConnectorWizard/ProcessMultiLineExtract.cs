@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using RenneVo.AppspaceEditor.ControlExtensions;
 using RenneVo.ScriptEditor.ServerScriptEditor;
 
 using RenneVo.ButtonLib;

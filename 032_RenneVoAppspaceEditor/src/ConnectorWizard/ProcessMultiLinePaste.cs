@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using RenneVo.AppspaceEditor.ControlExtensions;
 using System.Text.RegularExpressions;
 using System.Text;
 using RenneVo.ScriptEditor.ServerScriptEditor;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using PropertyOrderPair = RenneVo.Core.StringTransformer.PropertyOrderPair;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using MyExpandableObjectConverter = RenneVo.Core.StringTransformer.TransformerSubstringDelimiter.MyExpandableObjectConverter;
 using System.Text.RegularExpressions;
 
 namespace RenneVo.AppspaceEditor.ConnectorWizard

@@ -61,3 +61,19 @@ int ToAsciiEx(unsigned int virtualKey, unsigned int scanCode, const unsigned cha
   *chars = (unsigned char)c;
   return 1;
 }
+
+/* RenneVo.Commander: the desktop's handle, which the screen DPI is read through (Graphics.FromHwnd). This desktop
+   has no window of its own; the null handle stands for the screen. */
+void *GetDesktopWindow(void) {
+  return 0;
+}
+
+/* RenneVo.BlockEditor: the WebView2 host control paints through BeginPaint/EndPaint. This desktop has no window of
+   its own to paint into: no device context is handed out, and ending the paint succeeds. */
+void *BeginPaint(void *window, void *paint) {
+  return 0;
+}
+
+int EndPaint(void *window, const void *paint) {
+  return 1;
+}

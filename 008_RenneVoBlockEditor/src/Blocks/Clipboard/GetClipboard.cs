@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -25,8 +23,8 @@ namespace RenneVo.BlockEditor.Blocks.Clipboard
             TooltipForHover = "Get the current clipboard text";
             Category = "Clipboard";
             ConfigParams = new BlockConfigParam[] {
-				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "Variable To Hold Data", Type = BlockConfigType.ExistingVariableNameKey, IsRequired = true }
+				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "Variable To Hold Data", Type = BlockConfigType.VARIABLEKEY, IsRequired = true }
             };
 
             // Clipboard.GetText needs an STA thread. It returns an empty string when the clipboard

@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -26,8 +24,8 @@ namespace RenneVo.BlockEditor.Blocks.Clipboard
             TooltipForHover = "Sets the current clipboard text";
             Category = "Clipboard";
             ConfigParams = new BlockConfigParam[] {
-				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "Data For Clipboard", Type = BlockConfigType.ExistingVariableNameKey, IsRequired = true }
+				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "Data For Clipboard", Type = BlockConfigType.VARIABLEKEY, IsRequired = true }
             };
 
             // Clipboard.SetText needs an STA thread and throws on a null or empty string, so the

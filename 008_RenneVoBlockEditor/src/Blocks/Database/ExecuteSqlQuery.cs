@@ -1,6 +1,4 @@
 using Microsoft.Web.WebView2.WinForms;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -29,8 +27,8 @@ namespace RenneVo.BlockEditor.Blocks.Database
             // ConnectionString holds the key of a secure parameter, not the connection string
             // itself.
             ConfigParams = new BlockConfigParam[] {
-				new BlockConfigParam { Name = "ConnectionString", Type = BlockConfigType.UserSecureValueKey, IsRequired = true },
-                new BlockConfigParam { Name = "SQL Query", Type = BlockConfigType.String, IsRequired = true }
+				new BlockConfigParam { Name = "ConnectionString", Type = BlockConfigType.USERSECUREVALUE, IsRequired = true },
+                new BlockConfigParam { Name = "SQL Query", Type = BlockConfigType.TEXT, IsRequired = true }
             };
 
             // If the secure parameter is empty, the user is prompted for it and the value is saved

@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -25,10 +23,10 @@ namespace RenneVo.BlockEditor.Blocks.KLAPI
             // The batch and document ids are keys in the first bucket. The second bucket supplies
             // the metadata to write.
             ConfigParams = new BlockConfigParam[] {
-				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "Batch ID", Type = BlockConfigType.ExistingVariableNameKey, IsRequired = true },
-                new BlockConfigParam { Name = "Document ID", Type = BlockConfigType.ExistingVariableNameKey, IsRequired = true },
-                new BlockConfigParam { Name = "Variable Bucket for Document Metadata", Type = BlockConfigType.BucketName, IsRequired = true }
+				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "Batch ID", Type = BlockConfigType.VARIABLEKEY, IsRequired = true },
+                new BlockConfigParam { Name = "Document ID", Type = BlockConfigType.VARIABLEKEY, IsRequired = true },
+                new BlockConfigParam { Name = "Variable Bucket for Document Metadata", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true }
             };
 
             // The API key is read from the __AlvaDorAPIKey parameter. The async call is

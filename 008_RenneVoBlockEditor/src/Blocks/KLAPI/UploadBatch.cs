@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -26,9 +24,9 @@ namespace RenneVo.BlockEditor.Blocks.KLAPI
             // The file path and content type id are literal strings. The metadata is a whole
             // bucket.
             ConfigParams = new BlockConfigParam[] {
-                new BlockConfigParam { Name = "Path to File", Type = BlockConfigType.String, IsRequired = true },
-				new BlockConfigParam { Name = "Variable Bucket for Document Metadata", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "Content Type Id", Type = BlockConfigType.String, IsRequired = true }
+                new BlockConfigParam { Name = "Path to File", Type = BlockConfigType.TEXT, IsRequired = true },
+				new BlockConfigParam { Name = "Variable Bucket for Document Metadata", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "Content Type Id", Type = BlockConfigType.TEXT, IsRequired = true }
             };
 
             // On success the new BatchId and the first DocumentId are stored in the General

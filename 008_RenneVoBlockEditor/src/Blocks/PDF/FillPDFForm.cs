@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -25,9 +23,9 @@ namespace RenneVo.BlockEditor.Blocks.PDF
             // The form path and output path are literal strings, while the field values come from
             // a whole variable bucket.
             ConfigParams = new BlockConfigParam[] {
-                new BlockConfigParam { Name = "Path to PDF Form", Type = BlockConfigType.String, IsRequired = true },
-                new BlockConfigParam { Name = "Path for Filled out PDF", Type = BlockConfigType.String, IsRequired = true },
-				new BlockConfigParam { Name = "Variable Bucket To Fill With", Type = BlockConfigType.BucketName, IsRequired = true }
+                new BlockConfigParam { Name = "Path to PDF Form", Type = BlockConfigType.TEXT, IsRequired = true },
+                new BlockConfigParam { Name = "Path for Filled out PDF", Type = BlockConfigType.TEXT, IsRequired = true },
+				new BlockConfigParam { Name = "Variable Bucket To Fill With", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true }
             };
 
             // The entire bucket is passed to the fill call, so which variables fill which fields

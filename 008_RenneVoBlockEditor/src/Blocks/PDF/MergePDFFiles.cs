@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using System;
@@ -26,9 +24,9 @@ namespace RenneVo.BlockEditor.Blocks.PDF
             // The file paths and the output path are variable keys in the same bucket, not literal
             // paths.
             ConfigParams = new BlockConfigParam[] {
-				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "PDF File Paths", Type = BlockConfigType.ExistingVariableNameKeyList, IsRequired = true },
-                new BlockConfigParam { Name = "Merged PDF Path", Type = BlockConfigType.ExistingVariableNameKey, IsRequired = true }
+				new BlockConfigParam { Name = "Variable Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "PDF File Paths", Type = BlockConfigType.MULTIPLEVARIABLEKEYS, IsRequired = true },
+                new BlockConfigParam { Name = "Merged PDF Path", Type = BlockConfigType.VARIABLEKEY, IsRequired = true }
             };
 
             // Each key is resolved in list order, so the order of keys sets the order of the input

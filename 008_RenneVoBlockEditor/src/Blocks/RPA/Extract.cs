@@ -1,6 +1,4 @@
 using Microsoft.Web.WebView2.WinForms;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using RenneVo.ScriptEditor;
@@ -29,10 +27,10 @@ namespace RenneVo.BlockEditor.Blocks.RPA
             // Parameter order matches the generated method's arguments: starting screen, bucket,
             // key/value mapping, then pause in milliseconds.
             ConfigParams = new BlockConfigParam[] {
-                new BlockConfigParam { Name = "Starting Screen", Type = BlockConfigType.AppspaceRegisteredWindow, IsRequired = true },
-                new BlockConfigParam { Name = "Mapping Bucket", Type = BlockConfigType.BucketName, IsRequired = true },
-                new BlockConfigParam { Name = "Mapping", Type = BlockConfigType.ExistingVariableNameKeyValues, IsRequired = true },
-                new BlockConfigParam { Name = "Pause Between (ms)", Type = BlockConfigType.Integer, IsRequired = true, Value = "1000" }
+                new BlockConfigParam { Name = "Starting Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                new BlockConfigParam { Name = "Mapping Bucket", Type = BlockConfigType.VARIABLEBUCKET, IsRequired = true },
+                new BlockConfigParam { Name = "Mapping", Type = BlockConfigType.VARIABLETOELEMENTMAPPING, IsRequired = true },
+                new BlockConfigParam { Name = "Pause Between (ms)", Type = BlockConfigType.NUMBER, IsRequired = true, Value = "1000" }
 
             };
 

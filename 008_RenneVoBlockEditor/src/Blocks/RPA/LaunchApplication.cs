@@ -1,6 +1,4 @@
 using RenneVo.ButtonLib;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using System;
 using System.Collections.Generic;
@@ -22,10 +20,10 @@ namespace RenneVo.BlockEditor.Blocks.RPA
             TooltipForHover = "Launches and application";
             Category = "Automation";
             ConfigParams = new BlockConfigParam[] {
-                new BlockConfigParam { Name = "Path To Application", Type = BlockConfigType.String, IsRequired = true },
-                new BlockConfigParam { Name = "Additional Arguments", Type = BlockConfigType.String, IsRequired = false },
-                new BlockConfigParam { Name = "Target Screen", Type = BlockConfigType.AppspaceRegisteredWindow, IsRequired = true },
-                new BlockConfigParam { Name = "Bogey Screens", Type = BlockConfigType.AppspaceRegisteredWindowList, IsRequired = false }
+                new BlockConfigParam { Name = "Path To Application", Type = BlockConfigType.TEXT, IsRequired = true },
+                new BlockConfigParam { Name = "Additional Arguments", Type = BlockConfigType.TEXT, IsRequired = false },
+                new BlockConfigParam { Name = "Target Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                new BlockConfigParam { Name = "Bogey Screens", Type = BlockConfigType.MULTIPLESCREENS, IsRequired = false }
             };
 
             // No starting screen is awaited before the launch. CurrentRW and General.CurrentScreen

@@ -1,6 +1,4 @@
 using Microsoft.Web.WebView2.WinForms;
-using RenneVo.ButtonLib.AccObjects;
-using RenneVo.BlockEditor.Blocks.Common;
 using RenneVo.Core;
 using RenneVo.DMS;
 using RenneVo.ScriptEditor;
@@ -26,10 +24,10 @@ namespace RenneVo.BlockEditor.Blocks.RPA
             // Bogey Screens is optional; it lists screens that CheckForTargetOrBogeys watches for
             // alongside the target.
             ConfigParams = new BlockConfigParam[] {
-                new BlockConfigParam { Name = "Starting Screen", Type = BlockConfigType.AppspaceRegisteredWindow, IsRequired = true },
-                new BlockConfigParam { Name = "Element To Navigate", Type = BlockConfigType.AppspaceElement, IsRequired = true },
-                new BlockConfigParam { Name = "Target Screen", Type = BlockConfigType.AppspaceRegisteredWindow, IsRequired = true },
-                new BlockConfigParam { Name = "Bogey Screens", Type = BlockConfigType.AppspaceRegisteredWindowList, IsRequired = false }
+                new BlockConfigParam { Name = "Starting Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                new BlockConfigParam { Name = "Element To Navigate", Type = BlockConfigType.ELEMENT, IsRequired = true },
+                new BlockConfigParam { Name = "Target Screen", Type = BlockConfigType.SCREEN, IsRequired = true },
+                new BlockConfigParam { Name = "Bogey Screens", Type = BlockConfigType.MULTIPLESCREENS, IsRequired = false }
             };
 
             // CurrentRW and General.CurrentScreen switch to the target only after

@@ -1,0 +1,87 @@
+// Written in place of the magic-button library's simulator (RenneVo.ButtonLib, which no part of the suite holds):
+// the Alert Button dialog's five-second preview of a button location.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using RenneVo.ButtonLib.Win32;
+using RenneVo.Core;
+
+namespace RenneVo.ButtonLib
+{
+    /// <summary>
+    /// A preview of a RegWin's magic button: the anchor's button image shown, on top and without taking the
+    /// focus, where the location puts it on the window as it is now (for a connector location, where the
+    /// connector's locator works it out). Dispose takes it away.
+    /// </summary>
+    public class MagicButtonSimulator : IDisposable
+    {
+        private readonly PreviewWindow _form = new PreviewWindow();
+
+        public MagicButtonSimulator(RegWin regWin, MagicButtonLocation location)
+        {
+            MagicButtonImageSet set;
+            switch (location.Anchor)
+            {
+                case ButtonAnchorLocations.TopRightOuter: set = AssetManager.Current.MagicButtonTopSet; break;
+                case ButtonAnchorLocations.RightTop: set = AssetManager.Current.MagicButtonRightSet; break;
+                default: set = AssetManager.Current.MagicButtonTitlebarSet; break;
+            }
+            Bitmap image = set == null ? null : set.Normal;
+            _form.BackgroundImage = image;
+            Size size = image == null ? new Size(25, 25) : image.Size;
+
+            Rectangle bounds;
+            if (location.Anchor == ButtonAnchorLocations.None)
+            {
+                RECT r = new MagicButtonCustomLocator(regWin, location.ConnectorID).GetLocation();
+                bounds = Rectangle.FromLTRB(r.left, r.top, r.right, r.bottom);
+            }
+            else
+            {
+                Rect w = regWin.GetButtonWindow().GetWindowRect();
+                int x, y;
+                switch (location.Anchor)
+                {
+                    case ButtonAnchorLocations.TopRightOuter:
+                        x = w.right - size.Width;
+                        y = w.top - size.Height;
+                        break;
+                    case ButtonAnchorLocations.RightTop:
+                        x = w.right;
+                        y = w.top;
+                        break;
+                    default:
+                        x = w.right - SystemInformation.FrameBorderSize.Width - 3 * SystemInformation.CaptionButtonSize.Width - size.Width;
+                        y = w.top + SystemInformation.FrameBorderSize.Height + (SystemInformation.CaptionHeight - size.Height) / 2;
+                        break;
+                }
+                bounds = new Rectangle(x + location.OffsetX, y + location.OffsetY, size.Width, size.Height);
+            }
+            _form.Bounds = bounds;
+            _form.Show();
+        }
+
+        public void Dispose()
+        {
+            _form.Close();
+            _form.Dispose();
+        }
+
+        private class PreviewWindow : Form
+        {
+            public PreviewWindow()
+            {
+                FormBorderStyle = FormBorderStyle.None;
+                ShowInTaskbar = false;
+                TopMost = true;
+                StartPosition = FormStartPosition.Manual;
+                BackgroundImageLayout = ImageLayout.Stretch;
+            }
+
+            protected override bool ShowWithoutActivation
+            {
+                get { return true; }
+            }
+        }
+    }
+}

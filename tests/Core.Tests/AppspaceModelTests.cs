@@ -1,0 +1,90 @@
+using RenneVo.ButtonLib;
+using RenneVo.Core;
+using Xunit;
+
+namespace Core.Tests
+{
+    public class AppspaceModelTests
+    {
+        private static Appspace CreateAppspace()
+        {
+            Appspace appspace = new Appspace { Namespace = "http://example.test/appspaces", ID = "Crm" };
+            RegWin regWin = new RegWin { ID = "Main", ProcessName = "crm", TitleBarText = "Customer.*", TitleBarIncludesRegex = true };
+            appspace.RegWins.Add(regWin);
+            regWin.Snippets.Add(new Snippet { ID = "Name", Path = "(Root)//Edit[Name='Name']" });
+            regWin.Markers.Add(new Marker { ID = "Form", Path = "(Root)//Pane" });
+
+            XModel xmodel = new XModel { ID = "Person", URL = "http://example.test/xmodels/Person" };
+            xmodel.AddElement("Name", "Full name", null, false);
+            Mapping mapping = Mapping.FromXModel(xmodel);
+            regWin.Mappings.Add(mapping);
+            mapping.GetMappingElementByID("Name").Binding = new BindingSnippet(regWin.Snippets["Name"].Key);
+            return appspace;
+        }
+
+        [Fact]
+        public void SavedAppspaceLoadsWithItsPartsBoundAndAddressableByKey()
+        {
+            string xml = Serializers.AppspaceSerializer.SerializeToString(CreateAppspace());
+            Appspace loaded = Serializers.AppspaceSerializer.DeserializeFromString(xml);
+
+            RegWin regWin = loaded.GetRegWinByKey("http://example.test/appspaces/Crm/Main");
+            Assert.NotNull(regWin);
+            Assert.Same(loaded, regWin.BoundToAppspace);
+            Assert.True(regWin.TitleBarIncludesRegex);
+            Assert.Same(regWin, regWin.Snippets["Name"].BoundToRegWin);
+            Assert.Same(regWin.Snippets["Name"], regWin.GetSnippetByKey("http://example.test/appspaces/Crm/Main/Name"));
+            Assert.Same(regWin, regWin.Markers["Form"].BoundToRegWin);
+
+            Mapping mapping = regWin.GetMappingByID("Person");
+            Assert.Same(regWin, mapping.BoundToRegWin);
+            Assert.Equal("http://example.test/xmodels/Person", mapping.URI);
+            Assert.Equal("http://example.test/appspaces/Crm/Main/Name", mapping.GetMappingElementByID("Name").Binding.Key);
+        }
+
+        [Fact]
+        public void RenamingASnippetUpdatesTheMappingBindingsThatUseIt()
+        {
+            Appspace appspace = CreateAppspace();
+            RegWin regWin = appspace.RegWins["Main"];
+
+            regWin.Snippets["Name"].ID = "FullName";
+
+            Assert.Equal("http://example.test/appspaces/Crm/Main/FullName", regWin.GetMappingByID("Person").GetMappingElementByID("Name").Binding.Key);
+        }
+
+        [Fact]
+        public void AnItemBoundToOneWindowCannotBeAddedToAnother()
+        {
+            Appspace appspace = CreateAppspace();
+            RegWin other = new RegWin { ID = "Other" };
+            appspace.RegWins.Add(other);
+
+            Snippet snippet = appspace.RegWins["Main"].Snippets["Name"];
+
+            Assert.ThrowsAny<System.Exception>(() => other.Snippets.Add(snippet));
+            appspace.RegWins["Main"].Snippets.Remove(snippet);
+            other.Snippets.Add(snippet);
+            Assert.Same(other, snippet.BoundToRegWin);
+        }
+
+        [Fact]
+        public void TheOptionsButtonStyleSelectsTheWindowsLocationOfThatPlace()
+        {
+            RegWin regWin = new RegWin { ID = "Main" };
+            regWin.MagicButtonConfig = new MagicButtonConfig(new[]
+            {
+                new MagicButtonLocation(ButtonAnchorLocations.TopRightInside, 5, 6),
+                new MagicButtonLocation(ButtonAnchorLocations.RightTop, 7, 8)
+            }, false, false);
+
+            MagicButtonLocation right = regWin.GetPreferredMagicButtonSetting(ButtonAnchorLocations.Right);
+            MagicButtonLocation titlebar = regWin.GetPreferredMagicButtonSetting(ButtonAnchorLocations.Titlebar);
+            MagicButtonLocation top = regWin.GetPreferredMagicButtonSetting(ButtonAnchorLocations.Top);
+
+            Assert.Equal(7, right.OffsetX);
+            Assert.Equal(5, titlebar.OffsetX);
+            Assert.Same(regWin.MagicButtonConfig.Locations[0], top);
+        }
+    }
+}

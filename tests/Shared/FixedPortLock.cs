@@ -1,0 +1,31 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+/// <summary>
+/// Held while a test runs the attended-bot client, whose local host listens on the fixed port 127.0.0.1:9002, so that
+/// test assemblies running at the same time take turns: only one process at a time can listen on the lock port.
+/// </summary>
+internal sealed class FixedPortLock : IDisposable
+{
+    private readonly TcpListener _lock = new TcpListener(IPAddress.Loopback, 9012);
+
+    public FixedPortLock()
+    {
+        for (var waited = 0; ; waited += 200)
+        {
+            try
+            {
+                _lock.Start();
+                return;
+            }
+            catch (SocketException) when (waited < 300000)
+            {
+                Thread.Sleep(200);
+            }
+        }
+    }
+
+    public void Dispose() => _lock.Stop();
+}
