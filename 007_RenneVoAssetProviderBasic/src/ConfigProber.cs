@@ -30,7 +30,8 @@ namespace RenneVo.AssetProviderBasic
                 return path;
             }
 
-            bool createNew = installData.ConfigPrivateCreateNew || !File.Exists(path);
+            // CreateNew starts the user afresh on the first run of an installation only.
+            bool createNew = (installData.ConfigPrivateCreateNew && installData.FirstRun) || !File.Exists(path);
             if (!createNew && installData.ConfigPrivatePrompt)
             {
                 createNew = MessageBox.Show("An existing configuration was found. Use it?", "Configuration", MessageBoxButtons.YesNo) == DialogResult.No;

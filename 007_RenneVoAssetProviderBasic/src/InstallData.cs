@@ -16,6 +16,7 @@ namespace RenneVo.AssetProviderBasic
 		private string _version = "";
 		private string _installType = "";
 		private string _legacyPackageMode = "";
+		private string _alvaDorDomain = "";
 		private bool? _firstRun;
 		/// <summary>
 		/// Group 1 is the text between "Activate:" and the last '|', group 2 what follows it, since
@@ -87,6 +88,15 @@ namespace RenneVo.AssetProviderBasic
 		{
 			get { return _legacyPackageMode == null ? "" : _legacyPackageMode; }
 			set { _legacyPackageMode = value; }
+		}
+
+		/// <summary>
+		/// Address of the AlvaDor server the attended bot client signs in to.
+		/// </summary>
+		public string AlvaDorDomain
+		{
+			get { return _alvaDorDomain == null ? "" : _alvaDorDomain; }
+			set { _alvaDorDomain = value; }
 		}
 
 		public string ConfigURL
@@ -206,6 +216,21 @@ namespace RenneVo.AssetProviderBasic
 
 				return value;
 			}
+		}
+
+		public bool IsAttendedBot
+		{
+			get { return InstallType.ToLower().Equals( "attendedbot" ); }
+		}
+
+		public bool IsUnattendedBot
+		{
+			get { return InstallType.ToLower().Equals( "unattendedbot" ); }
+		}
+
+		public bool IsLegacy
+		{
+			get { return LegacyPackageMode.ToLower().Equals( "true" ); }
 		}
 
 		public string LicenseActivateCode

@@ -10,6 +10,7 @@ using RenneVo.Core;
 using static RenneVo.Core.Serializers;
 using RenneVo.Extensibility;
 using RenneVo.AssetProviderAlvaDor.ProtocolProvider;
+using RenneVo.AssetProviderBasic;
 
 namespace RenneVo.AssetProviderAlvaDor
 {

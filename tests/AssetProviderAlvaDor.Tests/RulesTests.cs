@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using RenneVo.AssetProviderAlvaDor;
 using RenneVo.AssetProviderAlvaDor.ProtocolProvider;
+using InstallData = RenneVo.AssetProviderBasic.InstallData;
 using Xunit;
 
 namespace AssetProviderAlvaDor.Tests
