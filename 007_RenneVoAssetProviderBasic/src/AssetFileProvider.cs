@@ -104,7 +104,8 @@ namespace RenneVo.AssetProviderBasic
     }
 
     /// <summary>
-    /// The basic provider offers no xmodel element catalogue, so both element lists are empty.
+    /// The basic provider holds no element catalogue: Add offers one new element under a free ID, and a new xmodel
+    /// starts with one such element, ready to be named (XModelElementInfo.NewElement).
     /// </summary>
     public class XModelFileProvider : AssetFileProvider, IXModelFileProvider
     {
@@ -114,12 +115,12 @@ namespace RenneVo.AssetProviderBasic
 
         public IXModelElementInfo[] GetAddElements(string[] existingIDs)
         {
-            return new IXModelElementInfo[0];
+            return XModelElementInfo.NewElement(existingIDs);
         }
 
         public IXModelElementInfo[] GetDefaultElements()
         {
-            return new IXModelElementInfo[0];
+            return XModelElementInfo.NewElement(new string[0]);
         }
     }
 }

@@ -130,7 +130,8 @@ namespace RenneVo.AssetProviderAlvaDor
     }
 
     /// <summary>
-    /// The AlvaDor provider offers no xmodel element catalogue, so both element lists are empty.
+    /// The AlvaDor provider holds no element catalogue: Add offers one new element under a free ID, and a new xmodel
+    /// starts with one such element, ready to be named (XModelElementInfo.NewElement).
     /// </summary>
     public class XModelFileProvider : AssetFileProvider, IXModelFileProvider
     {
@@ -140,12 +141,12 @@ namespace RenneVo.AssetProviderAlvaDor
 
         public IXModelElementInfo[] GetAddElements(string[] existingIDs)
         {
-            return new IXModelElementInfo[0];
+            return RenneVo.AssetProviderBasic.XModelElementInfo.NewElement(existingIDs);
         }
 
         public IXModelElementInfo[] GetDefaultElements()
         {
-            return new IXModelElementInfo[0];
+            return RenneVo.AssetProviderBasic.XModelElementInfo.NewElement(new string[0]);
         }
     }
 }

@@ -42,6 +42,7 @@ namespace AssetProviderAlvaDor.Tests
         [Fact] public void Load() => Installation.Run(typeof(ProviderTests), nameof(Load_AssetManagerTakesTheAlvaDorProviderFromTheInstallFolder));
         [Fact] public void Files() => Installation.Run(typeof(ProviderTests), nameof(Files_NewSaveOpenAndSelectGoThroughTheDevAndRuntimeFolders));
         [Fact] public void Register() => Installation.Run(typeof(ProviderTests), nameof(Register_KeepsUrlsPerAssetTypeInTheUserConfig));
+        [Fact] public void XModelElements() => Installation.Run(typeof(ProviderTests), nameof(XModelElements_ANewModelStartsWithOneElementAndAddOffersTheNextFreeId));
         [Fact] public void Settings() => Installation.Run(typeof(ProviderTests), nameof(Settings_AttendedInstallWithItsDomain), "http://127.0.0.1:5565");
 
         internal static void Load_AssetManagerTakesTheAlvaDorProviderFromTheInstallFolder()
@@ -125,6 +126,17 @@ namespace AssetProviderAlvaDor.Tests
                 Provider.AppspaceProvider.Unregister("installfolder://Samples/S.appspace");
             }
             Assert.DoesNotContain(url, Provider.AppspaceProvider.GetRegistered());
+        }
+
+        internal static void XModelElements_ANewModelStartsWithOneElementAndAddOffersTheNextFreeId()
+        {
+            XModelElement first = Assert.Single(AssetManager.Current.GetXModelDefaultElements());
+            Assert.Equal("Element1", first.ID);
+            Assert.Equal(AccessPrivilege.ExtractPaste, first.Capability);
+
+            XModelElement added = Assert.Single(AssetManager.Current.GetXModelAddElements(new[] { "Element1", "Name" }));
+            Assert.Equal("Element2", added.ID);
+            Assert.False(added.HasInitialConstant);
         }
 
         internal static void Settings_AttendedInstallWithItsDomain()
