@@ -246,28 +246,7 @@ namespace RenneVo.Commander
             }
 
             Rect w = _window.GetWindowRect();
-            int x, y;
-            switch (_location.Anchor)
-            {
-                case ButtonAnchorLocations.TopRightOuter:
-                    // Above the window, its right edge on the window's right edge.
-                    x = w.right - size.Width;
-                    y = w.top - size.Height;
-                    break;
-                case ButtonAnchorLocations.RightTop:
-                    // Beside the window, at the top of its right edge.
-                    x = w.right;
-                    y = w.top;
-                    break;
-                default:
-                    // In the title bar, left of the window's caption buttons.
-                    int captionButtons = 3 * SystemInformation.CaptionButtonSize.Width;
-                    int frame = SystemInformation.FrameBorderSize.Height;
-                    x = w.right - frame - captionButtons - size.Width;
-                    y = w.top + frame + (SystemInformation.CaptionHeight - size.Height) / 2;
-                    break;
-            }
-            return new Rectangle(x + _location.OffsetX, y + _location.OffsetY, size.Width, size.Height);
+            return _location.GetButtonBounds(Rectangle.FromLTRB(w.left, w.top, w.right, w.bottom), size);
         }
 
         /// <summary>

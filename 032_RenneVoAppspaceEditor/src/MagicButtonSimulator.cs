@@ -39,23 +39,7 @@ namespace RenneVo.ButtonLib
             else
             {
                 Rect w = regWin.GetButtonWindow().GetWindowRect();
-                int x, y;
-                switch (location.Anchor)
-                {
-                    case ButtonAnchorLocations.TopRightOuter:
-                        x = w.right - size.Width;
-                        y = w.top - size.Height;
-                        break;
-                    case ButtonAnchorLocations.RightTop:
-                        x = w.right;
-                        y = w.top;
-                        break;
-                    default:
-                        x = w.right - SystemInformation.FrameBorderSize.Width - 3 * SystemInformation.CaptionButtonSize.Width - size.Width;
-                        y = w.top + SystemInformation.FrameBorderSize.Height + (SystemInformation.CaptionHeight - size.Height) / 2;
-                        break;
-                }
-                bounds = new Rectangle(x + location.OffsetX, y + location.OffsetY, size.Width, size.Height);
+                bounds = location.GetButtonBounds(Rectangle.FromLTRB(w.left, w.top, w.right, w.bottom), size);
             }
             _form.Bounds = bounds;
             _form.Show();

@@ -1,3 +1,4 @@
+using System.Drawing;
 using RenneVo.ButtonLib;
 using RenneVo.Core;
 using Xunit;
@@ -85,6 +86,25 @@ namespace Core.Tests
             Assert.Equal(7, right.OffsetX);
             Assert.Equal(5, titlebar.OffsetX);
             Assert.Same(regWin.MagicButtonConfig.Locations[0], top);
+        }
+
+        [Fact]
+        public void AWindowsDefaultButtonLocationsSitAtTheirAnchorsAndMoveWithTheWindow()
+        {
+            MagicButtonLocation[] locations = new MagicButtonConfig().Locations;   // top, right, title bar
+            Size size = new Size(25, 25);
+            Rectangle window = new Rectangle(100, 200, 400, 300);
+
+            Rectangle top = locations[0].GetButtonBounds(window, size);
+            Rectangle right = locations[1].GetButtonBounds(window, size);
+            Rectangle titlebar = locations[2].GetButtonBounds(window, size);
+
+            Assert.Equal(new Point(window.Right, window.Top), new Point(top.Right, top.Bottom));
+            Assert.Equal(new Point(window.Right, window.Top), right.Location);
+            Assert.True(window.Contains(titlebar) && titlebar.Right < window.Right - 25, titlebar.ToString());
+
+            window.Offset(50, -60);
+            Assert.Equal(new Point(top.X + 50, top.Y - 60), locations[0].GetButtonBounds(window, size).Location);
         }
     }
 }

@@ -39,11 +39,39 @@ namespace RenneVo.Java
             get { return JABAccessibleObjectFactory.GetInstance(); }
         }
 
-        // The bridge has no spatial navigation.
-        public IAccessibleObject NavigateUp() { return null; }
-        public IAccessibleObject NavigateDown() { return null; }
-        public IAccessibleObject NavigateLeft() { return null; }
-        public IAccessibleObject NavigateRight() { return null; }
+        // The bridge has no spatial navigation of its own: the neighbour is the element the bridge finds, in this
+        // element's top-level object, just outside the matching edge of this element.
+        public IAccessibleObject NavigateUp()
+        {
+            AccessibleContextInfo info = Info;
+            return ElementAt(info.x + info.width / 2, info.y - 1);
+        }
+
+        public IAccessibleObject NavigateDown()
+        {
+            AccessibleContextInfo info = Info;
+            return ElementAt(info.x + info.width / 2, info.y + info.height);
+        }
+
+        public IAccessibleObject NavigateLeft()
+        {
+            AccessibleContextInfo info = Info;
+            return ElementAt(info.x - 1, info.y + info.height / 2);
+        }
+
+        public IAccessibleObject NavigateRight()
+        {
+            AccessibleContextInfo info = Info;
+            return ElementAt(info.x + info.width, info.y + info.height / 2);
+        }
+
+        private IAccessibleObject ElementAt(int x, int y)
+        {
+            long hit;
+            if (!JABWrapper.GetAccessibleContextAt(VmID, JABWrapper.GetTopLevelObject(VmID, _ac), x, y, out hit))
+                return null;
+            return Wrap(hit);
+        }
 
         public IAccessibleObject NavigatePrevious()
         {
@@ -90,6 +118,9 @@ namespace RenneVo.Java
             return Wrap(child64);
         }
 
+        /// <summary>
+        /// Empty, as in the MSAA wrapper: the parent is asked of the bridge when it is wanted (NavigateParent).
+        /// </summary>
         public void SetSafeParent(IAccessibleObject obj)
         {
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using RenneVo.Scripting.Actions;
 
@@ -54,9 +55,15 @@ namespace RenneVo.Core
 
         /// <summary>
         /// Runs the action on the window or mapping, through the start the action offers for it (StartByMapping before
-        /// StartByButtonOnMappingFound, StartByButtonOnRegWinFound before StartByRegWin, as GetAlert chose).
+        /// StartByButtonOnMappingFound, StartByButtonOnRegWinFound before StartByRegWin, as GetAlert chose). Like the
+        /// Commander's other launches, the Commander sleeps for the run and revives after it.
         /// </summary>
         public void Execute()
+        {
+            CommanderServiceManager.Current.SleepManager.Sleep(new EventHandler(ExecuteAfterSleep));
+        }
+
+        private void ExecuteAfterSleep(object sender, EventArgs e)
         {
             ActionEngine engine = new ActionEngine(Action);
             ActionEngine.ExecutionParameters parameters = new ActionEngine.ExecutionParameters();
@@ -65,6 +72,7 @@ namespace RenneVo.Core
             parameters.AutoClose = true;
             parameters.HideActionWindow = Action.HideActionWindow;
             parameters.SkipActionSounds = Action.SkipActionSounds;
+            // Blocking keeps Revive below from running before the action has finished.
             parameters.Blocking = true;
 
             if (_mapping != null)
@@ -81,13 +89,22 @@ namespace RenneVo.Core
                 else
                     engine.ExecuteByRegWin(Action, parameters, _regWin);
             }
+            CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
         }
 
         /// <summary>
-        /// Ends a button click without running the action (the caller has told the user why).
+        /// Ends a button click without running the action (the caller has told the user why): the Commander goes
+        /// through the same sleep and revive as Execute, so the windows are scanned and the buttons set up again, on
+        /// the assets as they are now.
         /// </summary>
         public void ExecuteWithNoAction()
         {
+            CommanderServiceManager.Current.SleepManager.Sleep(new EventHandler(ReviveAfterSleep));
+        }
+
+        private void ReviveAfterSleep(object sender, EventArgs e)
+        {
+            CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
         }
     }
 }

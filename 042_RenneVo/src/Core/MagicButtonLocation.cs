@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using RenneVo.ButtonLib;
 
@@ -72,16 +73,61 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// The offset a new location of this anchor starts with. No default is known beyond none.
+        /// Where the button goes on a window whose screen rectangle is window: a button of the given size at the
+        /// window's top right corner, moved by the offsets. (A connector location is placed by its connector.)
+        /// </summary>
+        public Rectangle GetButtonBounds(Rectangle window, Size size)
+        {
+            return new Rectangle(window.Right + OffsetX, window.Top + OffsetY, size.Width, size.Height);
+        }
+
+        /// <summary>
+        /// The offset a new location of this anchor starts with, which puts the anchor's button in its place: in the
+        /// title bar left of the caption buttons (TopRightInside), above the window with its right edge on the
+        /// window's (TopRightOuter), beside the window at the top of its right edge (RightTop). None for a connector.
         /// </summary>
         public static int GetDefaultOffsetX(ButtonAnchorLocations anchor)
         {
-            return 0;
+            Size size = GetButtonSize(anchor);
+            switch (anchor)
+            {
+                case ButtonAnchorLocations.TopRightInside:
+                    return -(SystemInformation.FrameBorderSize.Width + 3 * SystemInformation.CaptionButtonSize.Width + size.Width);
+                case ButtonAnchorLocations.TopRightOuter:
+                    return -size.Width;
+                default:
+                    return 0;
+            }
         }
 
         public static int GetDefaultOffsetY(ButtonAnchorLocations anchor)
         {
-            return 0;
+            Size size = GetButtonSize(anchor);
+            switch (anchor)
+            {
+                case ButtonAnchorLocations.TopRightInside:
+                    return SystemInformation.FrameBorderSize.Height + (SystemInformation.CaptionHeight - size.Height) / 2;
+                case ButtonAnchorLocations.TopRightOuter:
+                    return -size.Height;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>
+        /// The size of the anchor's standard button image (AssetManager's sets); 25 by 25 until they are loaded.
+        /// </summary>
+        private static Size GetButtonSize(ButtonAnchorLocations anchor)
+        {
+            AssetManager manager = AssetManager.Current;
+            MagicButtonImageSet set = null;
+            if (manager != null)
+            {
+                if (anchor == ButtonAnchorLocations.TopRightOuter) set = manager.MagicButtonTopSet;
+                else if (anchor == ButtonAnchorLocations.RightTop) set = manager.MagicButtonRightSet;
+                else set = manager.MagicButtonTitlebarSet;
+            }
+            return set == null || set.Normal == null ? new Size(25, 25) : set.Normal.Size;
         }
 
         public object Clone()
