@@ -5,6 +5,7 @@ using Microsoft.Extensions.Logging;
 using DRAROLIO.Communication.Contracts.Exchange;
 using DRAROLIO.Communication.Contracts.Pipeline;
 using BotGateway.Host.Dispatch.Contracts.Generated;
+using BotGateway.Client.Dispatch.Contracts;
 
 namespace BotGateway.Host.Dispatch.Contracts.ClientFactory
 {
