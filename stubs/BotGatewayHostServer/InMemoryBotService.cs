@@ -25,6 +25,8 @@ namespace BotGatewayHostServer
             public string Payload;
             public RpaJobStatus Status = RpaJobStatus.Queued;
             public Guid? RunId;
+            /// <summary>How often the job was started; each run gets the next number.</summary>
+            public int Runs;
             public string Runstamp;
             public List<string> Logs = new List<string>();
         }
@@ -108,7 +110,7 @@ namespace BotGatewayHostServer
                 if (job == null) return Task.FromResult(OperationResult.Failed<GetNextRpaJobResponse>(Messages("No job queued")));
                 job.Status = RpaJobStatus.Running;
                 job.RunId = Guid.NewGuid();
-                return Task.FromResult(OperationResult.SucceededWithValue(new GetNextRpaJobResponse { JobId = job.JobId, RunId = job.RunId.Value, RunNumber = 1, Payload = job.Payload, AutomationId = job.AutomationId }));
+                return Task.FromResult(OperationResult.SucceededWithValue(new GetNextRpaJobResponse { JobId = job.JobId, RunId = job.RunId.Value, RunNumber = ++job.Runs, Payload = job.Payload, AutomationId = job.AutomationId }));
             }
         }
 

@@ -21,7 +21,7 @@ namespace KLOpenApiServer
     {
         public class StoredFile
         {
-            public string Id, FileName, Extension;
+            public string Id, FileName, Extension, LocationHash;
             public int Type;
             public byte[] Content;
         }
@@ -36,7 +36,7 @@ namespace KLOpenApiServer
 
         public class Batch
         {
-            public string Id, LockId, LocationId = "local";
+            public string Id, LockId, LocationId;
             public bool Committed;
             public List<Document> Documents = new List<Document>();
             public Dictionary<string, Dictionary<string, string>> Metadata = new Dictionary<string, Dictionary<string, string>>();
@@ -155,7 +155,7 @@ namespace KLOpenApiServer
                 case "api/V1_BatchAPI/NewBatch":
                 {
                     var id = (string)json["BatchId"] ?? Guid.NewGuid().ToString();
-                    var batch = new Batch { Id = id, LockId = Guid.NewGuid().ToString() };
+                    var batch = new Batch { Id = id, LockId = Guid.NewGuid().ToString(), LocationId = Hash(Encoding.UTF8.GetBytes(id)).Substring(0, 16) };
                     if (!Batches.TryAdd(id, batch)) throw new ApiError(409, "BatchAlreadyExists");
                     return Token(batch);
                 }
@@ -197,7 +197,8 @@ namespace KLOpenApiServer
                         FileName = file.Item1,
                         Extension = Path.GetExtension(file.Item1),
                         Type = (int?)json["DocumentFileType"] ?? 0,
-                        Content = file.Item2
+                        Content = file.Item2,
+                        LocationHash = Hash(file.Item2)
                     });
                     return Projection(batch);
                 }
@@ -272,11 +273,18 @@ namespace KLOpenApiServer
                     d.Id,
                     d.Index,
                     Pages = new object[0],
-                    Files = d.Files.Select(f => new { f.Id, f.FileName, f.Extension, LocationHash = "", f.Type }),
+                    Files = d.Files.Select(f => new { f.Id, f.FileName, f.Extension, f.LocationHash, f.Type }),
                     d.Metadata
                 }),
                 batch.Metadata
             });
+        }
+
+        // Where the store keeps a batch or a file: the SHA-256 of the batch id or of the file's content.
+        private static string Hash(byte[] data)
+        {
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+                return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", "").ToLowerInvariant();
         }
 
         private static Tuple<string, byte[]> Part(Dictionary<string, Tuple<string, byte[]>> parts, string name)
