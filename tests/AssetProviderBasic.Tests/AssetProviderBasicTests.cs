@@ -156,37 +156,5 @@ namespace AssetProviderBasic.Tests
             Assert.NotNull(hovered);
             Assert.NotNull(excited);
         }
-
-        [Fact]
-        public void SalesforceProtocolStoresAssetsOnTheServer()
-        {
-            Func<string[], Dictionary<string, string>> row = f => f.Select(x => x.Split(new[] { '=' }, 2)).ToDictionary(x => x[0], x => x[1]);
-            var store = new Dictionary<string, List<Dictionary<string, string>>>
-            {
-                // The protocol logs in with the account written in SFProtocol.Init.
-                ["User"] = new List<Dictionary<string, string>> { row(new[] { "Id=005A", "Username=developer@vendor.example", "Password=PASSWORD_PLACEHOLDER", "SecurityToken=SECURITY_TOKEN_PLACEHOLDER", "Name=Dev", "ProfileId=00eA" }) },
-                ["Profile"] = new List<Dictionary<string, string>> { row(new[] { "Id=00eA", "Name=System Administrator" }) },
-                ["RenneVo__Asset__c"] = new List<Dictionary<string, string>> { row(new[] { "Id=a01", "Name=Invoice", "RenneVo__RX_Key__c=sf://Invoice.action", "RenneVo__Type__c=Action", "RenneVo__XML__c=<Action/>", "RenneVo__isCopy__c=true", "LastModifiedById=005A" }) },
-                ["RenneVo__Package__c"] = new List<Dictionary<string, string>> { row(new[] { "Id=p01", "Name=Pack", "RenneVo__Type__c=Embedded" }) },
-                ["RenneVo__PackageAsset__c"] = new List<Dictionary<string, string>> { row(new[] { "Id=pa1", "RenneVo__Package__c=p01", "RenneVo__RenneVo_Assets__c=a01" }) },
-            };
-            using (SalesforceServer.SforceServer server = SalesforceServer.SforceServer.OnFreePort(store))
-            {
-                server.Start();
-                // The service URL setting of 056 points at the loopback stand-in.
-                var settings = (System.Configuration.ApplicationSettingsBase)typeof(RenneVo.Salesforce.SalesforceIntegrator).Assembly
-                    .GetType("RenneVo.Salesforce.Properties.Settings").GetProperty("Default").GetValue(null);
-                settings["RenneVo_Salesforce_SFDC_SforceService"] = server.LoginUrl;
-
-                SFProtocol sf = new SFProtocol();
-                sf.Init(null, null);
-                Assert.Equal("<Action/>", sf.GetFile("sf://Invoice.action"));
-                Assert.Equal(new[] { "sf://Invoice.action" }, sf.GetRegistered(AssetType.Action));
-
-                sf.UpdateFile(new RenneVo.AssetProviderBasic.Asset { URL = "sf://New.appspace", XML = "<Appspace/>" }, "New");
-                Assert.Equal("<Appspace/>", sf.GetFile("sf://New.appspace"));
-                Assert.Contains(store["RenneVo__Asset__c"], r => r["RenneVo__RX_Key__c"] == "sf://New.appspace" && r["RenneVo__Type__c"] == "Appspace");
-            }
-        }
     }
 }

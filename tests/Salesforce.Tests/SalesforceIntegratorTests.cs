@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Web.Services.Protocols;
 using RenneVo.Salesforce;
@@ -11,6 +12,14 @@ namespace Salesforce.Tests
     public class SalesforceIntegratorTests : IDisposable
     {
         private readonly SforceServer _server;
+        private readonly FixedPortLock _portLock;
+
+        /// <summary>
+        /// The service URL setting shipped in RenneVo.Salesforce.config, through the programs' section in this assembly's
+        /// .config. Mono's settings read the .config of the entry assembly, which a test host lacks, so the tests hand it on.
+        /// </summary>
+        private static readonly string ShippedUrl = ((ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/RenneVo.Salesforce.Properties.Settings"))
+            .Settings.Get("RenneVo_Salesforce_SFDC_SforceService").Value.ValueXml.InnerText;
 
         public SalesforceIntegratorTests()
         {
@@ -36,13 +45,18 @@ namespace Salesforce.Tests
                     Row("Id=pa2", "RenneVo__Package__c=p01", "RenneVo__RenneVo_Assets__c=a02"),
                 },
             };
-            _server = SforceServer.OnFreePort(store);
+            // The stand-in listens where the shipped setting points; test assemblies take turns on that fixed port.
+            RenneVo.Salesforce.Properties.Settings.Default["RenneVo_Salesforce_SFDC_SforceService"] = ShippedUrl;
+            _portLock = new FixedPortLock();
+            _server = new SforceServer(new Uri(ShippedUrl).GetLeftPart(UriPartial.Authority) + "/", store);
             _server.Start();
-            // The integrator's proxy takes its first address from this setting; tests point it at the stand-in.
-            RenneVo.Salesforce.Properties.Settings.Default["RenneVo_Salesforce_SFDC_SforceService"] = _server.LoginUrl;
         }
 
-        public void Dispose() => _server.Dispose();
+        public void Dispose()
+        {
+            _server.Dispose();
+            _portLock.Dispose();
+        }
 
         private static Dictionary<string, string> Row(params string[] fields) =>
             fields.Select(f => f.Split(new[] { '=' }, 2)).ToDictionary(f => f[0], f => f[1]);

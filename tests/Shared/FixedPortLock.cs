@@ -4,8 +4,9 @@ using System.Net.Sockets;
 using System.Threading;
 
 /// <summary>
-/// Held while a test runs the attended-bot client, whose local host listens on the fixed port 127.0.0.1:9002, so that
-/// test assemblies running at the same time take turns: only one process at a time can listen on the lock port.
+/// Held while a test listens on a fixed port (the attended-bot client's local host on 127.0.0.1:9002, the Salesforce
+/// stand-in at the shipped service URL), so that test assemblies running at the same time take turns: only one process
+/// at a time can listen on the lock port.
 /// </summary>
 internal sealed class FixedPortLock : IDisposable
 {

@@ -6,7 +6,7 @@ using RenneVo.Salesforce;
 
 namespace RenneVo.AssetProviderBasic.ProtocolProvider
 {
-    public class SFProtocol
+    public class SFProtocol : IProtocol
     {
         public static SalesforceIntegrator Integrator { get; set; }
 

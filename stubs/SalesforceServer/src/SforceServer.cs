@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -49,16 +48,6 @@ namespace SalesforceServer
             _prefix = prefix;
             Store = store;
             _listener.Prefixes.Add(prefix);
-        }
-
-        /// <summary>A server on a free loopback port.</summary>
-        public static SforceServer OnFreePort(Dictionary<string, List<Dictionary<string, string>>> store)
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return new SforceServer("http://127.0.0.1:" + port + "/", store);
         }
 
         public void Start()
