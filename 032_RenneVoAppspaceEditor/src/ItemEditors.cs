@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using RenneVo.Core;
+using RenneVo.AppspaceEditor.ConnectorWizard;
 
 namespace RenneVo.AppspaceEditor
 {
@@ -43,10 +44,23 @@ namespace RenneVo.AppspaceEditor
 
 	public static class SnippetEditor
 	{
+		/// <summary>
+		/// A snippet left without a connector can get one from the Connector Wizard: the wizard registers the
+		/// connector it generates with the connector manager, the snippet takes it, and editConnectorOnClose asks
+		/// the editor to show it.
+		/// </summary>
 		public static Snippet Edit(RegWin regWin, Snippet snippet, IConnectorManager connectorManager, out bool editConnectorOnClose)
 		{
 			editConnectorOnClose = false;
-			return ItemEditorForm.Edit(regWin.ID + " - Snippet", (Snippet)snippet.Clone());
+			Snippet edited = ItemEditorForm.Edit(regWin.ID + " - Snippet", (Snippet)snippet.Clone());
+			if (edited != null && edited.ConnectorID == null && WizardOrScriptingSelectorForm.PromptForEditor() == WizardOrScriptingSelectorForm.EditorSelected.Wizard)
+			{
+				Connector connector = CWizForm.CreateSimple(regWin.GetNodeLink(edited.Path, null, false), regWin, connectorManager);
+				editConnectorOnClose = connector.ID != null && connectorManager.GlobalConnectors.ContainsKey(connector.ID);
+				if (editConnectorOnClose)
+					edited.ConnectorID = connector.ID;
+			}
+			return edited;
 		}
 	}
 

@@ -657,6 +657,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
             // and available.
             Identity = (IdentityCWizItem)GetItemInstance(typeof(IdentityCWizItem));
 
+			// CreateSimple takes a null node link (its window is not on the screen): then every step stays at none.
+			if( NodeLink == null )
+				return;
 			// Paste defaults below are chosen only when the node is writable and available.
 			// Otherwise paste stays at none.
 			switch(NodeLink.Role)

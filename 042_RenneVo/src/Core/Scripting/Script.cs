@@ -27,6 +27,14 @@ namespace RenneVo.Core.Scripting
         bool _isValid;
 
         /// <summary>
+        /// A new script starts from the template of its kind.
+        /// </summary>
+        protected Script()
+        {
+            _text = Template;
+        }
+
+        /// <summary>
         /// When set, scripts are compiled with debug information, so a debugger can step into them.
         /// </summary>
         public static bool AllowDebugging { get; set; }
