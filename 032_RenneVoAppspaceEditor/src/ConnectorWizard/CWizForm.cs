@@ -226,8 +226,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			// Sized by ClientSize: Mono sizes an auto-sized form by its children's heights only, which left it 22 pixels wide.
 			this.ClientSize = new System.Drawing.Size(477, 338);
 			this.Controls.Add(this.uiGroupBox1);
 			this.Controls.Add(this.btnCancel);
