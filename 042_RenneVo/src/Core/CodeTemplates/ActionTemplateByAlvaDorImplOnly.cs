@@ -1,8 +1,10 @@
         #region StartByAlvaDor: started by the AlvaDor RPA software for one of the supported automations
         public ActionResult StartByAlvaDor(ActionContext context, KLContext klContext)
         {
-            Dictionary<string, Dictionary<string, string>> payload = String.IsNullOrEmpty(klContext.RawPayload) ? new Dictionary<string, Dictionary<string, string>>() :
-                Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(klContext.RawPayload);
+            // The payload: groups of name/value pairs
+            Dictionary<string, Dictionary<string, string>> payload = new Dictionary<string, Dictionary<string, string>>();
+            if (!String.IsNullOrEmpty(klContext.RawPayload))
+                payload = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(klContext.RawPayload);
             context.AddToLog("Automation run " + klContext.RunNumber + " with " + payload.Count + " payload group(s)");
             return new ActionResultSuccess();
         }
