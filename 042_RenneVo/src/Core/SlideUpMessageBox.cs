@@ -255,12 +255,6 @@ namespace RenneVo.Core {
             if (dontAskKey == null) {
                 box.chkDontShowAgain.Visible = false;
             }
-            if (leftSide) {
-                Animate.ShowLeft(box, offset);
-            }
-            else {
-                Animate.ShowRight(box, offset);
-            }
             box.lblMessage.Text = message;
             // Buttons sit in layout columns 1-3 in the order btn1, btn2, btnPaste. btnPaste is
             // rightmost, so it takes the single or closing answer (OK, Cancel, No, Ignore). A
@@ -333,10 +327,9 @@ namespace RenneVo.Core {
                 box.chkDontShowAgain.Visible = true;
             }
             box.TopMost = true;
-            // ShowDialog throws if the form is already visible, and the Animate call above may
-            // have shown it, so it is hidden first.
-            box.Visible = false;
-            DialogResult result = box.ShowDialog();
+            // Placed and shown modally in one step: on Mono a box that was shown and hidden again
+            // before ShowDialog comes up disabled and takes no click or key.
+            DialogResult result = leftSide ? Animate.ShowDialogLeft(box, offset) : Animate.ShowDialogRight(box, offset);
             // Whatever result closed the box is stored, Cancel included, and later calls replay it
             // without showing anything.
             if ((dontAskKey != null) && box.chkDontShowAgain.Checked) {
@@ -364,8 +357,6 @@ namespace RenneVo.Core {
             else {
                 box.Text = RxLicense.Current != null ? AssetManager.Current.ProductSuiteCmdShortName + " Message" : "System Message";
             }
-            // The version prompt always uses the right side with an offset of 0.
-            Animate.ShowRight(box, 0);
             box.lblMessage.Text = message;
             switch (buttons) {
                 case MessageBoxButtons.AbortRetryIgnore:
@@ -431,8 +422,8 @@ namespace RenneVo.Core {
             }
             box.chkDontShowAgain.Visible = true;
             box.TopMost = true;
-            box.Visible = false;
-            DialogResult result = box.ShowDialog();
+            // The version prompt always uses the right side with an offset of 0.
+            DialogResult result = Animate.ShowDialogRight(box, 0);
             if (box.chkDontShowAgain.Checked) {
                 SetDoNotAskVersionCheck(result, targetVersion);
             }

@@ -1,7 +1,115 @@
 /* Stand-in for user32.dll (the Windows desktop host) under Mono on Linux: only the entry points the suite calls.
    Built into bin/libuser32.so, the name Mono probes for "user32". It knows no desktop of its own: no foreground
-   window, no key held down; keys translate as on a US keyboard. */
+   window, no key held down, no device context; keys translate as on a US keyboard. The windows it lists are the
+   X server's (DISPLAY): a window handle is an X window id, its owner the process of the X client that made it (the
+   X-Resource extension), its title and class its WM_NAME and WM_CLASS. Without an X server it lists none. */
+#include <iconv.h>
+#include <pthread.h>
+#include <stdlib.h>
 #include <string.h>
+#include <X11/Xlib.h>
+#include <X11/Xutil.h>
+#include <X11/extensions/XRes.h>
+
+/* The X server, over a connection of this library's own, used under desktopLock. Its errors (a window that closed
+   meanwhile, a handle that is no window) are ignored; those of the program's own connections go to their handler. */
+static pthread_mutex_t desktopLock = PTHREAD_MUTEX_INITIALIZER;
+static Display *desktop;
+static int (*programErrors)(Display *, XErrorEvent *);
+
+static int OnXError(Display *display, XErrorEvent *error) {
+  return display == desktop || !programErrors ? 0 : programErrors(display, error);
+}
+
+static Display *OpenDesktop(void) {
+  if (!desktop && (desktop = XOpenDisplay(NULL)))
+    programErrors = XSetErrorHandler(OnXError);
+  return desktop;
+}
+
+/* The process of the X client that made the window, or 0 for a handle that is no window. */
+static unsigned int OwnerProcess(Window window) {
+  XWindowAttributes attributes;
+  XResClientIdSpec spec = {window, XRES_CLIENT_ID_PID_MASK};
+  XResClientIdValue *ids = NULL;
+  long count = 0, i;
+  pid_t pid = -1;
+  if (!window || !OpenDesktop() || !XGetWindowAttributes(desktop, window, &attributes))
+    return 0;
+  if (XResQueryClientIds(desktop, 1, &spec, &count, &ids) == Success) {
+    for (i = 0; i < count && pid == -1; i++)
+      pid = XResGetClientPid(&ids[i]);
+    XResClientIdsDestroy(count, ids);
+  }
+  return pid > 0 ? (unsigned int)pid : 0;
+}
+
+typedef int (*EnumWindowsProc)(void *window, long param);
+
+/* Calls back for the top-level windows, topmost first, of the given process (0: of all), until the callback answers
+   0. As on Windows, every window listed has an owner: one whose X client is not a local process is left out. The list is taken first, so that the callback may ask about the windows. */
+static int EnumTopLevel(unsigned int process, EnumWindowsProc callback, long param) {
+  Window root, parent, *children = NULL, *windows;
+  unsigned int count = 0, found = 0, i;
+  pthread_mutex_lock(&desktopLock);
+  if (OpenDesktop())
+    XQueryTree(desktop, DefaultRootWindow(desktop), &root, &parent, &children, &count);
+  windows = malloc((count + 1) * sizeof(Window));
+  for (i = count; i > 0; i--) {
+    unsigned int owner = OwnerProcess(children[i - 1]);
+    if (owner && (!process || owner == process))
+      windows[found++] = children[i - 1];
+  }
+  if (children)
+    XFree(children);
+  pthread_mutex_unlock(&desktopLock);
+  for (i = 0; i < found && callback((void *)windows[i], param); i++)
+    ;
+  free(windows);
+  return 1;
+}
+
+/* Copies UTF-8 text as UTF-16 into chars (at most size - 1 units and a 0); answers the units copied, or with no
+   buffer all the units of the text. */
+static int CopyUtf16(char *text, unsigned short *chars, int size) {
+  size_t inLeft = strlen(text), outLeft = 4 * inLeft + 4;
+  char *utf16 = malloc(outLeft), *end = utf16;
+  iconv_t converter = iconv_open("UTF-16LE", "UTF-8");
+  int units;
+  iconv(converter, &text, &inLeft, &end, &outLeft);
+  iconv_close(converter);
+  units = (int)((end - utf16) / 2);
+  if (chars) {
+    if (units > size - 1)
+      units = size > 0 ? size - 1 : 0;
+    memcpy(chars, utf16, units * 2);
+    if (size > 0)
+      chars[units] = 0;
+  }
+  free(utf16);
+  return units;
+}
+
+/* The window's title (_NET_WM_NAME, else WM_NAME) in UTF-16, as CopyUtf16 answers. */
+static int WindowTitle(void *window, unsigned short *chars, int size) {
+  XTextProperty property = {0};
+  char **list = NULL;
+  int count = 0, units = 0;
+  pthread_mutex_lock(&desktopLock);
+  if (window && OpenDesktop() &&
+      (XGetTextProperty(desktop, (Window)window, &property, XInternAtom(desktop, "_NET_WM_NAME", False)) ||
+       XGetWMName(desktop, (Window)window, &property)) &&
+      Xutf8TextPropertyToTextList(desktop, &property, &list, &count) >= Success && count > 0)
+    units = CopyUtf16(list[0], chars, size);
+  if (list)
+    XFreeStringList(list);
+  if (property.value)
+    XFree(property.value);
+  pthread_mutex_unlock(&desktopLock);
+  if (chars && size > 0 && units == 0)
+    chars[0] = 0;
+  return units;
+}
 
 /* LorveNor.UI.Input: the application keyboard hook (MtAppHook, MtKeyboard, MtInputThread). */
 
@@ -22,10 +130,16 @@ void *GetForegroundWindow(void) {
   return 0;
 }
 
+/* The window's owner; X has no threads of windows, so the thread answered is the owner's main thread, whose id on
+   Linux is the process id. 0 for a handle that is no window. */
 unsigned int GetWindowThreadProcessId(void *hWnd, unsigned int *processId) {
+  unsigned int owner;
+  pthread_mutex_lock(&desktopLock);
+  owner = OwnerProcess((Window)hWnd);
+  pthread_mutex_unlock(&desktopLock);
   if (processId)
-    *processId = 0;
-  return 0;
+    *processId = owner;
+  return owner;
 }
 
 int AttachThreadInput(unsigned int idAttach, unsigned int idAttachTo, int attach) {
@@ -76,4 +190,50 @@ void *BeginPaint(void *window, void *paint) {
 
 int EndPaint(void *window, const void *paint) {
   return 1;
+}
+
+/* RenneVo.Core: the window scanner (Win32WindowScan, Win32Window), which lists the desktop's windows for the
+   registered windows and the forms that a run hides. */
+
+int EnumWindows(EnumWindowsProc callback, long param) {
+  return EnumTopLevel(0, callback, param);
+}
+
+int EnumThreadWindows(unsigned int threadId, EnumWindowsProc callback, long param) {
+  return threadId ? EnumTopLevel(threadId, callback, param) : 0;
+}
+
+int GetWindowTextLengthW(void *window) {
+  return WindowTitle(window, NULL, 0);
+}
+
+int GetWindowTextW(void *window, unsigned short *chars, int size) {
+  return WindowTitle(window, chars, size);
+}
+
+/* The class of WM_CLASS (the program's class name, as "Mono" or "Chromium"). */
+int GetClassNameW(void *window, unsigned short *chars, int size) {
+  XClassHint hint = {0};
+  int units = 0;
+  pthread_mutex_lock(&desktopLock);
+  if (window && OpenDesktop() && XGetClassHint(desktop, (Window)window, &hint))
+    units = CopyUtf16(hint.res_class, chars, size);
+  if (hint.res_name)
+    XFree(hint.res_name);
+  if (hint.res_class)
+    XFree(hint.res_class);
+  pthread_mutex_unlock(&desktopLock);
+  if (units == 0 && size > 0)
+    chars[0] = 0;
+  return units;
+}
+
+/* RenneVo.TesseractWrapper.Managed: the screen capture (ImageProcessor.CaptureScreen) copies from the screen's device
+   context. This desktop hands out none, so the capture finds no image; releasing nothing releases nothing. */
+void *GetWindowDC(void *window) {
+  return 0;
+}
+
+int ReleaseDC(void *window, void *dc) {
+  return 0;
 }
