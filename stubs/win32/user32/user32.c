@@ -47,7 +47,8 @@ static unsigned int OwnerProcess(Window window) {
 typedef int (*EnumWindowsProc)(void *window, long param);
 
 /* Calls back for the top-level windows, topmost first, of the given process (0: of all), until the callback answers
-   0. As on Windows, every window listed has an owner: one whose X client is not a local process is left out. The list is taken first, so that the callback may ask about the windows. */
+   0. As on Windows, every window listed has an owner: one whose X client is not a local process is left out. The
+   list is taken first, so that the callback may ask about the windows. */
 static int EnumTopLevel(unsigned int process, EnumWindowsProc callback, long param) {
   Window root, parent, *children = NULL, *windows;
   unsigned int count = 0, found = 0, i;
@@ -130,8 +131,9 @@ void *GetForegroundWindow(void) {
   return 0;
 }
 
-/* The window's owner; X has no threads of windows, so the thread answered is the owner's main thread, whose id on
-   Linux is the process id. 0 for a handle that is no window. */
+/* The window's owner (also for RenneVo.Core's windows and the folder watcher's kill switch). X has no threads of
+   windows, so the thread answered is the owner's main thread, whose id on Linux is the process id. 0 for a handle
+   that is no window. */
 unsigned int GetWindowThreadProcessId(void *hWnd, unsigned int *processId) {
   unsigned int owner;
   pthread_mutex_lock(&desktopLock);
@@ -192,8 +194,8 @@ int EndPaint(void *window, const void *paint) {
   return 1;
 }
 
-/* RenneVo.Core: the window scanner (Win32WindowScan, Win32Window), which lists the desktop's windows for the
-   registered windows and the forms that a run hides. */
+/* RenneVo.Core: the window scanner (Win32WindowScan, Win32Window): the desktop's top-level windows, searched for the
+   registered windows, and a program's own (EnumThreadWindows), searched for the forms that a run hides. */
 
 int EnumWindows(EnumWindowsProc callback, long param) {
   return EnumTopLevel(0, callback, param);
