@@ -388,6 +388,9 @@ namespace RenneVo.FolderWatcher
             }
 
             KillSwitchProcess = Process.GetProcessById((int)processId);
+            // Exited is raised on this form's thread, where Application.Exit ends the message loop (on Mono, called
+            // from a pool thread it does not).
+            KillSwitchProcess.SynchronizingObject = this;
             // Exited is raised only with EnableRaisingEvents set.
             KillSwitchProcess.EnableRaisingEvents = true;
             KillSwitchProcess.Exited += new EventHandler(KillSwitchProcess_Exited);
