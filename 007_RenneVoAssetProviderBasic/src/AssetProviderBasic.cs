@@ -402,7 +402,7 @@ namespace RenneVo.AssetProviderBasic
         public Process LoadPackageEditor()
         {
             string arguments = (RxLicense.Current.IsOptionalComponentAvailable("SeedCreator") ? "SEEDCREATOR" : "PACKAGEONLY") + @" """ + CommanderOptions.DefaultConfigPath + @"""";
-            return Process.Start(Application.StartupPath + @"\RenneVo.PackageEditor.exe", arguments);
+            return Process.Start(Path.Combine(Application.StartupPath, "RenneVo.PackageEditor.exe"), arguments);
         }
 
         public IXModelPrompter GetXModelPrompter()

@@ -38,7 +38,7 @@ namespace BotGateway.WPF
     {
         private readonly static string _commanderPath = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86),
-            "RenneVo Desktop Integration\\Rennevo.CommandLine.exe");
+            "RenneVo Desktop Integration", "Rennevo.CommandLine.exe");
 
         private readonly static string _commanderInstallDataPath = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86),

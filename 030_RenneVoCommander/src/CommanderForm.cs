@@ -2015,12 +2015,12 @@ namespace RenneVo.Commander
 
 		void ToolsLoadMyCRM()
 		{
-			ToolsLoad(ref _procMyCRM,Application.StartupPath+"\\Samples\\RenneVo.MyCRM.exe",null,"My CRM","MyCRM");
+			ToolsLoad(ref _procMyCRM,Path.Combine(Application.StartupPath,"Samples","RenneVo.MyCRM.exe"),null,"My CRM","MyCRM");
 		}
 
 		void ToolsLoadMyCRMLegacy()
 		{
-			ToolsLoad(ref _procMyCRMLegacy,Application.StartupPath+"\\Samples\\RenneVo.MyCRMLegacy.exe",null,"Legacy Terminal Emulator - MyCRM","MyCRM Legacy");
+			ToolsLoad(ref _procMyCRMLegacy,Path.Combine(Application.StartupPath,"Samples","RenneVo.MyCRMLegacy.exe"),null,"Legacy Terminal Emulator - MyCRM","MyCRM Legacy");
 		}
 
 		void ToolsLoadMyCRMWeb()
@@ -2201,7 +2201,7 @@ namespace RenneVo.Commander
 			}
 		    AssetManager.Current.WriteStateFile();
 		    ToolSleep();
-			ToolsLoad(ref _procAE, Application.StartupPath + "\\RenneVo.AppspaceEditor.exe", appspaceURL, "Appspace Editor","Appspace Editor");
+			ToolsLoad(ref _procAE, Path.Combine(Application.StartupPath, "RenneVo.AppspaceEditor.exe"), appspaceURL, "Appspace Editor","Appspace Editor");
 		}
 
 		private void ToolSleep()
@@ -2240,7 +2240,7 @@ namespace RenneVo.Commander
 			}
 			AssetManager.Current.WriteStateFile();
 		    ToolSleep();
-			ToolsLoad(ref _procAction, Application.StartupPath + "\\RenneVo.ActionEditor.exe", actionURL, "Action Editor","Action Editor");
+			ToolsLoad(ref _procAction, Path.Combine(Application.StartupPath, "RenneVo.ActionEditor.exe"), actionURL, "Action Editor","Action Editor");
 		}
 
         private void ToolsLoadBlockEditor(string blockUrl = null)
@@ -2255,7 +2255,7 @@ namespace RenneVo.Commander
 			}
            AssetManager.Current.WriteStateFile();
 		   ToolSleep();
-			ToolsLoad(ref _procBlockEditor, Application.StartupPath + "\\RenneVo.BlockEditor.exe", blockUrl, "Block Editor","Block Editor");
+			ToolsLoad(ref _procBlockEditor, Path.Combine(Application.StartupPath, "RenneVo.BlockEditor.exe"), blockUrl, "Block Editor","Block Editor");
         }
 
 		private void ToolsLoadPackageEditor()
@@ -2278,13 +2278,13 @@ namespace RenneVo.Commander
 			}
 			AssetManager.Current.WriteStateFile();
 		    ToolSleep();
-			ToolsLoad(ref _procXE, Application.StartupPath + "\\RenneVo.XModelEditor.exe", null, "XModel Editor","XModel Editor");
+			ToolsLoad(ref _procXE, Path.Combine(Application.StartupPath, "RenneVo.XModelEditor.exe"), null, "XModel Editor","XModel Editor");
 		}
 
 
 		private void ToolsLoadMGAExpress()
 		{
-			ToolsLoad(ref _procMGA,Application.StartupPath+"\\Samples\\RenneVo.MGAExpress.exe",null,"MGA Express","MGA Express");
+			ToolsLoad(ref _procMGA,Path.Combine(Application.StartupPath,"Samples","RenneVo.MGAExpress.exe"),null,"MGA Express","MGA Express");
 		}
 		#endregion
 

@@ -1030,7 +1030,7 @@ namespace RenneVo.AppspaceEditor
                 System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
                 // The sample is started from the Samples folder under the startup path. A launch
                 // failure is reported without being rethrown.
-                psi.FileName = Application.StartupPath + @"\Samples\RenneVo.MyCRM.exe";
+                psi.FileName = System.IO.Path.Combine(Application.StartupPath, "Samples", "RenneVo.MyCRM.exe");
                 System.Diagnostics.Process.Start(psi);
             }
             catch (Exception ex)

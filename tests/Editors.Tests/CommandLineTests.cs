@@ -1,11 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using System.ServiceModel;
-using RenneVo.Commander.Services;
 using Xunit;
 
 public class CommandLineTests
@@ -73,109 +69,33 @@ public class CommandLineTests
         Assert.True(watch.ElapsedMilliseconds < 20000);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
-    class FakeCommander : ICommanderService, IAbortService
+    [Fact]
+    public void TheCommandLinesEndpointsMeetTheCommandersHosts()
     {
-        public string Key;
-        public string[] Parameters;
-        public int Aborts;
-        public ExecuteActionResult ExecuteAction(string actionKey, string[] parameters)
-        {
-            Key = actionKey;
-            Parameters = parameters;
-            return new ExecuteActionResult(false, 22, "unknown key");
-        }
-        public string Calls = "";
-        public int RegisterAppspace(string url) { Calls += "register " + url + ";"; return 1000; }
-        public int UpdateRegisteredAssets() { Calls += "update;"; return 0; }
-        public int Restart() { Calls += "restart;"; return 0; }
-        public int GetStatus() => 2000;
-        public int GetStatusWithQueueKey(string queueKey) { Calls += "status " + queueKey + ";"; return 2001; }
-        public int GetStatusWithAutomationKey(Guid automationKey) { Calls += "status " + automationKey + ";"; return 0; }
-        public int RequestAbort() { Aborts++; return 0; }
+        InProgram commander = InProgram.Open("RenneVo.Commander.exe"), commandLine = InProgram.Open("Rennevo.CommandLine.exe");
+        string host = commander.Host("RenneVo.Commander.exe", "RenneVo.Commander.Services.CommanderServiceHost", "_actionhost");
+        string abortHost = commander.Host("RenneVo.Commander.exe", "RenneVo.Commander.Services.AbortServiceHost", "_actionhost");
+
+        Assert.StartsWith("NetNamedPipeBinding net.pipe://localhost/CommanderService/" + getsid(0) + " ICommanderService http://tempuri.org/ ", host);
+        Assert.Equal(host, commandLine.Client("Rennevo.CommandLine.exe", "RenneVo.CommandLine.GetStatus", "GetServiceClient"));
+        Assert.StartsWith("NetNamedPipeBinding net.pipe://localhost/AbortService/" + getsid(0) + " IAbortService http://tempuri.org/ ", abortHost);
+        Assert.Equal(abortHost, commandLine.Client("Rennevo.CommandLine.exe", "RenneVo.CommandLine.GetStatus", "GetAbortServiceClient"));
     }
 
     [DllImport("libc")]
     static extern int getsid(int pid);
 
     /// <summary>
-    /// Runs the program in its own application domain over bin/, with its configuration pointed at a Commander
-    /// stand-in on free loopback ports (the address plus the session id, as the Commander hosts it).
+    /// Mono opens no named-pipe client, so the Commander verbs stop at the shipped endpoint here: each reports the
+    /// failure with its own code, and the checks made before the call still answer.
     /// </summary>
-    static int RunAgainstCommander(FakeCommander commander, params string[] args)
-    {
-        int port1 = FreePort(), port2 = FreePort();
-        int session = getsid(0);
-        var binding = new NetTcpBinding(SecurityMode.None);
-        // One host per port, as the Commander runs its two services.
-        var host = new ServiceHost(commander);
-        host.AddServiceEndpoint(typeof(ICommanderService), binding, $"net.tcp://127.0.0.1:{port1}/CommanderService/{session}");
-        host.Open();
-        var abortHost = new ServiceHost(commander);
-        abortHost.AddServiceEndpoint(typeof(IAbortService), binding, $"net.tcp://127.0.0.1:{port2}/AbortService/{session}");
-        abortHost.Open();
-        try
-        {
-            string config = Path.Combine(Path.GetTempPath(), "cltest-" + Guid.NewGuid().ToString("N") + ".config");
-            File.WriteAllText(config, File.ReadAllText(Exe + ".config").Replace(":8741/", $":{port1}/").Replace(":8742/", $":{port2}/"));
-            var domain = AppDomain.CreateDomain("CommandLine", null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = config });
-            try { return domain.ExecuteAssembly(Exe, args); }
-            finally { AppDomain.Unload(domain); }
-        }
-        finally
-        {
-            host.Abort();
-            abortHost.Abort();
-        }
-    }
-
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     [Fact]
-    public void ActionExecuteSendsKeyAndParametersAndReturnsCommandersCode()
+    public void CommanderVerbsThatCannotReachTheCommanderReportIt()
     {
-        var commander = new FakeCommander();
-        Assert.Equal(22, RunAgainstCommander(commander, "/command=ActionExecute", "/actionKey=Invoice", "/p1=a", "/p3=c", "/timeout=10"));
-        Assert.Equal("Invoice", commander.Key);
-        Assert.Equal(new[] { "a", "c" }, commander.Parameters);
-        Assert.Equal(122, RunAgainstCommander(commander, "/command=ActionExecute", "/actionKey=Invoice", "/timeout=soon"));
-    }
-
-    [Fact]
-    public void RequestAbortReachesTheAbortService()
-    {
-        var commander = new FakeCommander();
-        Assert.Equal(0, RunAgainstCommander(commander, "/command=RequestAbort"));
-        Assert.Equal(1, commander.Aborts);
-    }
-
-    [Fact]
-    public void GetStatusReportsCommanderStateOrCommFailure()
-    {
-        Assert.Equal(2000, RunAgainstCommander(new FakeCommander(), "/command=GetStatus"));
-        Assert.Equal(2003, RunAgainstCommander(new FakeCommander(), "/command=GetStatus", "/automationKey=not-a-guid"));
-    }
-
-    [Fact]
-    public void TheOtherCommanderVerbsReachTheirOperations()
-    {
-        var commander = new FakeCommander();
-        var key = Guid.NewGuid();
-        Assert.Equal(1000, RunAgainstCommander(commander, "/command=AppspaceRegister", "/appspaceURL=file://crm.appspace"));
-        Assert.Equal(0, RunAgainstCommander(commander, "/command=UpdateRegisteredAssets"));
-        Assert.Equal(0, RunAgainstCommander(commander, "/command=Restart"));
-        Assert.Equal(2001, RunAgainstCommander(commander, "/command=GetStatus", "/queueKey=Q1"));
-        Assert.Equal(0, RunAgainstCommander(commander, "/command=GetStatus", $"/automationKey={key}"));
-        Assert.Equal(22, RunAgainstCommander(commander, "/command=KLExecute", $"/automationKey={key}"));
-        Assert.Equal($"register file://crm.appspace;update;restart;status Q1;status {key};", commander.Calls);
-        Assert.Equal(key.ToString(), commander.Key);
-        Assert.Empty(commander.Parameters);
+        Assert.Equal(1000 % 256, Run("/command=GetStatus", out string output));
+        Assert.Contains("Status Comm Failure", output);
+        Assert.Equal(500 % 256, Run("/command=RequestAbort", out output));
+        Assert.Contains("Error: ", output);
+        Assert.Equal(122, Run("/command=ActionExecute /actionKey=Invoice /timeout=soon", out _));
     }
 }

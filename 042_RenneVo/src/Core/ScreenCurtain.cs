@@ -40,7 +40,7 @@ namespace RenneVo.Core
 
         public static void ShowMessage(string message, Font font, Color color, bool fadeIn, double opacity, TimeSpan emergencyTimeout)
         {           
-            string path = Application.StartupPath + "\\rennevo.screencurtain.exe";
+            string path = Path.Combine(Application.StartupPath, "rennevo.screencurtain.exe");
             if (!File.Exists(path))
             {
                 // A missing executable makes the call a silent no-op, and _current is left
