@@ -1,5 +1,7 @@
 // Stand-in for the Janus tab control (Janus.Windows.UI.Tab): UITab is a TabControl and UITabPage a TabPage.
 // SelectedTabChanged carries the page; a page's Image joins the tab's image list; TabVisible and ShowTabs hide tabs.
+// With TabDisplay other than Text the tabs are drawn here (Mono's TabControl draws no images on a left or right strip):
+// each tab's image, and its text when the display includes text.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -31,7 +33,16 @@ namespace Janus.Windows.UI.Tab
         public bool UseThemes { get; set; }
         public bool ShowFocusRectangle { get; set; }
         public Color FlatBorderColor { get; set; }
-        public TabDisplay TabDisplay { get; set; }
+        private TabDisplay _tabDisplay;
+
+        // A tab shows its page's ToolTipText, as Janus does.
+        public UITab() { ShowToolTips = true; }
+
+        public TabDisplay TabDisplay
+        {
+            get { return _tabDisplay; }
+            set { _tabDisplay = value; DrawMode = value == TabDisplay.Text ? TabDrawMode.Normal : TabDrawMode.OwnerDrawFixed; }
+        }
         public int TabStripOffset { get; set; }
         public OfficeColorScheme OfficeColorScheme { get; set; }
         public Color OfficeCustomColor { get; set; }
@@ -80,6 +91,28 @@ namespace Janus.Windows.UI.Tab
         {
             base.OnSelectedIndexChanged(e);
             if (SelectedTab is UITabPage page) SelectedTabChanged?.Invoke(this, new TabEventArgs(page));
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            var page = e.Index >= 0 && e.Index < TabPages.Count ? TabPages[e.Index] as UITabPage : null;
+            if (page == null) return;
+            var bounds = e.Bounds;
+            bool withText = TabDisplay != TabDisplay.ImageOnly && !string.IsNullOrEmpty(page.Text);
+            if (page.Image != null)
+            {
+                int size = Math.Min(ImageList?.ImageSize.Width ?? 16, Math.Min(bounds.Width, bounds.Height) - 4);
+                int top = withText ? bounds.Top + 4 : bounds.Top + (bounds.Height - size) / 2;
+                e.Graphics.DrawImage(page.Image, bounds.Left + (bounds.Width - size) / 2, top, size, size);
+                bounds = Rectangle.FromLTRB(bounds.Left, top + size, bounds.Right, bounds.Bottom);
+            }
+            if (withText)
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                {
+                    if (Alignment == TabAlignment.Left || Alignment == TabAlignment.Right) format.FormatFlags = StringFormatFlags.DirectionVertical;
+                    using (var brush = new SolidBrush(ForeColor)) e.Graphics.DrawString(page.Text, Font, brush, bounds, format);
+                }
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
