@@ -23,12 +23,10 @@ namespace BlockEditor.Tests
     {
         [Fact] public void Start() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(FormStart));
         [Fact] public void Files() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(NewSaveOpen));
-        // The dialogs hide and restore the program's other windows through user32's EnumThreadWindows, which the user32
-        // stand-in (stubs/win32, issue 12) does not have yet; a run also needs RenneVo.Core's ActionEngineForm resources
-        // (issue 11). Both pass once those are in.
-        [Fact(Skip = "needs EnumThreadWindows in the user32 stand-in")]
+        // A run needs RenneVo.Core's ActionEngineForm resources (issue 11).
+        [Fact]
         public void Screens() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(AddAndEditScreen));
-        [Fact(Skip = "needs EnumThreadWindows in the user32 stand-in and RenneVo.Core's ActionEngineForm resources")]
+        [Fact(Skip = "needs RenneVo.Core's ActionEngineForm resources")]
         public void Run() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(RunAndStep));
 
         // The code the page generates for one SetClipboard block.
