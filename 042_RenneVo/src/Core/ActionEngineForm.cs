@@ -526,6 +526,9 @@ namespace RenneVo.Core
                 if (_executionParameters.Blocking)
                 {
                     Visible = false;
+                    // Mono's ShowDialog disables every open form, this one too once it has been shown;
+                    // the dialog's own loop enables it again.
+                    BeginInvoke(new MethodInvoker(() => Enabled = true));
                     ShowDialog();
                 }
             }
@@ -673,7 +676,7 @@ namespace RenneVo.Core
         {
             if (InvokeRequired)
             {
-                Invoke(new AddLogDelegate(AddLogEntries), logEntries);
+                Invoke(new AddLogDelegate(AddLogEntries), new object[] { logEntries });
             }
             else
             {

@@ -815,9 +815,16 @@ namespace RenneVo.Core
             return string.Compare(ID, ((RegWin)obj).ID, StringComparison.Ordinal);
         }
 
+        /// <summary>
+        /// A full copy that stays in the original's appspace: it is added to the same collection, as the editor's
+        /// clone and the window scan test expect.
+        /// </summary>
         public object Clone()
         {
-            return Clone(true);
+            RegWin copy = Clone(true);
+            if (BoundToCollection != null)
+                BoundToCollection.Add(copy);
+            return copy;
         }
 
         /// <summary>
