@@ -69,6 +69,21 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void AClonedWindowStaysInItsAppspaceWithCopiesOfItsParts()
+        {
+            Appspace appspace = CreateAppspace();
+            RegWin main = appspace.RegWins["Main"];
+
+            RegWin clone = (RegWin)main.Clone();
+            clone.ID += "_CLONE";
+
+            Assert.Same(appspace, clone.BoundToAppspace);
+            Assert.Same(clone, appspace.RegWins["Main_CLONE"]);
+            Assert.Equal("http://example.test/appspaces/Crm/Main_CLONE/Name", clone.Snippets["Name"].Key);
+            Assert.NotSame(main.Snippets["Name"], clone.Snippets["Name"]);
+        }
+
+        [Fact]
         public void TheOptionsButtonStyleSelectsTheWindowsLocationOfThatPlace()
         {
             RegWin regWin = new RegWin { ID = "Main" };

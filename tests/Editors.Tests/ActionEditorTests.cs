@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using RenneVo.ActionEditor;
 using RenneVo.Core;
 using Xunit;
@@ -43,5 +44,52 @@ public class ActionEditorTests
         {
             RxRegistry.CurrentUser.DeleteValue(key, false);
         }
+    }
+
+    [Fact]
+    public void ATestRunShowsTheActionsLogAndResult()
+    {
+        BlockEditor.Tests.Installation.Run(typeof(ActionEditorTests).FullName + "." + nameof(TestRun));
+    }
+
+    /// <summary>
+    /// In the installation: the editor's start (Init), then its Test (ExecuteAction) on a compiled action, with the
+    /// engine window started at once as its Start link does.
+    /// </summary>
+    public static void TestRun()
+    {
+        AssetManager.Init();
+        RxLicense.Init();
+        CommanderOptions.Init();
+        AssetManager.Ready();
+        var action = new RenneVo.Core.Action
+        {
+            Code = "using RenneVo.Scripting.Actions;\n" +
+                   "namespace Test { public class Greet : ActionRuntime, IStartByTest, IHasParameters {\n" +
+                   "  public override bool SkipActionSounds { get { return true; } }\n" +
+                   "  public ActionParameter[] GetDefaultParameters() { return new[] { new ActionParameter(\"Greeting\", \"\", \"Hello\") }; }\n" +
+                   "  public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator) {\n" +
+                   "    context.AddToLog(\"Greeting: \" + context.GetParameterValue(\"Greeting\"));\n" +
+                   "    context.Sleep(300);\n" +
+                   "    return new ActionResultSuccess(\"Greeted\"); } } }\n"
+        };
+        Assert.True(action.Compile());
+        ActionEngine.ActionLogReadyArgs log = null;
+        ActionEngine.OnActionLogReady += (s, e) => log = e;
+
+        var engine = new ActionEngine(action);
+        var executionParameters = new ActionEngine.ExecutionParameters
+        {
+            AppspaceCache = new RenneVo.BlockEditor.AppspaceCache(),
+            AutoStart = true,
+            AutoClose = true,
+            HideActionWindow = action.HideActionWindow,
+            SkipActionSounds = action.SkipActionSounds
+        };
+        engine.ExecuteByTest(action, executionParameters, null);
+
+        Assert.True(engine._executionSuccess);
+        Assert.Equal("Greet", log.ActionID);
+        Assert.Equal(new[] { "Greeting: Hello", "Greeted" }, log.ActionLogItems.Select(e => e.Message));
     }
 }
