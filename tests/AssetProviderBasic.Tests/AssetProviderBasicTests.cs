@@ -96,6 +96,32 @@ namespace AssetProviderBasic.Tests
         }
 
         [Fact]
+        public void OpenPromptIsOwnedByTheTopmostProgramForm()
+        {
+            // Two windows of the programs; the one shown last lies on top.
+            using (Form below = new ScriptParameterEditorForm())
+            using (Form top = new ScriptParameterEditorForm())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                below.Show();
+                top.Show();
+                Application.DoEvents();
+                Form owner = null;
+                timer.Tick += (s, e) =>
+                {
+                    Form prompt = Application.OpenForms.OfType<AssetPrompterForm>().FirstOrDefault();
+                    if (prompt == null || !prompt.Visible) return;
+                    owner = prompt.Owner;
+                    prompt.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+
+                Assert.Null(_provider.XModelProvider.Select("Open"));
+                Assert.Same(top, owner);
+            }
+        }
+
+        [Fact]
         public void AssetFolderSavesToTheDevelopmentFolder()
         {
             string name = "apb-test-" + Guid.NewGuid().ToString("N") + ".action";

@@ -239,3 +239,44 @@ void *GetWindowDC(void *window) {
 int ReleaseDC(void *window, void *dc) {
   return 0;
 }
+
+/* RenneVo.Core: the topmost of the programs' forms, the owner of the asset dialogs (AssetManager.GetOwnerWindow,
+   Win32Window.GetWindowWithHighestZOrder). The walk goes through the desktop's windows topmost first, each top-level
+   window followed by its children: a Mono form's handle is not its top-level window but the client window within
+   it. GetTopWindow(0) answers the first, GetWindow(window, GW_HWNDNEXT) the one after the window; 0 at the end. */
+static Window NextInZOrder(Window after) {
+  Window root, parent, *tops = NULL, *children, next = 0;
+  unsigned int count = 0, childCount, i, j;
+  int found = !after;
+  pthread_mutex_lock(&desktopLock);
+  if (OpenDesktop())
+    XQueryTree(desktop, DefaultRootWindow(desktop), &root, &parent, &tops, &count);
+  for (i = count; i > 0 && !next; i--) {
+    if (found)
+      next = tops[i - 1];
+    found = found || tops[i - 1] == after;
+    children = NULL;
+    childCount = 0;
+    if (!next)
+      XQueryTree(desktop, tops[i - 1], &root, &parent, &children, &childCount);
+    for (j = childCount; j > 0 && !next; j--) {
+      if (found)
+        next = children[j - 1];
+      found = found || children[j - 1] == after;
+    }
+    if (children)
+      XFree(children);
+  }
+  if (tops)
+    XFree(tops);
+  pthread_mutex_unlock(&desktopLock);
+  return next;
+}
+
+void *GetTopWindow(void *window) {
+  return window ? 0 : (void *)NextInZOrder(0);
+}
+
+void *GetWindow(void *window, unsigned int command) {
+  return command == 2 && window ? (void *)NextInZOrder((Window)window) : 0;
+}
