@@ -472,7 +472,7 @@ namespace RenneVo.BlockEditor
                 imageMarker.Role = result.Role;
                 imageMarker.AllowCaching = true;
                 imageMarker.Type = MarkerTypes.ConditionForRegWin;
-                imageMarker.NodeValidator = new NodeValidator(NodeAttribute.Visible,
+                imageMarker.NodeValidator = new NodeValidator(NodeAttribute.IsImageAnchorVisible,
                     NodeComparer.Equals, "True", new Rectangle(0, 0, 59, 18), null);
                 imageMarker.NodeValidator.ResolveConnector();
                 // The collection link is cleared before the FindIt is added to the screen's

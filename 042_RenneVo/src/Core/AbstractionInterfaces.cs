@@ -313,6 +313,11 @@ namespace RenneVo.Core
         /// </summary>
         CustomCondition = 16,
 
+        /// <summary>
+        /// Image Anchor Visible Node Attribute: the anchor's image is found on the screen.
+        /// </summary>
+        IsImageAnchorVisible = 17,
+
     }
 
     /// <summary>

@@ -187,6 +187,9 @@ namespace RenneVo.Core
 					case NodeAttribute.Checked:
 						return (nodeLink != null) ? (nodeLink.IsChecked ? "True" : "False") : string.Empty;
 
+					case NodeAttribute.IsImageAnchorVisible:
+						return (nodeLink != null) ? (nodeLink.Location.IsEmpty ? "False" : "True") : string.Empty;
+
 					case NodeAttribute.CustomCondition:
 					{
 						if (nodeLink == null)
