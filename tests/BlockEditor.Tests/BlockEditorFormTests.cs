@@ -23,10 +23,9 @@ namespace BlockEditor.Tests
     {
         [Fact] public void Start() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(FormStart));
         [Fact] public void Files() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(NewSaveOpen));
-        // A run needs RenneVo.Core's ActionEngineForm resources (issue 11).
         [Fact]
         public void Screens() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(AddAndEditScreen));
-        [Fact(Skip = "needs RenneVo.Core's ActionEngineForm resources")]
+        [Fact]
         public void Run() => Installation.Run(typeof(BlockEditorFormTests).FullName + "." + nameof(RunAndStep));
 
         // The code the page generates for one SetClipboard block.
@@ -149,7 +148,8 @@ namespace BlockEditor.Tests
 
         /// <summary>
         /// Run all blocks (saved first, named in the save dialog): the block sets the clipboard from its variable. Then
-        /// step: the run stops before the block until the page sends the next step.
+        /// step: the run stops before the block until the page sends the next step, and after the last block (no block
+        /// id) until one more step ends it.
         /// </summary>
         public static void RunAndStep()
         {
@@ -169,8 +169,9 @@ namespace BlockEditor.Tests
                 Clipboard.Clear();
                 await Installation.Send(form, "runNextBlock", Blocks(Code), () => form.CurrentlyRunningActionArgs?.BlockId == "b1");
                 Assert.Equal("", Clipboard.GetText());
-                await Installation.Send(form, "runNextBlock", "", () => !BlockEditorForm.IsBlocksRunning);
+                await Installation.Send(form, "runNextBlock", "", () => form.CurrentlyRunningActionArgs?.BlockId == "");
                 Assert.Equal("pasted", Clipboard.GetText());
+                await Installation.Send(form, "runNextBlock", "", () => !BlockEditorForm.IsBlocksRunning);
             });
         }
     }
