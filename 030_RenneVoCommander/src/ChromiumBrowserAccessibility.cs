@@ -24,16 +24,9 @@ namespace RenneVo.Commander
 
         public static void Init()
         {
-            try
-            {
-                bool on = false;
-                if (SystemParametersInfo(SPI_GETSCREENREADER, 0, ref on, 0) && !on)
-                    _switchedOn = SystemParametersInfo(SPI_SETSCREENREADER, 1, IntPtr.Zero, SPIF_SENDCHANGE);
-            }
-            catch (EntryPointNotFoundException)
-            {
-                // A user32 without the call has no desktop whose browsers could be switched.
-            }
+            bool on = false;
+            if (SystemParametersInfo(SPI_GETSCREENREADER, 0, ref on, 0) && !on)
+                _switchedOn = SystemParametersInfo(SPI_SETSCREENREADER, 1, IntPtr.Zero, SPIF_SENDCHANGE);
         }
 
         public static void Stop()

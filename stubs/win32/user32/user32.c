@@ -230,6 +230,16 @@ int GetClassNameW(void *window, unsigned short *chars, int size) {
   return units;
 }
 
+/* RenneVo.Commander (ChromiumBrowserAccessibility), RenneVo.Core, the DMS services: the desktop's settings (screen
+   reader, cursors, font smoothing). This desktop has none to read or change: every call fails. */
+int SystemParametersInfoW(unsigned int action, unsigned int param, void *value, unsigned int winIni) {
+  return 0;
+}
+
+int SystemParametersInfo(unsigned int action, unsigned int param, void *value, unsigned int winIni) {
+  return 0;
+}
+
 /* RenneVo.TesseractWrapper.Managed: the screen capture (ImageProcessor.CaptureScreen) copies from the screen's device
    context. This desktop hands out none, so the capture finds no image; releasing nothing releases nothing. */
 void *GetWindowDC(void *window) {
