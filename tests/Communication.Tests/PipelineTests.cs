@@ -5,6 +5,7 @@ using DRAROLIO.Communication.Pipeline.NetCoreWebSocket;
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -75,19 +76,25 @@ namespace Communication.Tests
         [Fact]
         public async Task DroppedConnectionIsReportedAndReconnects()
         {
-            using (var loop = new Loopback())
+            var botId = Guid.NewGuid();
+            // The host may answer a client id on its old connection until that one's close is done,
+            // so the client comes back once the host has let it go.
+            var released = new TaskCompletionSource<bool>();
+            using (var loop = new Loopback(host => host.SetClientsChangedHandler(ids => { if (!ids.Contains(botId)) released.TrySetResult(true); })))
             {
-                var botId = Guid.NewGuid();
                 var dropped = new TaskCompletionSource<DisconnectEventInfo>();
                 var (container, client, requester) = loop.Client(botId);
                 using (container)
                 {
                     Assert.True(await client.ConnectToHostAsync(0, info => dropped.TrySetResult(info)));
+                    // The host takes the connection in after the client's handshake ends.
+                    Assert.True(SpinWait.SpinUntil(() => loop.Host.GetActiveClientIds().Contains(botId), 5000));
                     loop.Host.RemoveActiveClient(botId);
 
                     Assert.Same(dropped.Task, await Task.WhenAny(dropped.Task, Task.Delay(5000)));
                     Assert.Equal((ushort)1001, (await dropped.Task).CloseStatus);
                     await Assert.ThrowsAnyAsync<Exception>(() => Add(requester, 1, 1));
+                    Assert.Same(released.Task, await Task.WhenAny(released.Task, Task.Delay(5000)));
 
                     Assert.True(await client.ConnectToHostAsync(0, _ => { }));
                     Assert.Equal(9, (await Add(requester, 4, 5)).Result);
