@@ -80,7 +80,7 @@ namespace BlockEditor.Tests
                     Assert.True(child.ExitCode == 0 && output.ToString().Contains("JOB DONE"), output.ToString());
             }
         }
-    
+
         /// <summary>
         /// The editor's window as Main runs it; the job runs once it is shown, then the window closes.
         /// </summary>

@@ -46,7 +46,7 @@ namespace RenneVo.Core
 
         /// <summary>
         /// An action-override mapping counts every element as available and only extracts as a group (MappingElement).
-        /// Nothing sets it yet.
+        /// No file, editor or dialog sets it, so a loaded mapping has it off.
         /// </summary>
         [XmlIgnore]
         public bool IsActionOverride { get; set; }

@@ -40,8 +40,9 @@ namespace RenneVo.Core.Scripting
         public static bool AllowDebugging { get; set; }
 
         /// <summary>
-        /// Brings the connectors of an older appspace up to date. No renames are known for connector scripts, so
-        /// there is nothing to change yet.
+        /// Brings the connectors of an older appspace up to date. The known compatibility renames are those of
+        /// action start methods (Action.ResolveCompatibilityIssues); the connector API keeps its old members, so
+        /// connector scripts need none and it changes nothing.
         /// </summary>
         public static void ResoveCompatibility(Appspace appspace)
         {
