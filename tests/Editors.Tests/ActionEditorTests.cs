@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using RenneVo.ActionEditor;
+using RenneVo.AssetProviderAlvaDor.ProtocolProvider;
 using RenneVo.Core;
 using Xunit;
 
@@ -53,42 +55,41 @@ public class ActionEditorTests
     }
 
     /// <summary>
-    /// In the installation: the editor's start (Init), then its Test (ExecuteAction) on a compiled action, with the
-    /// engine window started at once as its Start link does.
+    /// In the installation: the editor's window as Main runs it opens a developer action, as File / Recent does, and
+    /// its Execute button runs it; the action hides the engine window, so the editor's test run starts and closes it.
     /// </summary>
     public static void TestRun()
     {
-        AssetManager.Init();
-        RxLicense.Init();
-        CommanderOptions.Init();
-        AssetManager.Ready();
-        var action = new RenneVo.Core.Action
-        {
-            Code = "using RenneVo.Scripting.Actions;\n" +
-                   "namespace Test { public class Greet : ActionRuntime, IStartByTest, IHasParameters {\n" +
-                   "  public override bool SkipActionSounds { get { return true; } }\n" +
-                   "  public ActionParameter[] GetDefaultParameters() { return new[] { new ActionParameter(\"Greeting\", \"\", \"Hello\") }; }\n" +
-                   "  public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator) {\n" +
-                   "    context.AddToLog(\"Greeting: \" + context.GetParameterValue(\"Greeting\"));\n" +
-                   "    context.Sleep(300);\n" +
-                   "    return new ActionResultSuccess(\"Greeted\"); } } }\n"
-        };
-        Assert.True(action.Compile());
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(KLProtocol.GetDevAssetFolderPath()).FullName, "greet.action"),
+            Serializers.ActionSerializer.SerializeToString(new RenneVo.Core.Action
+            {
+                Code = "using RenneVo.Scripting.Actions;\n" +
+                       "namespace Test { public class Greet : ActionRuntime, IStartByTest, IHasParameters {\n" +
+                       "  public override bool HideActionWindow { get { return true; } }\n" +
+                       "  public override bool SkipActionSounds { get { return true; } }\n" +
+                       "  public ActionParameter[] GetDefaultParameters() { return new[] { new ActionParameter(\"Greeting\", \"\", \"Hello\") }; }\n" +
+                       "  public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator) {\n" +
+                       "    context.AddToLog(\"Greeting: \" + context.GetParameterValue(\"Greeting\"));\n" +
+                       "    context.Sleep(300);\n" +
+                       "    return new ActionResultSuccess(\"Greeted\"); } } }\n"
+            }));
         ActionEngine.ActionLogReadyArgs log = null;
-        ActionEngine.OnActionLogReady += (s, e) => log = e;
+        bool success = false;
+        ActionEngine.OnActionLogReady += (s, e) => { log = e; success = ((ActionEngine)s)._executionSuccess; };
 
-        var engine = new ActionEngine(action);
-        var executionParameters = new ActionEngine.ExecutionParameters
+        using (var form = new ActionEditorForm())
         {
-            AppspaceCache = new RenneVo.BlockEditor.AppspaceCache(),
-            AutoStart = true,
-            AutoClose = true,
-            HideActionWindow = action.HideActionWindow,
-            SkipActionSounds = action.SkipActionSounds
-        };
-        engine.ExecuteByTest(action, executionParameters, null);
+            form.Shown += (s, e) =>
+            {
+                form.FileOpen("klassetfolder://greet.action", true);
+                form.Controls.Find("scriptEditorControl1", true)[0].Controls.OfType<ToolStrip>().Single().Items
+                    .Cast<ToolStripItem>().Single(i => i.Text == "Execute").PerformClick();
+                form.Close();
+            };
+            Application.Run(form);
+        }
 
-        Assert.True(engine._executionSuccess);
+        Assert.True(success);
         Assert.Equal("Greet", log.ActionID);
         Assert.Equal(new[] { "Greeting: Hello", "Greeted" }, log.ActionLogItems.Select(e => e.Message));
     }
