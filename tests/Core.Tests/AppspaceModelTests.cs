@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using RenneVo.ButtonLib;
 using RenneVo.Core;
 using Xunit;
@@ -107,19 +108,19 @@ namespace Core.Tests
         public void AWindowsDefaultButtonLocationsSitAtTheirAnchorsAndMoveWithTheWindow()
         {
             MagicButtonLocation[] locations = new MagicButtonConfig().Locations;   // top, right, title bar
-            Size size = new Size(25, 25);
+            Size size = new Size(25, 25);   // no button images loaded: the size the buttons then take
             Rectangle window = new Rectangle(100, 200, 400, 300);
+            Size frame = SystemInformation.FrameBorderSize;
 
-            Rectangle top = locations[0].GetButtonBounds(window, size);
-            Rectangle right = locations[1].GetButtonBounds(window, size);
-            Rectangle titlebar = locations[2].GetButtonBounds(window, size);
-
-            Assert.Equal(new Point(window.Right, window.Top), new Point(top.Right, top.Bottom));
-            Assert.Equal(new Point(window.Right, window.Top), right.Location);
-            Assert.True(window.Contains(titlebar) && titlebar.Right < window.Right - 25, titlebar.ToString());
+            // Above the window with its right edge on the window's; beside the window at the top of its right edge; in
+            // the title bar left of the three caption buttons, centred in the caption's height.
+            Assert.Equal(new Rectangle(475, 175, 25, 25), locations[0].GetButtonBounds(window, size));
+            Assert.Equal(new Rectangle(500, 200, 25, 25), locations[1].GetButtonBounds(window, size));
+            Assert.Equal(new Rectangle(500 - frame.Width - 3 * SystemInformation.CaptionButtonSize.Width - 25,
+                200 + frame.Height + (SystemInformation.CaptionHeight - 25) / 2, 25, 25), locations[2].GetButtonBounds(window, size));
 
             window.Offset(50, -60);
-            Assert.Equal(new Point(top.X + 50, top.Y - 60), locations[0].GetButtonBounds(window, size).Location);
+            Assert.Equal(new Rectangle(525, 115, 25, 25), locations[0].GetButtonBounds(window, size));
         }
     }
 }

@@ -88,7 +88,7 @@ namespace RenneVo.Core
         /// </summary>
         public static int GetDefaultOffsetX(ButtonAnchorLocations anchor)
         {
-            Size size = GetButtonSize(anchor);
+            Size size = GetButtonSize(anchor, out _);
             switch (anchor)
             {
                 case ButtonAnchorLocations.TopRightInside:
@@ -102,7 +102,7 @@ namespace RenneVo.Core
 
         public static int GetDefaultOffsetY(ButtonAnchorLocations anchor)
         {
-            Size size = GetButtonSize(anchor);
+            Size size = GetButtonSize(anchor, out _);
             switch (anchor)
             {
                 case ButtonAnchorLocations.TopRightInside:
@@ -115,9 +115,10 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// The size of the anchor's standard button image (AssetManager's sets); 25 by 25 until they are loaded.
+        /// The anchor's standard button image (AssetManager's sets) and its size; no image and 25 by 25 until they
+        /// are loaded.
         /// </summary>
-        private static Size GetButtonSize(ButtonAnchorLocations anchor)
+        internal static Size GetButtonSize(ButtonAnchorLocations anchor, out Bitmap image)
         {
             AssetManager manager = AssetManager.Current;
             MagicButtonImageSet set = null;
@@ -127,7 +128,8 @@ namespace RenneVo.Core
                 else if (anchor == ButtonAnchorLocations.RightTop) set = manager.MagicButtonRightSet;
                 else set = manager.MagicButtonTitlebarSet;
             }
-            return set == null || set.Normal == null ? new Size(25, 25) : set.Normal.Size;
+            image = set == null ? null : set.Normal;
+            return image == null ? new Size(25, 25) : image.Size;
         }
 
         public object Clone()

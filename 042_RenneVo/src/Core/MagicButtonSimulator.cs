@@ -19,16 +19,8 @@ namespace RenneVo.ButtonLib
 
         public MagicButtonSimulator(RegWin regWin, MagicButtonLocation location)
         {
-            MagicButtonImageSet set;
-            switch (location.Anchor)
-            {
-                case ButtonAnchorLocations.TopRightOuter: set = AssetManager.Current.MagicButtonTopSet; break;
-                case ButtonAnchorLocations.RightTop: set = AssetManager.Current.MagicButtonRightSet; break;
-                default: set = AssetManager.Current.MagicButtonTitlebarSet; break;
-            }
-            Bitmap image = set == null ? null : set.Normal;
+            Size size = MagicButtonLocation.GetButtonSize(location.Anchor, out Bitmap image);
             _form.BackgroundImage = image;
-            Size size = image == null ? new Size(25, 25) : image.Size;
 
             Rectangle bounds;
             if (location.Anchor == ButtonAnchorLocations.None)
