@@ -19,11 +19,11 @@ namespace DMS.Tests
             Utility.DataFolder = folder;
         }
 
-        internal static Bitmap Render(string text)
+        internal static Bitmap Render(string text, float size = 16)
         {
             var bmp = new Bitmap(Region.Width, Region.Height);
             using (Graphics g = Graphics.FromImage(bmp))
-            using (var font = new Font("DejaVu Sans", 16, FontStyle.Regular, GraphicsUnit.Pixel))
+            using (var font = new Font("DejaVu Sans", size, FontStyle.Regular, GraphicsUnit.Pixel))
             {
                 g.Clear(Color.White);
                 if (text != null)
@@ -32,9 +32,9 @@ namespace DMS.Tests
             return bmp;
         }
 
-        private static RenneVo.Common.OCRResult Recognize(OCRService service, string text, Action<OCRInfo> setup = null)
+        private static RenneVo.Common.OCRResult Recognize(OCRService service, string text, Action<OCRInfo> setup = null, float size = 16)
         {
-            ScreenSnap snap = CacheManager.GetInstance().AddBitmap(Render(text), Region, TimeSpan.FromMinutes(1), null);
+            ScreenSnap snap = CacheManager.GetInstance().AddBitmap(Render(text, size), Region, TimeSpan.FromMinutes(1), null);
             var info = new OCRInfo();
             setup?.Invoke(info);
             return service.RecognizeForOCRResult(Region, snap, info);
@@ -50,6 +50,15 @@ namespace DMS.Tests
             var first = RenneVo.Common.Utility.XMLToBlocks(result.MetaData).First();
             Assert.Equal("Invoice", first.Text);
             Assert.True(Region.Contains(first.Location), "word box in screen coordinates: " + first.Location);
+        }
+
+        [Fact]
+        public void BlobFilterTurnedOffAfterACallWithItOnKeepsTheBigLetters()
+        {
+            var service = new OCRService();
+            Recognize(service, "Customer Oslo Norway", null, 40);
+            var result = Recognize(service, "Customer Oslo Norway", i => i.UseBlobFilter = false, 40);
+            Assert.Equal("Customer Oslo Norway", result.Value.Trim());
         }
 
         [Fact]

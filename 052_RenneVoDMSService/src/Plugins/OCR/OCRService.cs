@@ -352,6 +352,8 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 
 			if (info.UseBlobFilter)
 				_tessOCR.SetTextSize(info.BlobMaxWidth, info.BlobMaxHeight);
+			else
+				_tessOCR.SetTextSize(0, 0);
 			
 			// Process TesseractVariable		
 			var tessVars = new List<TesseractVariable>();
@@ -620,6 +622,8 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 						_tessOCR.AddColors(info.SelectedColors);
 					if (info.UseBlobFilter)
 						_tessOCR.SetTextSize(info.BlobMaxWidth, info.BlobMaxHeight);
+					else
+						_tessOCR.SetTextSize(0, 0);
 					// Process TesseractVariable		
 					var tessVars = new List<TesseractVariable>();
 					if (info.TessVars != null && info.TessVars.Count > 0)
@@ -852,6 +856,8 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 				_tessOCR.AddColors(info.SelectedColors);
 			if (info.UseBlobFilter)
 				_tessOCR.SetTextSize(info.BlobMaxWidth, info.BlobMaxHeight);
+			else
+				_tessOCR.SetTextSize(0, 0);
 			
 			// Process TesseractVariable		
 			var tessVars = new List<TesseractVariable>();
@@ -932,6 +938,8 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 				_tessOCR.AddColors(info.SelectedColors);
 			if (info.UseBlobFilter)
 				_tessOCR.SetTextSize(info.BlobMaxWidth, info.BlobMaxHeight);
+			else
+				_tessOCR.SetTextSize(0, 0);
 			// Process TesseractVariable		
 			var tessVars = new List<TesseractVariable>();
 			if (info.TessVars != null && info.TessVars.Count > 0)
