@@ -115,19 +115,29 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// The anchor's standard button image (AssetManager's sets) and its size; no image and 25 by 25 until they
-        /// are loaded.
+        /// The provider's standard button images for the location's anchor (AssetManager's sets, loaded by
+        /// AssetManager.Init), where GetImageSet(Bitmap) renders an action's image.
+        /// </summary>
+        public MagicButtonImageSet GetImageSet()
+        {
+            return GetStandardImageSet(Anchor);
+        }
+
+        private static MagicButtonImageSet GetStandardImageSet(ButtonAnchorLocations anchor)
+        {
+            AssetManager manager = AssetManager.Current;
+            if (manager == null) return null;
+            if (anchor == ButtonAnchorLocations.TopRightOuter) return manager.MagicButtonTopSet;
+            if (anchor == ButtonAnchorLocations.RightTop) return manager.MagicButtonRightSet;
+            return manager.MagicButtonTitlebarSet;
+        }
+
+        /// <summary>
+        /// The anchor's standard button image and its size; no image and 25 by 25 until the images are loaded.
         /// </summary>
         internal static Size GetButtonSize(ButtonAnchorLocations anchor, out Bitmap image)
         {
-            AssetManager manager = AssetManager.Current;
-            MagicButtonImageSet set = null;
-            if (manager != null)
-            {
-                if (anchor == ButtonAnchorLocations.TopRightOuter) set = manager.MagicButtonTopSet;
-                else if (anchor == ButtonAnchorLocations.RightTop) set = manager.MagicButtonRightSet;
-                else set = manager.MagicButtonTitlebarSet;
-            }
+            MagicButtonImageSet set = GetStandardImageSet(anchor);
             image = set == null ? null : set.Normal;
             return image == null ? new Size(25, 25) : image.Size;
         }
