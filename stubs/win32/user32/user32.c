@@ -205,6 +205,34 @@ int EnumThreadWindows(unsigned int threadId, EnumWindowsProc callback, long para
   return threadId ? EnumTopLevel(threadId, callback, param) : 0;
 }
 
+/* RenneVo.AppspaceEditor: the window picker (WindowSelectDialog) lists the desktop's children, the top-level windows
+   as EnumWindows lists them. Only the desktop (the null handle that GetDesktopWindow answers) is asked for its
+   children; another window's are not listed. */
+int EnumChildWindows(void *window, EnumWindowsProc callback, long param) {
+  return window ? 0 : EnumTopLevel(0, callback, param);
+}
+
+/* Whether the window is shown (the picker lists the shown ones): mapped, and its ancestors too (X's viewable). */
+int IsWindowVisible(void *window) {
+  XWindowAttributes attributes;
+  int visible;
+  pthread_mutex_lock(&desktopLock);
+  visible = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
+            attributes.map_state == IsViewable;
+  pthread_mutex_unlock(&desktopLock);
+  return visible;
+}
+
+/* RenneVo.Core: a RegWin brought to the front before its snippets are highlighted or tested (RegWin.BringToFront).
+   This desktop has no window manager to minimize or restack windows: none is minimized, and none is raised. */
+int IsIconic(void *window) {
+  return 0;
+}
+
+int BringWindowToTop(void *window) {
+  return 0;
+}
+
 int GetWindowTextLengthW(void *window) {
   return WindowTitle(window, NULL, 0);
 }
@@ -213,8 +241,8 @@ int GetWindowTextW(void *window, unsigned short *chars, int size) {
   return WindowTitle(window, chars, size);
 }
 
-/* The class of WM_CLASS (the program's class name, as "Mono" or "Chromium"). */
-int GetClassNameW(void *window, unsigned short *chars, int size) {
+/* The class of the window's WM_CLASS in UTF-16, as CopyUtf16 answers; 0 for a window without one. */
+static int WindowClass(void *window, unsigned short *chars, int size) {
   XClassHint hint = {0};
   int units = 0;
   pthread_mutex_lock(&desktopLock);
@@ -225,9 +253,28 @@ int GetClassNameW(void *window, unsigned short *chars, int size) {
   if (hint.res_class)
     XFree(hint.res_class);
   pthread_mutex_unlock(&desktopLock);
-  if (units == 0 && size > 0)
-    chars[0] = 0;
   return units;
+}
+
+struct ClassSearch { unsigned short *chars; int size, units; };
+
+static int TakeClass(void *window, long param) {
+  struct ClassSearch *search = (struct ClassSearch *)param;
+  search->units = WindowClass(window, search->chars, search->size);
+  return search->units == 0;
+}
+
+/* The class of WM_CLASS (the program's class name, as "Mono" or "Chromium"). X names the class of a program, not of
+   each window: a window without one (a Mono form) has that of the first top-level window of its process that has one
+   (a Mono program's GTK window, made for its visual styles). */
+int GetClassNameW(void *window, unsigned short *chars, int size) {
+  struct ClassSearch search = {chars, size, WindowClass(window, chars, size)};
+  unsigned int owner = search.units ? 0 : GetWindowThreadProcessId(window, NULL);
+  if (owner)
+    EnumTopLevel(owner, TakeClass, (long)&search);
+  if (search.units == 0 && size > 0)
+    chars[0] = 0;
+  return search.units;
 }
 
 /* RenneVo.Commander (ChromiumBrowserAccessibility), RenneVo.Core, the DMS services: the desktop's settings (screen
