@@ -123,6 +123,9 @@ namespace BlockEditor.Tests
                 Assert.Equal("Screen", screen.ID);
                 Assert.Equal(@"My\ CRM", screen.TitleBarText);
                 Assert.Equal(@"RenneVo\.MyCRM", screen.ProcessName);
+                // the template's screen reads those texts as patterns and has the anchors' default buttons
+                Assert.True(screen.TitleBarIncludesRegex && screen.ProcessNameIncludesRegex);
+                Assert.Equal(3, screen.MagicButtonConfig.Locations.Length);
                 Assert.True(form.CurrentAppspace.Connectors.ContainsKey("Block.Text"));
 
                 await Installation.Send(form, "getBlockConfig", new { BlockGuid = "b2", BlockType = "rpa_minimize" },
