@@ -100,7 +100,10 @@ namespace Janus.Windows.UI.Dock
             }
         }
 
-        /// <summary>True hides the panel; a change raises the manager's PanelClosedChanged.</summary>
+        /// <summary>
+        /// True hides the panel; a change raises the manager's PanelClosedChanged. The docked panels share the client area of
+        /// their container as it is, laid out once the changes are done: showing one never makes the container grow.
+        /// </summary>
         public bool Closed
         {
             get { return _closed; }
@@ -109,7 +112,16 @@ namespace Janus.Windows.UI.Dock
                 if (_closed == value) return;
                 _closed = value;
                 if (Group != null) Group.PanelClosedChanged(this);
-                else Visible = !value;
+                else if (Parent == null) Visible = !value;
+                else
+                {
+                    Control container = Parent;
+                    container.SuspendLayout();
+                    Visible = !value;
+                    container.ResumeLayout(false);
+                    if (container.IsHandleCreated)
+                        container.BeginInvoke((MethodInvoker)(() => container.LayoutEngine.Layout(container, new LayoutEventArgs(this, "Visible"))));
+                }
                 Manager?.OnPanelClosedChanged(this);
             }
         }
@@ -274,8 +286,12 @@ namespace Janus.Windows.UI.Dock
 
         public void AddFloatingPanelInfo(Guid id, PanelGroupStyle groupStyle, bool visible, Point location, Size size, bool groupVisible) { }
 
-        /// <summary>Puts the panels not yet on the container onto it.</summary>
-        public void EndPanelInfo()
+        public void EndPanelInfo() { }
+
+        public void BeginInit() { }
+
+        /// <summary>Puts the panels that the designer code did not add onto the container, behind its own controls.</summary>
+        public void EndInit()
         {
             foreach (UIPanelBase panel in Panels)
                 if (panel.Parent == null && ContainerControl != null)
@@ -284,8 +300,5 @@ namespace Janus.Windows.UI.Dock
                     panel.SendToBack();
                 }
         }
-
-        public void BeginInit() { }
-        public void EndInit() { EndPanelInfo(); }
     }
 }
