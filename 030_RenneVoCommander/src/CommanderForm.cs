@@ -2319,6 +2319,12 @@ namespace RenneVo.Commander
                 ChromiumBrowserAccessibility.Stop();
                 MagicButtonManager.UnInit();
                 SnaggleManager.UnInit();
+                if (CommanderServiceManager.Current != null)
+                {
+                    CommanderServiceManager.Current.ScannerStopped -= CommanderService_ScannerStopped;
+                    CommanderServiceManager.Current.ScannerOff();
+                }
+                notifyIcon1.Dispose();
                 Services.CommanderServiceHost.Stop();
                 Services.AbortServiceHost.Stop();
 

@@ -63,7 +63,7 @@ namespace AssetProviderAlvaDor.Tests
             }
         }
 
-        static int Get(string url)
+        internal static int Get(string url)
         {
             try
             {
