@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
-using AttendedBotApiServer;
 using RenneVo.Commander;
 using RenneVo.Core;
 using Xunit;
@@ -26,44 +24,20 @@ namespace AssetProviderAlvaDor.Tests
             Directory.CreateDirectory(data);
             File.WriteAllText(Path.Combine(data, "automations.json"), "[]");
 
-            // The attended client, the native stand-ins and the UI Automation stand-ins, beside the programs as in bin/.
+            // The native stand-ins and the UI Automation stand-ins, beside the programs as in bin/.
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "Directory.Build.props"))) root = Path.GetDirectoryName(root);
             var bin = Path.Combine(root, "bin");
-            new Microsoft.VisualBasic.Devices.Computer().FileSystem.CopyDirectory(Path.Combine(bin, "AlvaDor AttendedBot"),
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AlvaDor AttendedBot"), true);
             foreach (var file in Directory.GetFiles(bin, "lib*.so").Concat(Directory.GetFiles(bin, "UIAutomation*.dll")))
                 File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(file)), true);
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var portal = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
-            listener.Stop();
-            using (new FixedPortLock())
-            using (var server = new ApiServer(portal, data, "http://127.0.0.1:9002/aliastokencallback"))
+            SyncTests.RunWithPortal(data, typeof(CommanderExitTests), nameof(Exit_EndsTheCommander), () =>
             {
-                server.Start();
-                var done = false;
-                var browser = new Thread(() =>
-                {
-                    while (!done && SyncTests.Get(portal) != 200) Thread.Sleep(200);
-                });
-                browser.Start();
-                try
-                {
-                    Installation.Run(typeof(CommanderExitTests), nameof(Exit_EndsTheCommander), portal.TrimEnd('/'));
-                    // The next Commander's local host can listen.
-                    var next = new TcpListener(IPAddress.Loopback, 9002);
-                    next.Start();
-                    next.Stop();
-                }
-                finally
-                {
-                    done = true;
-                    browser.Join(5000);
-                    Directory.Delete(data, true);
-                }
-            }
+                // The next Commander's local host can listen.
+                var next = new TcpListener(IPAddress.Loopback, 9002);
+                next.Start();
+                next.Stop();
+            });
         }
 
         internal static void Exit_EndsTheCommander()

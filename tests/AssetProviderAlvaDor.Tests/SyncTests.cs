@@ -28,6 +28,15 @@ namespace AssetProviderAlvaDor.Tests
                 {""AssetId"":""aaaaaaaa-0000-0000-0000-000000000001"",""FileName"":""One.action""},
                 {""AssetId"":""aaaaaaaa-0000-0000-0000-000000000002"",""FileName"":""two.appspace""}]}]");
 
+            RunWithPortal(data, typeof(SyncTests), nameof(Sync_DownloadsTheAssignedAssetsAndDropsOthers));
+        }
+
+        /// <summary>
+        /// Runs the method in the installation's child, with the API stand-in serving data and the user's browser logging
+        /// in at its portal; then (the client's port still held) runs after, and removes data.
+        /// </summary>
+        internal static void RunWithPortal(string data, Type type, string method, System.Action after = null)
+        {
             // The client and its libraries sit in the install folder's "AlvaDor AttendedBot" subfolder.
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(bin, "Directory.Build.props"))) bin = Path.GetDirectoryName(bin);
@@ -52,7 +61,8 @@ namespace AssetProviderAlvaDor.Tests
                 browser.Start();
                 try
                 {
-                    Installation.Run(typeof(SyncTests), nameof(Sync_DownloadsTheAssignedAssetsAndDropsOthers), portal.TrimEnd('/'));
+                    Installation.Run(type, method, portal.TrimEnd('/'));
+                    after?.Invoke();
                 }
                 finally
                 {
