@@ -223,6 +223,27 @@ int IsWindowVisible(void *window) {
   return visible;
 }
 
+struct Rect { int left, top, right, bottom; };
+
+/* RenneVo.Commander, RenneVo.Core: the magic button is placed beside its window (MagicButton, MagicButtonSimulator):
+   the window's outer rectangle, its border included, in screen (root) coordinates; 0 for a handle that is no window. */
+int GetWindowRect(void *window, struct Rect *rectangle) {
+  XWindowAttributes attributes;
+  Window child;
+  int x, y, found;
+  pthread_mutex_lock(&desktopLock);
+  found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
+          XTranslateCoordinates(desktop, (Window)window, attributes.root, 0, 0, &x, &y, &child);
+  if (found) {
+    rectangle->left = x - attributes.border_width;
+    rectangle->top = y - attributes.border_width;
+    rectangle->right = x + attributes.width + attributes.border_width;
+    rectangle->bottom = y + attributes.height + attributes.border_width;
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
 /* RenneVo.Core: a RegWin brought to the front before its snippets are highlighted or tested (RegWin.BringToFront).
    This desktop has no window manager to minimize or restack windows: none is minimized, and none is raised. */
 int IsIconic(void *window) {
