@@ -24,20 +24,27 @@ namespace AssetProviderAlvaDor.Tests
             Directory.CreateDirectory(data);
             File.WriteAllText(Path.Combine(data, "automations.json"), "[]");
 
-            // The native stand-ins and the UI Automation stand-ins, beside the programs as in bin/.
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Directory.Build.props"))) root = Path.GetDirectoryName(root);
-            var bin = Path.Combine(root, "bin");
-            foreach (var file in Directory.GetFiles(bin, "lib*.so").Concat(Directory.GetFiles(bin, "UIAutomation*.dll")))
-                File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(file)), true);
-
-            SyncTests.RunWithPortal(data, typeof(CommanderExitTests), nameof(Exit_EndsTheCommander), () =>
+            RunCommander(data, typeof(CommanderExitTests), nameof(Exit_EndsTheCommander), () =>
             {
                 // The next Commander's local host can listen.
                 var next = new TcpListener(IPAddress.Loopback, 9002);
                 next.Start();
                 next.Stop();
             });
+        }
+
+        /// <summary>
+        /// SyncTests.RunWithPortal with the native stand-ins and the UI Automation stand-ins beside the programs, as in bin/.
+        /// </summary>
+        internal static void RunCommander(string data, Type type, string method, System.Action after = null)
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Directory.Build.props"))) root = Path.GetDirectoryName(root);
+            var bin = Path.Combine(root, "bin");
+            foreach (var file in Directory.GetFiles(bin, "lib*.so").Concat(Directory.GetFiles(bin, "UIAutomation*.dll")))
+                File.Copy(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(file)), true);
+
+            SyncTests.RunWithPortal(data, type, method, after);
         }
 
         internal static void Exit_EndsTheCommander()
