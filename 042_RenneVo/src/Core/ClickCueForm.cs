@@ -133,9 +133,9 @@ namespace RenneVo.Core
                 cue.ClickPoint = point;
                 cue.Timer.Interval = ringDelayMS;
                 cue.Opacity = 1.0;
-                cue.Location = point;
-                cue.Size = new System.Drawing.Size(100,100);
-                // Maximizing overrides the Location and Size set just above.
+                // The bounds of the screen holding the point, which maximizing fills; they stand
+                // where no window manager maximizes the form.
+                cue.Bounds = Screen.FromPoint(point).Bounds;
                 cue.WindowState = FormWindowState.Maximized;
 
               cue.LingerMS = lingerMS;
@@ -177,7 +177,6 @@ namespace RenneVo.Core
             {
                 System.Windows.Forms.Application.DoEvents();
                 HideIt(false);
-                System.Windows.Forms.Application.DoEvents();
             }
             else
             {

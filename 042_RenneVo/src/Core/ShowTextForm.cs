@@ -941,7 +941,6 @@ public class ShowTextForm : Form
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(335, 246);
             this.Controls.Add(this.panelOuter);
             this.Font = new System.Drawing.Font("Tahoma", 8F);

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RenneVo.Core;
+using RenneVo.Scripting.Actions;
+using Xunit;
+
+namespace CoreUi.Tests
+{
+    public class ActionScreenCallTests
+    {
+        /// <summary>
+        /// The context a script gets from the engine, with the parking requestor that the engine's action thread
+        /// makes before the script starts (ActionEngine.ExecuteStart).
+        /// </summary>
+        static ActionContext Context()
+        {
+            var engine = new ActionEngine(new RenneVo.Core.Action());
+            typeof(ActionEngine).GetField("_parkingRequestor", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, new ParkingRequestor(60000, null));
+            return (ActionContext)Activator.CreateInstance(typeof(ActionContext), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null, engine }, null);
+        }
+
+        static Thread Sta(ThreadStart start)
+        {
+            var thread = new Thread(start) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
+        static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        [Fact]
+        public void ScreenLocationShowDrawsItsRingsAtThePointAndReturns()
+        {
+            var thread = Sta(() => Context().ScreenLocationShow(400, 300, Color.Red, ScreenLocationSpeeds.Slow));
+
+            // The crosshair and the rings (radius 6, 12, ... 36) cross the row of the point right of it, in red.
+            bool ringSeen = false;
+            using (var strip = new Bitmap(40, 1))
+            using (var g = Graphics.FromImage(strip))
+                for (int i = 0; i < 60 && !ringSeen && thread.IsAlive; i++)
+                {
+                    Thread.Sleep(50);
+                    g.CopyFromScreen(401, 300, 0, 0, strip.Size);
+                    ringSeen = Enumerable.Range(0, 40).Select(x => strip.GetPixel(x, 0)).Any(c => c.R > 180 && c.G < 100 && c.B < 100);
+                }
+
+            Assert.True(ringSeen);
+            Assert.True(thread.Join(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void AMessagePromptHoldsItsTextAndContinueAndReturnsOnContinue()
+        {
+            const string message = "The invoice was saved. Check the totals in My CRM before you go on.";
+            var context = Context();
+            bool textShown = false, continueShown = false;
+            DialogResult result = DialogResult.None;
+            var thread = Sta(() =>
+            {
+                // The program's main form, which the engine's pause reaches through Application.OpenForms[0].
+                var main = new Form();
+                main.Show();
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Form prompt = Application.OpenForms.OfType<ShowTextForm>().Single();
+                    Rectangle client = prompt.RectangleToScreen(prompt.ClientRectangle);
+                    Control text = All(prompt).Single(c => c is Label && c.Text == message);
+                    Control link = All(prompt).Single(c => c is LinkLabel && c.Text == "Continue");
+                    textShown = client.Contains(text.RectangleToScreen(text.ClientRectangle));
+                    continueShown = client.Contains(link.RectangleToScreen(link.ClientRectangle));
+                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+                };
+                timer.Start();
+                result = context.PromptForMessageBox(message, null, MessageBoxButtons.OK, false);
+                main.Close();
+            });
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+            Assert.True(textShown);
+            Assert.True(continueShown);
+            Assert.Equal(DialogResult.OK, result);
+        }
+    }
+}
