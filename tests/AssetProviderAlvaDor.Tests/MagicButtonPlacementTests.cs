@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using RenneVo.Commander;
 using Xunit;
@@ -53,7 +54,10 @@ namespace AssetProviderAlvaDor.Tests
             timer.Tick += (s, e) =>
             {
                 var button = MagicButtonManager.Current?.Buttons.FirstOrDefault();
-                if (button == null) return;
+                // Exit once the Commander has completed its start after the first scan: an Exit from within the first scan's
+                // handling would stop the scanner while the scan waits on this thread.
+                if (button == null || (bool)typeof(CommanderForm).GetField("_initRequiresCompletion",
+                    BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CommanderForm.Current)) return;
                 timer.Stop();
                 alerts = button.InitialAlertCount;
                 placed = button.Location;
