@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using RenneVo.Core;
 using RenneVo.Core.Scripting.Actions;
@@ -82,6 +86,65 @@ namespace Core.Tests
             Assert.DoesNotContain("hunter2", writer.ToString());
             var loaded = (ActionParameter)serializer.Deserialize(new StringReader(writer.ToString()));
             Assert.Equal("hunter2", loaded.Value);
+        }
+
+        class OneAppspace : IAppspaceCache
+        {
+            readonly Appspace _appspace;
+            public OneAppspace(Appspace appspace) { _appspace = appspace; }
+            public bool IsCached(string uri) => true;
+            public Appspace GetAppspace(string uri) => _appspace;
+            public Appspace[] GetAppspaces() => new[] { _appspace };
+        }
+
+        /// <summary>
+        /// An action's registered window, MyCRM started from bin/Samples (the scanner leaves out this process's own
+        /// windows), placed, maximized, minimized, brought back and focused through RegWinInfo and WindowInfo.
+        /// </summary>
+        [Fact]
+        public void AScriptPlacesAndFocusesItsRegisteredWindow()
+        {
+            var appspace = new Appspace { ID = "Crm" };
+            appspace.RegWins.Add(new RegWin { ID = "Main", TitleBarText = "My CRM" });
+            var context = (ActionContext)Activator.CreateInstance(typeof(ActionContext), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { new OneAppspace(appspace), new ActionEngine(new RenneVo.Core.Action()) }, null);
+            var start = new ProcessStartInfo("mono", "Samples/RenneVo.MyCRM.exe") { WorkingDirectory = InProgram.Bin, UseShellExecute = false };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var crm = Process.Start(start))
+            {
+                try
+                {
+                    RegWinInfo regWin = context.GetRegisteredAppspaces()[0].GetRegWin("Main");
+                    Assert.True(context.WaitForRegWin(regWin, 20));
+                    var window = new WindowInfo(appspace.RegWins["Main"].Window.HWnd);
+
+                    regWin.SetPosition(new Point(40, 50), new Size(500, 400));
+                    Assert.Equal(new Rectangle(40, 50, 500, 400), regWin.GetPosition());
+                    Assert.Equal(new Rectangle(0, 0, 500, 400), window.GetClientRectangle());
+
+                    regWin.Maximize();
+                    Assert.True(regWin.IsMaximized);
+                    Assert.Equal(Screen.PrimaryScreen.Bounds.Size, window.GetClientRectangle().Size);
+                    Assert.Equal(new Rectangle(40, 50, 500, 400), window.GetWindowRectangle());
+                    regWin.Normalize();
+                    Assert.False(regWin.IsMaximized);
+                    Assert.Equal(new Rectangle(0, 0, 500, 400), window.GetClientRectangle());
+
+                    regWin.Minimize();
+                    Assert.True(regWin.IsMinimized);
+                    regWin.BringToFront();
+                    Assert.False(window.Minimized);
+                    Assert.True(window.IsVisible);
+
+                    Assert.False(regWin.IsForegound);
+                    window.SetFocus();
+                    Assert.True(regWin.IsForegound);
+                }
+                finally
+                {
+                    crm.Kill();
+                }
+            }
         }
 
         [Fact]

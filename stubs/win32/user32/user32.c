@@ -1,12 +1,14 @@
 /* Stand-in for user32.dll (the Windows desktop host) under Mono on Linux: only the entry points the suite calls.
-   Built into bin/libuser32.so, the name Mono probes for "user32". It knows no desktop of its own: no foreground
-   window, no key held down, no device context; keys translate as on a US keyboard. The windows it lists are the
+   Built into bin/libuser32.so, the name Mono probes for "user32". It knows no desktop of its own: no key held
+   down, no device context; keys translate as on a US keyboard. The windows it lists are the
    X server's (DISPLAY): a window handle is an X window id, its owner the process of the X client that made it (the
-   X-Resource extension), its title and class its WM_NAME and WM_CLASS. Without an X server it lists none. */
+   X-Resource extension), its title and class its WM_NAME and WM_CLASS, its place its X geometry; the foreground
+   window is the top-level window that holds X's input focus. Without an X server it lists none. */
 #include <iconv.h>
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
+#include <X11/Xatom.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/XRes.h>
@@ -127,8 +129,26 @@ short GetAsyncKeyState(int virtualKey) {
   return 0;
 }
 
+/* The foreground window (also RenneVo.Core's Win32Window): the top-level window that holds X's input focus, or 0
+   when none does. */
 void *GetForegroundWindow(void) {
-  return 0;
+  Window focus = None, root, parent, *children;
+  unsigned int count;
+  int revert, found;
+  pthread_mutex_lock(&desktopLock);
+  if (OpenDesktop())
+    XGetInputFocus(desktop, &focus, &revert);
+  while (focus > PointerRoot) {
+    children = NULL;
+    found = XQueryTree(desktop, focus, &root, &parent, &children, &count);
+    if (children)
+      XFree(children);
+    if (found && parent == root)
+      break;
+    focus = found ? parent : None;
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return focus > PointerRoot ? (void *)focus : 0;
 }
 
 /* The window's owner (also for RenneVo.Core's windows and the folder watcher's kill switch). X has no threads of
@@ -225,33 +245,204 @@ int IsWindowVisible(void *window) {
 
 struct Rect { int left, top, right, bottom; };
 
+/* Under desktopLock: the window's attributes and its outer rectangle, its border included, in screen (root)
+   coordinates; 0 for a handle that is no window. */
+static int OuterRect(Window window, XWindowAttributes *attributes, struct Rect *rectangle) {
+  Window child;
+  int x, y;
+  if (!window || !OpenDesktop() || !XGetWindowAttributes(desktop, window, attributes) ||
+      !XTranslateCoordinates(desktop, window, attributes->root, 0, 0, &x, &y, &child))
+    return 0;
+  rectangle->left = x - attributes->border_width;
+  rectangle->top = y - attributes->border_width;
+  rectangle->right = x + attributes->width + attributes->border_width;
+  rectangle->bottom = y + attributes->height + attributes->border_width;
+  return 1;
+}
+
 /* RenneVo.Commander, RenneVo.Core: the magic button is placed beside its window (MagicButton, MagicButtonSimulator):
-   the window's outer rectangle, its border included, in screen (root) coordinates; 0 for a handle that is no window. */
+   the window's outer rectangle; 0 for a handle that is no window. */
 int GetWindowRect(void *window, struct Rect *rectangle) {
   XWindowAttributes attributes;
-  Window child;
-  int x, y, found;
+  int found;
   pthread_mutex_lock(&desktopLock);
-  found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
-          XTranslateCoordinates(desktop, (Window)window, attributes.root, 0, 0, &x, &y, &child);
+  found = OuterRect((Window)window, &attributes, rectangle);
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
+/* RenneVo.Core: the scripts' window calls (Win32Window, under RegWinInfo and WindowInfo) and a RegWin brought to the
+   front (RegWin.BringToFront). This desktop has no window manager: a top-level window's X geometry is its place, it
+   is maximized when it covers the root and minimized when it is unmapped (as an iconified window is). A window that
+   ShowWindow maximizes keeps its earlier place in a property of its own, _USER32_NORMAL_PLACE, for its restore. */
+
+static int CoversRoot(XWindowAttributes *attributes, struct Rect *place) {
+  return place->left <= 0 && place->top <= 0 && place->right >= WidthOfScreen(attributes->screen) &&
+         place->bottom >= HeightOfScreen(attributes->screen);
+}
+
+/* Under desktopLock: the earlier place of a window that covers the root, else its place. */
+static void NormalPlace(Window window, XWindowAttributes *attributes, struct Rect *place) {
+  Atom type;
+  int format;
+  unsigned long count, after;
+  unsigned char *data = NULL;
+  if (CoversRoot(attributes, place) &&
+      XGetWindowProperty(desktop, window, XInternAtom(desktop, "_USER32_NORMAL_PLACE", False), 0, 4, False,
+                         XA_INTEGER, &type, &format, &count, &after, &data) == Success && count == 4) {
+    place->left = ((long *)data)[0];
+    place->top = ((long *)data)[1];
+    place->right = ((long *)data)[2];
+    place->bottom = ((long *)data)[3];
+  }
+  if (data)
+    XFree(data);
+}
+
+struct WindowPlacement { int length, flags, showCmd, minX, minY, maxX, maxY; struct Rect normal; };
+
+/* The window's state (SW_SHOWMINIMIZED, SW_SHOWMAXIMIZED or SW_SHOWNORMAL) and its normal place; 0 for a handle
+   that is no window. */
+int GetWindowPlacement(void *window, struct WindowPlacement *placement) {
+  XWindowAttributes attributes;
+  struct Rect place;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = OuterRect((Window)window, &attributes, &place);
   if (found) {
-    rectangle->left = x - attributes.border_width;
-    rectangle->top = y - attributes.border_width;
-    rectangle->right = x + attributes.width + attributes.border_width;
-    rectangle->bottom = y + attributes.height + attributes.border_width;
+    memset(placement, 0, sizeof(*placement));
+    placement->length = sizeof(*placement);
+    placement->showCmd = attributes.map_state == IsUnmapped ? 2 : CoversRoot(&attributes, &place) ? 3 : 1;
+    NormalPlace((Window)window, &attributes, &place);
+    placement->normal = place;
   }
   pthread_mutex_unlock(&desktopLock);
   return found;
 }
 
-/* RenneVo.Core: a RegWin brought to the front before its snippets are highlighted or tested (RegWin.BringToFront).
-   This desktop has no window manager to minimize or restack windows: none is minimized, and none is raised. */
+/* The window's inside, from 0,0. */
+int GetClientRect(void *window, struct Rect *rectangle) {
+  XWindowAttributes attributes;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes);
+  if (found) {
+    rectangle->left = rectangle->top = 0;
+    rectangle->right = attributes.width;
+    rectangle->bottom = attributes.height;
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
+int IsZoomed(void *window) {
+  XWindowAttributes attributes;
+  struct Rect place;
+  int zoomed;
+  pthread_mutex_lock(&desktopLock);
+  zoomed = OuterRect((Window)window, &attributes, &place) && CoversRoot(&attributes, &place);
+  pthread_mutex_unlock(&desktopLock);
+  return zoomed;
+}
+
 int IsIconic(void *window) {
-  return 0;
+  XWindowAttributes attributes;
+  int iconic;
+  pthread_mutex_lock(&desktopLock);
+  iconic = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
+           attributes.map_state == IsUnmapped;
+  pthread_mutex_unlock(&desktopLock);
+  return iconic;
+}
+
+/* Hides (SW_HIDE) or minimizes (SW_SHOWMINIMIZED, SW_MINIMIZE, SW_SHOWMINNOACTIVE, SW_FORCEMINIMIZE) the window by
+   unmapping it; any other command maps and raises it, SW_SHOWMAXIMIZED over the whole root (its place kept), and
+   SW_SHOWNORMAL and SW_RESTORE back at its kept place. Answers whether it was shown before. */
+int ShowWindow(int window, int command) {
+  XWindowAttributes attributes;
+  struct Rect place, normal;
+  long kept[4];
+  int shown = 0;
+  pthread_mutex_lock(&desktopLock);
+  if (OuterRect((Window)window, &attributes, &place)) {
+    shown = attributes.map_state == IsViewable;
+    normal = place;
+    NormalPlace((Window)window, &attributes, &normal);
+    if (command == 3 && !CoversRoot(&attributes, &place)) {
+      kept[0] = place.left, kept[1] = place.top, kept[2] = place.right, kept[3] = place.bottom;
+      XChangeProperty(desktop, (Window)window, XInternAtom(desktop, "_USER32_NORMAL_PLACE", False), XA_INTEGER, 32,
+                      PropModeReplace, (unsigned char *)kept, 4);
+      XMoveResizeWindow(desktop, (Window)window, 0, 0, WidthOfScreen(attributes.screen) - 2 * attributes.border_width,
+                        HeightOfScreen(attributes.screen) - 2 * attributes.border_width);
+    } else if ((command == 1 || command == 9) && memcmp(&normal, &place, sizeof(place)))
+      XMoveResizeWindow(desktop, (Window)window, normal.left, normal.top,
+                        normal.right - normal.left - 2 * attributes.border_width,
+                        normal.bottom - normal.top - 2 * attributes.border_width);
+    if (command == 0 || command == 2 || command == 6 || command == 7 || command == 11)
+      XUnmapWindow(desktop, (Window)window);
+    else
+      XMapRaised(desktop, (Window)window);
+    XSync(desktop, False);
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return shown;
+}
+
+/* Moves (unless SWP_NOMOVE), sizes (unless SWP_NOSIZE) and restacks (unless SWP_NOZORDER) the window: to the top for
+   HWND_TOP and HWND_TOPMOST, to the bottom for HWND_BOTTOM, below the given window else, unchanged for
+   HWND_NOTOPMOST; SWP_SHOWWINDOW maps it, SWP_HIDEWINDOW unmaps it. */
+int SetWindowPos(void *window, int after, int x, int y, int width, int height, unsigned int flags) {
+  XWindowAttributes attributes;
+  XWindowChanges changes;
+  unsigned int mask = 0;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes);
+  if (found) {
+    changes.x = x;
+    changes.y = y;
+    changes.width = width - 2 * attributes.border_width;
+    changes.height = height - 2 * attributes.border_width;
+    changes.sibling = (Window)(unsigned int)after;
+    changes.stack_mode = after == 0 || after == -1 ? Above : Below;
+    mask = (flags & 0x2 ? 0 : CWX | CWY) | (flags & 0x1 ? 0 : CWWidth | CWHeight) |
+           (flags & 0x4 || after == -2 ? 0 : CWStackMode | (after > 1 ? CWSibling : 0));
+    XConfigureWindow(desktop, (Window)window, mask, &changes);
+    if (flags & 0x40)
+      XMapWindow(desktop, (Window)window);
+    if (flags & 0x80)
+      XUnmapWindow(desktop, (Window)window);
+    XSync(desktop, False);
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
+/* Gives the window X's input focus; answers the window that held it, or 0. */
+void *SetFocus(void *window) {
+  Window focus = None;
+  int revert;
+  pthread_mutex_lock(&desktopLock);
+  if (window && OpenDesktop()) {
+    XGetInputFocus(desktop, &focus, &revert);
+    XSetInputFocus(desktop, (Window)window, RevertToParent, CurrentTime);
+    XSync(desktop, False);
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return focus > PointerRoot ? (void *)focus : 0;
 }
 
 int BringWindowToTop(void *window) {
-  return 0;
+  XWindowAttributes attributes;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes);
+  if (found) {
+    XRaiseWindow(desktop, (Window)window);
+    XSync(desktop, False);
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
 }
 
 int GetWindowTextLengthW(void *window) {

@@ -577,13 +577,13 @@ namespace RenneVo.Scripting.Actions
         }
 
         /// <summary>
-        /// Returns the window itself when it is the main module, otherwise its MainModule; null
-        /// when no window is attached.
+        /// Returns the window itself when it is the main module or its process names none (Mono
+        /// names no main window on Linux), otherwise its MainModule; null when no window is attached.
         /// </summary>
         private Win32Window GetMainModule()
         {
             if (this._regWin.Window == null) { return null; }
-            return this._regWin.Window.IsMainModule ? this._regWin.Window : this._regWin.Window.MainModule;
+            return this._regWin.Window.IsMainModule || this._regWin.Window.MainModuleHandle == IntPtr.Zero ? this._regWin.Window : this._regWin.Window.MainModule;
         }
 
         public bool IsMinimized
