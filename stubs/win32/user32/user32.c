@@ -1,6 +1,6 @@
 /* Stand-in for user32.dll (the Windows desktop host) under Mono on Linux: only the entry points the suite calls.
    Built into bin/libuser32.so, the name Mono probes for "user32". It knows no desktop of its own: no foreground
-   window, no key held down, no device context; keys translate as on a US keyboard. The windows it lists are the
+   window, no key held down, no layered window; keys translate as on a US keyboard. The windows it lists are the
    X server's (DISPLAY): a window handle is an X window id, its owner the process of the X client that made it (the
    X-Resource extension), its title and class its WM_NAME and WM_CLASS. Without an X server it lists none. */
 #include <iconv.h>
@@ -308,13 +308,42 @@ int SystemParametersInfo(unsigned int action, unsigned int param, void *value, u
   return 0;
 }
 
-/* RenneVo.TesseractWrapper.Managed: the screen capture (ImageProcessor.CaptureScreen) copies from the screen's device
-   context. This desktop hands out none, so the capture finds no image; releasing nothing releases nothing. */
+/* A device context of these stand-ins (the same in the gdi32 stand-in): a window's, with the window's place on the
+   screen, or a memory one, with the bitmap selected into it. */
+struct DeviceContext { unsigned int tag; int x, y; void *bitmap; };
+#define DEVICE_CONTEXT 0x43443332u
+
+/* RenneVo.Core (Win32Window's screen copies, HilighterForm), RenneVo.TesseractWrapper.Managed (the screen capture,
+   ImageProcessor.CaptureScreen): a window's device context, through which the gdi32 stand-in copies what the X
+   server shows at the window's place; the screen's for the null handle (the desktop). 0 for a handle that is no
+   window. A Mono form's handle is its client window, so GetDC answers as GetWindowDC. */
 void *GetWindowDC(void *window) {
-  return 0;
+  struct Rect place = {0};
+  struct DeviceContext *dc;
+  if (window && !GetWindowRect(window, &place))
+    return 0;
+  dc = calloc(1, sizeof *dc);
+  dc->tag = DEVICE_CONTEXT;
+  dc->x = place.left;
+  dc->y = place.top;
+  return dc;
+}
+
+void *GetDC(void *window) {
+  return GetWindowDC(window);
 }
 
 int ReleaseDC(void *window, void *dc) {
+  if (!dc)
+    return 0;
+  free(dc);
+  return 1;
+}
+
+/* RenneVo.Core: the outline of a highlight (HilighterForm) is a layered window, its pixels blended over the screen.
+   This desktop has no compositor to blend them: the window is not updated, and the call answers so. */
+int UpdateLayeredWindow(void *window, void *screenDc, void *place, void *size, void *sourceDc, void *sourcePlace,
+                        unsigned int colorKey, void *blend, unsigned int flags) {
   return 0;
 }
 
