@@ -84,12 +84,12 @@ namespace RenneVo.ScriptEditor
         }
 
         /// <summary>
-        /// The code with Windows line ends, as scripts hold it. Reading it clears IsModified when the code is back to
-        /// the one that was loaded, so the host need not store or compile it.
+        /// The code with "\n" line ends, as a script reads back from a saved file. Reading it clears IsModified when the
+        /// code is back to the one that was loaded, so the host need not store or compile it.
         /// </summary>
         public string GetCurrentScript()
         {
-            string code = WindowsLineEnds(syntaxEditor1.Document.Text);
+            string code = LineFeedLineEnds(syntaxEditor1.Document.Text);
             if (code == _loadedCode) IsModified = false;
             return code;
         }
@@ -100,9 +100,9 @@ namespace RenneVo.ScriptEditor
         /// <summary>Compiles the script, lists its errors and raises CompileComplete (see the .Script.cs part).</summary>
         partial void CompileScript();
 
-        private static string WindowsLineEnds(string code)
+        private static string LineFeedLineEnds(string code)
         {
-            return (code ?? "").Replace("\r\n", "\n").Replace("\n", "\r\n");
+            return (code ?? "").Replace("\r\n", "\n");
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace RenneVo.ScriptEditor
         /// </summary>
         internal void ShowCode(string code)
         {
-            _loadedCode = WindowsLineEnds(code);
+            _loadedCode = LineFeedLineEnds(code);
             _loading = true;
             foreach (SpanIndicator indicator in changeAdvisoryLayer.ToList())
                 changeAdvisoryLayer.Remove(indicator);
@@ -165,7 +165,7 @@ namespace RenneVo.ScriptEditor
 
         private void OnEdited()
         {
-            StoreCode(WindowsLineEnds(syntaxEditor1.Document.Text));
+            StoreCode(LineFeedLineEnds(syntaxEditor1.Document.Text));
             _isValid = false;
             UpdateButtons();
             IsModified = true;

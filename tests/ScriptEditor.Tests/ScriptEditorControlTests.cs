@@ -21,7 +21,7 @@ namespace ScriptEditor.Tests
 		}
 
 		[Fact]
-		public void ControlOnFormShowsCodeAndHandsItBackWithWindowsLineEnds()
+		public void ControlOnFormShowsCodeAndHandsItBackWithLineFeedLineEnds()
 		{
 			using (var form = new Form())
 			{
@@ -29,7 +29,7 @@ namespace ScriptEditor.Tests
 				control.ShowCode("using System;\r\nclass A { }");
 				Application.DoEvents();
 				Assert.Equal("using System;\nclass A { }", control.syntaxEditor1.Text);
-				Assert.Equal("using System;\r\nclass A { }", control.GetCurrentScript());
+				Assert.Equal("using System;\nclass A { }", control.GetCurrentScript());
 				Assert.False(control.IsModified);
 			}
 		}
@@ -116,7 +116,7 @@ namespace ScriptEditor.Tests
 
 				control.InsertTemplate(template);
 
-				Assert.Equal("namespace Namespace\r\n{\r\n\tclass Action1 { }\r\n}", control.GetCurrentScript());
+				Assert.Equal("namespace Namespace\n{\n\tclass Action1 { }\n}", control.GetCurrentScript());
 				Assert.Equal(1, dirty);
 				Assert.Equal(new[] { "Namespace", "Action1" },
 					control.changeAdvisoryLayer.Select(i => control.syntaxEditor1.Document.GetSubstring(i.TextRange)));

@@ -342,8 +342,8 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// The first top-level window that matches this registration, or null; message tells why windows of the
-        /// process did not match.
+        /// The first top-level window that matches this registration, or null; message is "Window found", or tells why
+        /// windows of the process did not match.
         /// </summary>
         public Win32Window ScanForWindow(out string message)
         {
@@ -368,7 +368,7 @@ namespace RenneVo.Core
 
             if (result == null && log.Length == 0)
                 log.Append(ID).Append(": no window of the process found");
-            message = log.ToString();
+            message = result != null ? "Window found" : log.ToString();
             _lastScanMessage = message;
             return result;
         }
@@ -435,8 +435,8 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// Checks that every snippet, marker and ClickIt path still leads to an element; message lists those that do
-        /// not.
+        /// Checks that every snippet, marker and ClickIt path still leads to an element: true when one or more do not,
+        /// and message lists them.
         /// </summary>
         public bool BrokenLinkCheck(out string message)
         {
@@ -456,7 +456,7 @@ namespace RenneVo.Core
                     log.AppendFormat("{0}: {1}\r\n", item.MenuName, NodeLink.LastError);
             }
             message = log.ToString();
-            return log.Length == 0;
+            return log.Length > 0;
         }
 
         /// <summary>
