@@ -611,7 +611,7 @@ namespace RenneVo.ActionEditor
 	        if (sel == null) return;
 
             // first modify the class declaration
-	        Match m = Regex.Match(CurrentAction.Code, @"public class.*?IStartBy.*(?=\r\n)");
+	        Match m = Regex.Match(CurrentAction.Code, @"public class.*?IStartBy.*?(?=\r?\n)");
 	        if (!m.Success) return;
 	        string orig = m.Value;
             // string.Replace rewrites every occurrence of the matched text, not just the first.
@@ -619,7 +619,7 @@ namespace RenneVo.ActionEditor
 
             // The implementation goes after the "Action Properties" region when the class opens
             // with one. Otherwise it goes straight after the class's opening-brace line.
-            m = Regex.Match(CurrentAction.Code, @"public class.*?IStartBy.*?\r\n.*?{[\n\r\s]*#region.*Action Properties:(?s).*?#endregion\r\n");
+            m = Regex.Match(CurrentAction.Code, @"public class.*?IStartBy.*?\r?\n.*?{[\n\r\s]*#region.*Action Properties:(?s).*?#endregion\r?\n");
 	        if (m.Success)
 	        {
 	            orig = m.Value;
@@ -628,7 +628,7 @@ namespace RenneVo.ActionEditor
 	        }
 	        else
 	        {
-                m = Regex.Match(CurrentAction.Code, @"public class.*ActionRuntime.*?IStartBy.*\r\n.*{\r\n");
+                m = Regex.Match(CurrentAction.Code, @"public class.*ActionRuntime.*?IStartBy.*\r?\n.*{\r?\n");
 	            if (!m.Success) return;
 	            orig = m.Value;
                 CurrentAction.Code = CurrentAction.Code.Replace(orig, orig + "\r\n\r\n" + sel.ImplementationOnly);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Janus.Windows.GridEX;
 using RenneVo.ActionEditor;
 using RenneVo.AssetProviderAlvaDor.ProtocolProvider;
 using RenneVo.Core;
@@ -92,5 +93,47 @@ public class ActionEditorTests
         Assert.True(success);
         Assert.Equal("Greet", log.ActionID);
         Assert.Equal(new[] { "Greeting: Hello", "Greeted" }, log.ActionLogItems.Select(e => e.Message));
+    }
+
+    [Fact]
+    public void AddStartByOnASavedActionAddsTheInterfaceAndItsMethod()
+    {
+        BlockEditor.Tests.Installation.Run(typeof(ActionEditorTests).FullName + "." + nameof(AddStartBy));
+    }
+
+    /// <summary>
+    /// In the installation: a saved action (its code with "\n" line ends, as the serializer loads it) opens in the
+    /// editor's window, and its "Add StartBy Interface" button, with Start by Test picked, adds IStartByTest and its method.
+    /// </summary>
+    public static void AddStartBy()
+    {
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(KLProtocol.GetDevAssetFolderPath()).FullName, "user.action"),
+            Serializers.ActionSerializer.SerializeToString(new RenneVo.Core.Action
+            {
+                Code = "using RenneVo.Scripting.Actions;\n" +
+                       "namespace Test {\n" +
+                       "public class User : ActionRuntime, IStartByUser\n" +
+                       "{\n" +
+                       "  public ActionResult StartByUser(ActionContext context) { return new ActionResultSuccess(); } } }\n"
+            }));
+        using (var form = new ActionEditorForm())
+        {
+            form.Shown += (s, e) =>
+            {
+                form.FileOpen("klassetfolder://user.action", true);
+                BlockEditor.Tests.Installation.OnDialog<ActionTemplateSelectorForm>(f =>
+                {
+                    var grid = (GridEX)f.Controls.Find("gridEX1", true)[0];
+                    grid.Row = grid.GetRows().Single(r => ((ActionTemplateItem)r.DataRow).Interface == "IStartByTest").Position;
+                }, "OK");
+                form.Controls.Find("scriptEditorControl1", true)[0].Controls.OfType<ToolStrip>().Single().Items
+                    .Cast<ToolStripItem>().Single(i => i.Text == "Add StartBy Interface").PerformClick();
+                form.Close();
+            };
+            Application.Run(form);
+            Assert.True(BlockEditor.Tests.Installation.Answered);
+            Assert.Contains("public class User : ActionRuntime, IStartByUser, IStartByTest\n", form.CurrentAction.Code);
+            Assert.Contains("public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator)", form.CurrentAction.Code);
+        }
     }
 }
