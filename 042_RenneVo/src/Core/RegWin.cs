@@ -358,10 +358,17 @@ namespace RenneVo.Core
                 Win32WindowScan scan = new Win32WindowScan();
                 foreach (Win32Window candidate in scan.ScanForTopLevelVisibleWindows())
                 {
-                    if (IsMatch(candidate, log) && ConditionsMet(candidate, log))
+                    // A window whose process ended after the scan listed it is skipped.
+                    try
                     {
-                        result = candidate;
-                        break;
+                        if (IsMatch(candidate, log) && ConditionsMet(candidate, log))
+                        {
+                            result = candidate;
+                            break;
+                        }
+                    }
+                    catch (ArgumentException)
+                    {
                     }
                 }
             }
