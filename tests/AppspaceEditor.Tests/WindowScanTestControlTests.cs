@@ -30,7 +30,8 @@ public class WindowScanTestControlTests
         using (var timer = new Timer { Interval = 100 })
         try
         {
-            for (int i = 0; i < 75 && !new Win32WindowScan().ScanForTopLevelVisibleWindows().Cast<Win32Window>().Any(w => w.Text == "My CRM"); i++)
+            // Its own window (other test runs may show and close theirs meanwhile).
+            for (int i = 0; i < 75 && !new Win32WindowScan().ScanForTopLevelVisibleWindows().Cast<Win32Window>().Any(w => w.Text == "My CRM" && w.ProcessId == target.Id); i++)
                 System.Threading.Thread.Sleep(200);
             var control = new WindowScanTestControl { RegWin = regWin };
             form.Controls.Add(control);
