@@ -70,8 +70,8 @@ public class AppspaceEditorTests
 
     /// <summary>
     /// In the installation: an appspace with a connector in the development assets folder, opened through the editor's
-    /// File Open; the user edits the connector's code and saves, opens the appspace again and closes it, then opens it,
-    /// edits and closes it.
+    /// File Open; the user edits the connector's code, adds a new connector from its template and saves, opens the
+    /// appspace again and closes it, then opens it, edits and closes it.
     /// </summary>
     public static void EditSaveAndReopen()
     {
@@ -101,6 +101,7 @@ public class AppspaceEditorTests
                 {
                     Invoke(form, "FileOpen", "klassetfolder://crm.appspace", false);
                     EditConnector(form);
+                    Invoke(form, "ConnectorNew");
                     Assert.True((bool)Invoke(form, "FileSave"));
 
                     Invoke(form, "FileOpen", "klassetfolder://crm.appspace", false);
