@@ -61,8 +61,7 @@ public class ActionEditorTests
     /// </summary>
     public static void TestRun()
     {
-        File.WriteAllText(Path.Combine(Directory.CreateDirectory(KLProtocol.GetDevAssetFolderPath()).FullName, "greet.action"),
-            Serializers.ActionSerializer.SerializeToString(new RenneVo.Core.Action
+        SaveDevAction("greet.action", new RenneVo.Core.Action
             {
                 Code = "using RenneVo.Scripting.Actions;\n" +
                        "namespace Test { public class Greet : ActionRuntime, IStartByTest, IHasParameters {\n" +
@@ -73,7 +72,7 @@ public class ActionEditorTests
                        "    context.AddToLog(\"Greeting: \" + context.GetParameterValue(\"Greeting\"));\n" +
                        "    context.Sleep(300);\n" +
                        "    return new ActionResultSuccess(\"Greeted\"); } } }\n"
-            }));
+            });
         ActionEngine.ActionLogReadyArgs log = null;
         bool success = false;
         ActionEngine.OnActionLogReady += (s, e) => { log = e; success = ((ActionEngine)s)._executionSuccess; };
@@ -107,15 +106,14 @@ public class ActionEditorTests
     /// </summary>
     public static void AddStartBy()
     {
-        File.WriteAllText(Path.Combine(Directory.CreateDirectory(KLProtocol.GetDevAssetFolderPath()).FullName, "user.action"),
-            Serializers.ActionSerializer.SerializeToString(new RenneVo.Core.Action
+        SaveDevAction("user.action", new RenneVo.Core.Action
             {
                 Code = "using RenneVo.Scripting.Actions;\n" +
                        "namespace Test {\n" +
                        "public class User : ActionRuntime, IStartByUser\n" +
                        "{\n" +
                        "  public ActionResult StartByUser(ActionContext context) { return new ActionResultSuccess(); } } }\n"
-            }));
+            });
         using (var form = new ActionEditorForm())
         {
             form.Shown += (s, e) =>
@@ -136,4 +134,9 @@ public class ActionEditorTests
             Assert.Contains("public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator)", form.CurrentAction.Code);
         }
     }
+
+    /// <summary>Saves the action in the development assets folder, where the editor's klassetfolder:// files lie.</summary>
+    static void SaveDevAction(string file, RenneVo.Core.Action action) =>
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(KLProtocol.GetDevAssetFolderPath()).FullName, file),
+            Serializers.ActionSerializer.SerializeToString(action));
 }

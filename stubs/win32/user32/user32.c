@@ -232,15 +232,21 @@ int EnumChildWindows(void *window, EnumWindowsProc callback, long param) {
   return window ? 0 : EnumTopLevel(0, callback, param);
 }
 
+/* The window's map state (IsUnmapped, IsUnviewable, IsViewable), or -1 for a handle that is no window. */
+static int MapState(void *window) {
+  XWindowAttributes attributes;
+  int state;
+  pthread_mutex_lock(&desktopLock);
+  state = -1;
+  if (window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes))
+    state = attributes.map_state;
+  pthread_mutex_unlock(&desktopLock);
+  return state;
+}
+
 /* Whether the window is shown (the picker lists the shown ones): mapped, and its ancestors too (X's viewable). */
 int IsWindowVisible(void *window) {
-  XWindowAttributes attributes;
-  int visible;
-  pthread_mutex_lock(&desktopLock);
-  visible = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
-            attributes.map_state == IsViewable;
-  pthread_mutex_unlock(&desktopLock);
-  return visible;
+  return MapState(window) == IsViewable;
 }
 
 struct Rect { int left, top, right, bottom; };
@@ -346,13 +352,7 @@ int IsZoomed(void *window) {
 }
 
 int IsIconic(void *window) {
-  XWindowAttributes attributes;
-  int iconic;
-  pthread_mutex_lock(&desktopLock);
-  iconic = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes) &&
-           attributes.map_state == IsUnmapped;
-  pthread_mutex_unlock(&desktopLock);
-  return iconic;
+  return MapState(window) == IsUnmapped;
 }
 
 /* Hides (SW_HIDE) or minimizes (SW_SHOWMINIMIZED, SW_MINIMIZE, SW_SHOWMINNOACTIVE, SW_FORCEMINIMIZE) the window by
