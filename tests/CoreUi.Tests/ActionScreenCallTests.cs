@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -89,6 +90,46 @@ namespace CoreUi.Tests
             Assert.True(textShown);
             Assert.True(continueShown);
             Assert.Equal(DialogResult.OK, result);
+        }
+
+        [Fact]
+        public void AFilePromptReturnsThePickedFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "claim-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(file, "%PDF-1.4");
+            var context = Context();
+            string picked = null;
+            var thread = Sta(() =>
+            {
+                var main = new Form();
+                main.Show();
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                bool chosen = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().Last();
+                    if (!chosen)
+                    {
+                        // The file dialog that the prompt opened at once: the file typed into its name box, then Open.
+                        chosen = true;
+                        All(top).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        top.AcceptButton.PerformClick();
+                        return;
+                    }
+                    timer.Stop();
+                    Control link = All(top).Single(c => c is LinkLabel && c.Text == "Continue");
+                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+                };
+                timer.Start();
+                picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true);
+                main.Close();
+            });
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+            File.Delete(file);
+            Assert.Equal(file, picked);
         }
     }
 }

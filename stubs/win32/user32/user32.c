@@ -578,3 +578,11 @@ void *GetTopWindow(void *window) {
 void *GetWindow(void *window, unsigned int command) {
   return command == 2 && window ? (void *)NextInZOrder((Window)window) : 0;
 }
+
+/* RenneVo.Core (IconHandler, MiScripts): frees the icon that the shell32 stand-in's SHGetFileInfo made, a libgdiplus
+   image. */
+int GdipDisposeImage(void *image);
+
+int DestroyIcon(void *icon) {
+  return icon && GdipDisposeImage(icon) == 0;
+}
