@@ -579,6 +579,18 @@ void *GetWindow(void *window, unsigned int command) {
   return command == 2 && window ? (void *)NextInZOrder((Window)window) : 0;
 }
 
+/* RenneVo.Core's prompts and engine window (ChoiceForm, ShowTextForm, CustomForm, TextParsingForm, ActionEngineForm):
+   a press on the title bar releases the mouse and asks the window manager to drag the window (WM_NCLBUTTONDOWN,
+   HTCAPTION). This desktop has no window manager to drag it, and no Windows message queue that another call's
+   messages (RxInput, Win32Window) could reach: the press is answered, nothing moves, and SendMessage answers 0. */
+int ReleaseCapture(void) {
+  return 1;
+}
+
+long SendMessage(void *window, unsigned int message, unsigned long wParam, long lParam) {
+  return 0;
+}
+
 /* RenneVo.Core (IconHandler, MiScripts): frees the icon that the shell32 stand-in's SHGetFileInfo made, a libgdiplus
    image. */
 int GdipDisposeImage(void *image);
