@@ -131,5 +131,50 @@ namespace CoreUi.Tests
             File.Delete(file);
             Assert.Equal(file, picked);
         }
+
+        [Fact]
+        public void ABalloonAndAnAbortedChoiceLeaveNoFormThatTheRogueFormCloseWaitsFor()
+        {
+            // The Commander's UI thread, with its main form and its tray icon, which the scripts' balloon goes through.
+            var ready = new ManualResetEvent(false);
+            Sta(() =>
+            {
+                var main = new Form();
+                main.Load += (s, e) => ready.Set();
+                typeof(CommanderService).GetField("_notifyIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new NotifyIcon { Icon = SystemIcons.Information, Visible = true });
+                Application.Run(main);
+            });
+            Assert.True(ready.WaitOne(10000));
+            typeof(CommanderServiceManager).GetField("_current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(typeof(CommanderService), true));
+            var context = Context();
+            const string message = "The invoice was saved.";
+            bool balloonShown = false;
+
+            var action = Sta(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                timer.Tick += (s, e) =>
+                {
+                    // The balloon holds its text; on the prompt, close, then Yes.
+                    timer.Stop();
+                    balloonShown = Application.OpenForms.Cast<Form>().Any(f => f.Text == message);
+                    var choice = Application.OpenForms.OfType<ChoiceForm>().Single();
+                    choice.AbortStateOn();
+                    choice.Abort();
+                };
+                timer.Start();
+                context.ShowBalloonTip("Invoice", message, ToolTipIcon.Info, 10000);
+                // The engine's end of the run reports to its window, which is not made here.
+                try { context.PromptForChoice(new object[] { "Save", "Discard" }, "The invoice", "What now?"); }
+                catch (NullReferenceException) { }
+            });
+            Assert.True(action.Join(TimeSpan.FromSeconds(20)));
+            Assert.True(balloonShown);
+
+            // The balloon goes after its timeout (10 s at least, as on Windows); the engine's monitor then closes the forms
+            // that the run left (here the main form), once the action's thread has ended.
+            Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == message), 20000));
+            Assert.True(Sta(ActionEngine.CloseRogueForms).Join(TimeSpan.FromSeconds(10)));
+        }
     }
 }

@@ -1,5 +1,6 @@
 using RenneVo.Scripting.Actions;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System;
 using System.IO;
@@ -735,7 +736,9 @@ namespace RenneVo.Core
                 for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                 {
                     var frm = Application.OpenForms[i];
-                    if (_preserveForms.Contains(frm) == false)
+                    // Mono's tray balloon (NotifyIcon's BalloonWindow) is a form; Windows' is the shell's, which goes
+                    // after its timeout.
+                    if (_preserveForms.Contains(frm) == false && frm.GetType().DeclaringType != typeof(NotifyIcon))
                     {
                         // Only forms opened after the snapshot in InitRoguesForms are closed.
                         SafeClose(frm);
@@ -800,6 +803,10 @@ namespace RenneVo.Core
         /// </summary>
         public void AbortNow()
         {
+            // Windows destroys a thread's windows when the thread ends; Mono does not, so the action's thread
+            // disposes the forms it made (a prompt, its overlay) before it ends.
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                form.Dispose();
             ExecuteEnd("Action aborted by user", false, true);
             Thread.CurrentThread.Abort();
         }

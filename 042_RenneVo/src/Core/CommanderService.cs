@@ -43,7 +43,9 @@ namespace RenneVo.Core
 
         public void ShowBalloonTip(string title, string message,ToolTipIcon icon, int msTimeout)
         {
-            _notifyIcon.ShowBalloonTip(msTimeout, title, message, icon);
+            // Mono's balloon is a form of the thread that shows it: the main form's thread, whose message loop draws
+            // it and runs its timeout, shows it rather than the action's thread.
+            Application.OpenForms[0].BeginInvoke(new MethodInvoker(() => _notifyIcon.ShowBalloonTip(msTimeout, title, message, icon)));
         }
 
         public Icon GetApplicationIcon(string regWinKey, IconSize size)
