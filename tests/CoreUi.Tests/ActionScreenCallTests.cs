@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -89,6 +90,91 @@ namespace CoreUi.Tests
             Assert.True(textShown);
             Assert.True(continueShown);
             Assert.Equal(DialogResult.OK, result);
+        }
+
+        [Fact]
+        public void AFilePromptReturnsThePickedFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "claim-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(file, "%PDF-1.4");
+            var context = Context();
+            string picked = null;
+            var thread = Sta(() =>
+            {
+                var main = new Form();
+                main.Show();
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                bool chosen = false;
+                timer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().Last();
+                    if (!chosen)
+                    {
+                        // The file dialog that the prompt opened at once: the file typed into its name box, then Open.
+                        chosen = true;
+                        All(top).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        top.AcceptButton.PerformClick();
+                        return;
+                    }
+                    timer.Stop();
+                    Control link = All(top).Single(c => c is LinkLabel && c.Text == "Continue");
+                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+                };
+                timer.Start();
+                picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true);
+                main.Close();
+            });
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+            File.Delete(file);
+            Assert.Equal(file, picked);
+        }
+
+        [Fact]
+        public void ABalloonAndAnAbortedChoiceLeaveNoFormThatTheRogueFormCloseWaitsFor()
+        {
+            // The Commander's UI thread, with its main form and its tray icon, which the scripts' balloon goes through.
+            var ready = new ManualResetEvent(false);
+            Sta(() =>
+            {
+                var main = new Form();
+                main.Load += (s, e) => ready.Set();
+                typeof(CommanderService).GetField("_notifyIcon", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new NotifyIcon { Icon = SystemIcons.Information, Visible = true });
+                Application.Run(main);
+            });
+            Assert.True(ready.WaitOne(10000));
+            typeof(CommanderServiceManager).GetField("_current", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(typeof(CommanderService), true));
+            var context = Context();
+            const string message = "The invoice was saved.";
+            bool balloonShown = false;
+
+            var action = Sta(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                timer.Tick += (s, e) =>
+                {
+                    // The balloon holds its text; on the prompt, close, then Yes.
+                    timer.Stop();
+                    balloonShown = Application.OpenForms.Cast<Form>().Any(f => f.Text == message);
+                    var choice = Application.OpenForms.OfType<ChoiceForm>().Single();
+                    choice.AbortStateOn();
+                    choice.Abort();
+                };
+                timer.Start();
+                context.ShowBalloonTip("Invoice", message, ToolTipIcon.Info, 10000);
+                // The engine's end of the run reports to its window, which is not made here.
+                try { context.PromptForChoice(new object[] { "Save", "Discard" }, "The invoice", "What now?"); }
+                catch (NullReferenceException) { }
+            });
+            Assert.True(action.Join(TimeSpan.FromSeconds(20)));
+            Assert.True(balloonShown);
+
+            // The balloon goes after its timeout (10 s at least, as on Windows); the engine's monitor then closes the forms
+            // that the run left (here the main form), once the action's thread has ended.
+            Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == message), 20000));
+            Assert.True(Sta(ActionEngine.CloseRogueForms).Join(TimeSpan.FromSeconds(10)));
         }
     }
 }
