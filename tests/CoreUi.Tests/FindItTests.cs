@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using RenneVo.Core;
 using RenneVo.Core.FindIts;
 using Xunit;
@@ -54,6 +57,28 @@ namespace CoreUi.Tests
             Assert.Equal(new Rectangle(20, 30, 12, 10), result.Matches[0].FoundRectangle);
             Assert.Equal(new Rectangle(150, 60, 12, 10), result.Matches[1].FoundRectangle);
             Assert.Equal(100, result.Matches[0].MatchStrength);
+        }
+
+        [Fact]
+        public void AFindItInWindowSnapshotModeFindsItsTargetOnAShownWindow()
+        {
+            FindItPackage package = new FindItPackage { UseAdvancedSnapshotMode = true };
+            package.Targets.Add(new FindItTarget { Image = Target(Color.Yellow, Color.Blue) });
+            FindItRuntime runtime = new FindItRuntime(package, null);
+            using (Form form = new Form { BackColor = Color.White, FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(30, 700, 200, 100) })
+            {
+                form.Controls.Add(new PictureBox { Image = package.Targets[0].Image, Bounds = new Rectangle(50, 40, 12, 10) });
+                form.Show();
+                Rectangle area = form.RectangleToScreen(form.ClientRectangle);
+                // Found again until the window shows it: the test assemblies share the X server, whose other windows
+                // may lie over it for a while.
+                for (DateTime end = DateTime.Now.AddSeconds(10); runtime.Selected == null && DateTime.Now < end; Thread.Sleep(300))
+                {
+                    Application.DoEvents();
+                    runtime.Find(area, form.Handle);
+                }
+                Assert.Equal(new Rectangle(area.X + 50, area.Y + 40, 12, 10), runtime.Selected.OuterMatchScreenLocation);
+            }
         }
 
         [Fact]

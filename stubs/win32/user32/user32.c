@@ -4,6 +4,7 @@
    X server's (DISPLAY): a window handle is an X window id, its owner the process of the X client that made it (the
    X-Resource extension), its title and class its WM_NAME and WM_CLASS, its place its X geometry; the foreground
    window is the top-level window that holds X's input focus. Without an X server it lists none. */
+#include <dlfcn.h>
 #include <iconv.h>
 #include <pthread.h>
 #include <stdlib.h>
@@ -529,6 +530,24 @@ int ReleaseDC(void *window, void *dc) {
     return 0;
   free(dc);
   return 1;
+}
+
+/* RenneVo.Core: a FindIt's window snapshot (FindItCore.SnipScreenshotHidden): the window's pixels, from its outer
+   top left, drawn into the device context handed (Mono's, of a Graphics) through the gdi32 stand-in's screen copy
+   (libgdi32.so beside this library). With no compositor X keeps no pixels of a covered part: it is copied as shown. */
+int PrintWindow(void *window, void *dc, unsigned int flags) {
+  static int (*bitBlt)(void *, int, int, int, int, void *, int, int, unsigned int);
+  void *gdi32 = bitBlt ? NULL : dlopen("libgdi32.so", RTLD_LAZY);
+  struct Rect place;
+  void *windowDc;
+  int printed;
+  if (gdi32)
+    bitBlt = (int (*)(void *, int, int, int, int, void *, int, int, unsigned int))dlsym(gdi32, "BitBlt");
+  if (!bitBlt || !GetWindowRect(window, &place) || !(windowDc = GetWindowDC(window)))
+    return 0;
+  printed = bitBlt(dc, 0, 0, place.right - place.left, place.bottom - place.top, windowDc, 0, 0, 0x00CC0020);
+  ReleaseDC(window, windowDc);
+  return printed;
 }
 
 /* RenneVo.Core: the outline of a highlight (HilighterForm) is a layered window, its pixels blended over the screen.
