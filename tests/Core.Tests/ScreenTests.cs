@@ -54,6 +54,22 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void AWindowCopyOfAShownFormHoldsItsPixels()
+        {
+            Color back = Color.FromArgb(150, 60, 200);
+            Bitmap copy = null;
+            OnShownForm(back, form =>
+            {
+                form.BringToFront();
+                copy = (Bitmap)new Win32Window(form.Handle).WindowAsBitmap;
+                return copy.GetPixel(0, 0).ToArgb() == back.ToArgb() && copy.GetPixel(199, 149).ToArgb() == back.ToArgb();
+            });
+
+            Assert.Equal(new Size(200, 150), copy.Size);
+            Assert.Equal(back.ToArgb(), copy.GetPixel(199, 149).ToArgb());
+        }
+
+        [Fact]
         public void AHilightReturnsAndClosesByItsTimer()
         {
             Hilighter hilighter = null;

@@ -61,7 +61,7 @@ int BitBlt(void *dc, int x, int y, int width, int height, void *sourceDc, int so
   struct DeviceContext *source = Ours(sourceDc), *memory = Ours(dc);
   XImage *image = NULL;
   void *copy = NULL, *graphics = NULL;
-  int left = 0, top = 0, copied = 0;
+  int left = 0, top = 0, copied = 0, i;
   pthread_mutex_lock(&screenLock);
   if (source && (screen || (screen = XOpenDisplay(NULL)))) {
     int right = source->x + sourceX + width, bottom = source->y + sourceY + height;
@@ -73,6 +73,9 @@ int BitBlt(void *dc, int x, int y, int width, int height, void *sourceDc, int so
       image = XGetImage(screen, DefaultRootWindow(screen), left, top, right - left, bottom - top, AllPlanes, ZPixmap);
   }
   pthread_mutex_unlock(&screenLock);
+  /* The screen is opaque, but X leaves its pixels' fourth byte 0, which an ARGB bitmap would take for transparent. */
+  for (i = 0; image && image->bits_per_pixel == 32 && i < image->height * image->bytes_per_line / 4; i++)
+    ((unsigned int *)image->data)[i] |= 0xFF000000u;
   if (image && image->bits_per_pixel == 32 &&
       GdipCreateBitmapFromScan0(image->width, image->height, image->bytes_per_line, PixelFormat32bppRGB, image->data,
                                 &copy) == 0) {

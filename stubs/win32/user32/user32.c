@@ -342,6 +342,28 @@ int GetClientRect(void *window, struct Rect *rectangle) {
   return found;
 }
 
+struct WindowInfo { unsigned int size; struct Rect window, client; unsigned int style, exStyle, status, xBorders, yBorders;
+                     unsigned short type, creatorVersion; };
+
+/* RenneVo.Core: a window's copy (Win32Window.WindowAsBitmap, WindowClientAsBitmap): the window's outer rectangle
+   and its inside (the X window within its border), both on the screen, and its border; 0 for a handle that is no
+   window. */
+int GetWindowInfo(void *window, struct WindowInfo *info) {
+  XWindowAttributes attributes;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = OuterRect((Window)window, &attributes, &info->window);
+  if (found) {
+    info->client.left = info->window.left + attributes.border_width;
+    info->client.top = info->window.top + attributes.border_width;
+    info->client.right = info->window.right - attributes.border_width;
+    info->client.bottom = info->window.bottom - attributes.border_width;
+    info->xBorders = info->yBorders = attributes.border_width;
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
 int IsZoomed(void *window) {
   XWindowAttributes attributes;
   struct Rect place;
