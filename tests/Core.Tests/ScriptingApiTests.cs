@@ -117,6 +117,9 @@ namespace Core.Tests
                     RegWinInfo regWin = context.GetRegisteredAppspaces()[0].GetRegWin("Main");
                     Assert.True(context.WaitForRegWin(regWin, 20));
                     var window = new WindowInfo(appspace.RegWins["Main"].Window.HWnd);
+                    Assert.False(regWin.IsForegound);
+                    window.SetFocus();
+                    Assert.True(regWin.IsForegound);
 
                     regWin.SetPosition(new Point(40, 50), new Size(500, 400));
                     Assert.Equal(new Rectangle(40, 50, 500, 400), regWin.GetPosition());
@@ -132,12 +135,10 @@ namespace Core.Tests
 
                     regWin.Minimize();
                     Assert.True(regWin.IsMinimized);
+                    Assert.False(regWin.IsForegound);
                     regWin.BringToFront();
                     Assert.False(window.Minimized);
                     Assert.True(window.IsVisible);
-
-                    Assert.False(regWin.IsForegound);
-                    window.SetFocus();
                     Assert.True(regWin.IsForegound);
                 }
                 finally

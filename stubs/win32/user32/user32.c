@@ -455,13 +455,21 @@ void *SetFocus(void *window) {
   return focus > PointerRoot ? (void *)focus : 0;
 }
 
+/* Raises the window; a shown top-level window also gets X's input focus, as Windows activates it. */
 int BringWindowToTop(void *window) {
   XWindowAttributes attributes;
+  Window root, parent, *children = NULL;
+  unsigned int count;
   int found;
   pthread_mutex_lock(&desktopLock);
   found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes);
   if (found) {
     XRaiseWindow(desktop, (Window)window);
+    if (attributes.map_state == IsViewable && XQueryTree(desktop, (Window)window, &root, &parent, &children, &count) &&
+        parent == root)
+      XSetInputFocus(desktop, (Window)window, RevertToParent, CurrentTime);
+    if (children)
+      XFree(children);
     XSync(desktop, False);
   }
   pthread_mutex_unlock(&desktopLock);
