@@ -11,10 +11,12 @@ namespace RenneVo.ScriptEditor
 
         /// <summary>
         /// Shows the script's code; a script without code starts from its first creation template. Leaves IsModified
-        /// as it is: the host resets it when it loads a document.
+        /// as it is: the host resets it when it loads a document. The same script shown again (its code changed by
+        /// the host) is modified when its code differs from the one it was loaded or last saved with.
         /// </summary>
         public void SetScript(Script script)
         {
+            string loadedCode = script != null && script == _script ? _loadedCode : null;
             _script = script;
             ScriptCodeTemplate[] templates = script != null && string.IsNullOrEmpty(script.Code) ? script.GetCreationTemplates() : null;
             if (templates != null && templates.Length > 0 && templates[0].CodeText != null)
@@ -23,6 +25,7 @@ namespace RenneVo.ScriptEditor
                 return;
             }
             ShowCode(script?.Code);
+            if (loadedCode != null && (_loadedCode = loadedCode) != LineFeedLineEnds(script.Code)) IsModified = true;
             _isValid = script != null && script.IsValid;
             UpdateButtons();
         }

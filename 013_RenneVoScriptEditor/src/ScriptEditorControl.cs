@@ -47,12 +47,16 @@ namespace RenneVo.ScriptEditor
             ActiveControl = syntaxEditor1;
         }
 
-        /// <summary>Set by edits (MadeDirty) and by the host; events are raised only when the value changes.</summary>
+        /// <summary>
+        /// Set by edits (MadeDirty) and by the host; events are raised only when the value changes. Cleared by the host
+        /// (the document loaded or saved), the code shown is the one edits are measured from.
+        /// </summary>
         public bool IsModified
         {
             get { return _isModified; }
             set
             {
+                if (!value) _loadedCode = LineFeedLineEnds(syntaxEditor1.Document.Text);
                 if (_isModified == value) return;
                 _isModified = value;
                 (value ? MadeDirty : MadeClean)?.Invoke(this, EventArgs.Empty);

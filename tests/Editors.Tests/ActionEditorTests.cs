@@ -102,10 +102,12 @@ public class ActionEditorTests
 
     /// <summary>
     /// In the installation: a saved action (its code with "\n" line ends, as the serializer loads it) opens in the
-    /// editor's window, and its "Add StartBy Interface" button, with Start by Test picked, adds IStartByTest and its method.
+    /// editor's window, and its "Add StartBy Interface" button, with Start by Test picked, adds IStartByTest and its method
+    /// and leaves the action modified (closing would ask to save it).
     /// </summary>
     public static void AddStartBy()
     {
+        bool dirty = false;
         SaveDevAction("user.action", new RenneVo.Core.Action
             {
                 Code = "using RenneVo.Scripting.Actions;\n" +
@@ -126,12 +128,15 @@ public class ActionEditorTests
                 }, "OK");
                 form.Controls.Find("scriptEditorControl1", true)[0].Controls.OfType<ToolStrip>().Single().Items
                     .Cast<ToolStripItem>().Single(i => i.Text == "Add StartBy Interface").PerformClick();
+                dirty = form.IsDirty;
+                form.IsDirty = false;
                 form.Close();
             };
             Application.Run(form);
             Assert.True(BlockEditor.Tests.Installation.Answered);
             Assert.Contains("public class User : ActionRuntime, IStartByUser, IStartByTest\n", form.CurrentAction.Code);
             Assert.Contains("public ActionResult StartByTest(ActionContext context, ActionTestSimulator simulator)", form.CurrentAction.Code);
+            Assert.True(dirty);
         }
     }
 
