@@ -4,6 +4,7 @@
    X server's (DISPLAY): a window handle is an X window id, its owner the process of the X client that made it (the
    X-Resource extension), its title and class its WM_NAME and WM_CLASS, its place its X geometry; the foreground
    window is the top-level window that holds X's input focus. Without an X server it lists none. */
+#include <dlfcn.h>
 #include <iconv.h>
 #include <pthread.h>
 #include <stdlib.h>
@@ -341,6 +342,28 @@ int GetClientRect(void *window, struct Rect *rectangle) {
   return found;
 }
 
+struct WindowInfo { unsigned int size; struct Rect window, client; unsigned int style, exStyle, status, xBorders, yBorders;
+                     unsigned short type, creatorVersion; };
+
+/* RenneVo.Core: a window's copy (Win32Window.WindowAsBitmap, WindowClientAsBitmap): the window's outer rectangle
+   and its inside (the X window within its border), both on the screen, and its border; 0 for a handle that is no
+   window. */
+int GetWindowInfo(void *window, struct WindowInfo *info) {
+  XWindowAttributes attributes;
+  int found;
+  pthread_mutex_lock(&desktopLock);
+  found = OuterRect((Window)window, &attributes, &info->window);
+  if (found) {
+    info->client.left = info->window.left + attributes.border_width;
+    info->client.top = info->window.top + attributes.border_width;
+    info->client.right = info->window.right - attributes.border_width;
+    info->client.bottom = info->window.bottom - attributes.border_width;
+    info->xBorders = info->yBorders = attributes.border_width;
+  }
+  pthread_mutex_unlock(&desktopLock);
+  return found;
+}
+
 int IsZoomed(void *window) {
   XWindowAttributes attributes;
   struct Rect place;
@@ -432,13 +455,21 @@ void *SetFocus(void *window) {
   return focus > PointerRoot ? (void *)focus : 0;
 }
 
+/* Raises the window; a shown top-level window also gets X's input focus, as Windows activates it. */
 int BringWindowToTop(void *window) {
   XWindowAttributes attributes;
+  Window root, parent, *children = NULL;
+  unsigned int count;
   int found;
   pthread_mutex_lock(&desktopLock);
   found = window && OpenDesktop() && XGetWindowAttributes(desktop, (Window)window, &attributes);
   if (found) {
     XRaiseWindow(desktop, (Window)window);
+    if (attributes.map_state == IsViewable && XQueryTree(desktop, (Window)window, &root, &parent, &children, &count) &&
+        parent == root)
+      XSetInputFocus(desktop, (Window)window, RevertToParent, CurrentTime);
+    if (children)
+      XFree(children);
     XSync(desktop, False);
   }
   pthread_mutex_unlock(&desktopLock);
@@ -529,6 +560,24 @@ int ReleaseDC(void *window, void *dc) {
     return 0;
   free(dc);
   return 1;
+}
+
+/* RenneVo.Core: a FindIt's window snapshot (FindItCore.SnipScreenshotHidden): the window's pixels, from its outer
+   top left, drawn into the device context handed (Mono's, of a Graphics) through the gdi32 stand-in's screen copy
+   (libgdi32.so beside this library). With no compositor X keeps no pixels of a covered part: it is copied as shown. */
+int PrintWindow(void *window, void *dc, unsigned int flags) {
+  static int (*bitBlt)(void *, int, int, int, int, void *, int, int, unsigned int);
+  void *gdi32 = bitBlt ? NULL : dlopen("libgdi32.so", RTLD_LAZY);
+  struct Rect place;
+  void *windowDc;
+  int printed;
+  if (gdi32)
+    bitBlt = (int (*)(void *, int, int, int, int, void *, int, int, unsigned int))dlsym(gdi32, "BitBlt");
+  if (!bitBlt || !GetWindowRect(window, &place) || !(windowDc = GetWindowDC(window)))
+    return 0;
+  printed = bitBlt(dc, 0, 0, place.right - place.left, place.bottom - place.top, windowDc, 0, 0, 0x00CC0020);
+  ReleaseDC(window, windowDc);
+  return printed;
 }
 
 /* RenneVo.Core: the outline of a highlight (HilighterForm) is a layered window, its pixels blended over the screen.
