@@ -55,6 +55,41 @@ namespace CoreUi.Tests
         }
 
         [Fact]
+        public void AnEditPromptShowsItsWholeControlAndReturnsOk()
+        {
+            var context = Context();
+            var item = new EditItemText("Name", "The customer's name", "Ada Lovelace");
+            bool wholeShown = false;
+            DialogResult result = DialogResult.None;
+            var thread = Sta(() =>
+            {
+                var main = new Form();
+                main.Show();
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Form prompt = Application.OpenForms.OfType<CustomForm>().Single();
+                    Control control = All(prompt).OfType<EditItemPrompterControl>().Single();
+                    Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
+                    // Each container clips what lies outside its client area.
+                    wholeShown = true;
+                    for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+                        wholeShown &= parent.RectangleToScreen(parent.ClientRectangle).Contains(bounds);
+                    All(control).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                };
+                timer.Start();
+                result = context.PromptForEdit(new EditItem[] { item }, "Customer", "Check the customer's name.");
+                main.Close();
+            });
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+            Assert.True(wholeShown);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("Ada Lovelace", item.Value);
+        }
+
+        [Fact]
         public void AMessagePromptHoldsItsTextAndContinueAndReturnsOnContinue()
         {
             const string message = "The invoice was saved. Check the totals in My CRM before you go on.";

@@ -158,7 +158,7 @@ namespace RenneVo.Core {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.AutoSize = true;
+            this.AutoSize = false;
             this.ClientSize = new System.Drawing.Size(300, 200);
             this.Controls.Add(this.panelOuter);
             this.Font = new System.Drawing.Font("Tahoma", 8F);
@@ -167,7 +167,7 @@ namespace RenneVo.Core {
             this.MinimumSize = new System.Drawing.Size(180, 160);
             this.Name = "CustomForm";
             this.Padding = new System.Windows.Forms.Padding(1);
-            this.ShowIcon = false;
+            this.ShowIcon = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "#####";
             this.Load += new System.EventHandler(this.CustomForm_Load);
