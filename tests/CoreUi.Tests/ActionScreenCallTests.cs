@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Janus.Windows.GridEX;
 using RenneVo.Core;
 using RenneVo.Scripting.Actions;
 using Xunit;
@@ -34,6 +35,14 @@ namespace CoreUi.Tests
 
         static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        /// <summary>A left click on a link label, as its mouse handlers take it.</summary>
+        static void Click(Control link)
+        {
+            foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+        }
+
         [Fact]
         public void ScreenLocationShowDrawsItsRingsAtThePointAndReturns()
         {
@@ -52,6 +61,51 @@ namespace CoreUi.Tests
 
             Assert.True(ringSeen);
             Assert.True(thread.Join(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void ATextParsingPromptShowsAndReturnsItsPartsWhileTheProgramsThreadRunsItsLoop()
+        {
+            var definition = new TextParsingDefinition("Invoice 4711 from ACME Corp, due 2024-05-01");
+            definition.Add("Number", 8, 4, null);
+            definition.Add("Company", 18, 9, null);
+            var context = Context();
+            bool shown = false;
+            Thread action = null;
+            var program = Sta(() =>
+            {
+                // As in the Commander, the program's main form runs its own message loop (resizing itself, so that it keeps
+                // reading X events) while the action's thread prompts.
+                var main = new Form();
+                var timer = new System.Windows.Forms.Timer { Interval = 5 };
+                timer.Tick += (s, e) => { main.Width = main.Width == 300 ? 310 : 300; if (!action.IsAlive) main.Close(); };
+                main.Load += (s, e) =>
+                {
+                    action = Sta(() =>
+                    {
+                        // The user picks the parts' rows in turn (each underlines its part in the text), then Continue.
+                        int ticks = 0;
+                        var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                        answer.Tick += (s2, e2) =>
+                        {
+                            Form prompt = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "TextParsingForm");
+                            shown = prompt.Visible;
+                            if (++ticks < 10) { All(prompt).OfType<GridEX>().Single().Row = ticks % 2; return; }
+                            answer.Stop();
+                            Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
+                        };
+                        answer.Start();
+                        context.PromptForTextParsing(definition);
+                    });
+                    timer.Start();
+                };
+                Application.Run(main);
+            });
+
+            Assert.True(program.Join(TimeSpan.FromSeconds(30)));
+            Assert.True(shown);
+            Assert.Equal("4711", definition.GetValue("Number"));
+            Assert.Equal("ACME Corp", definition.GetValue("Company"));
         }
 
         [Fact]
@@ -111,9 +165,7 @@ namespace CoreUi.Tests
                     Control link = All(prompt).Single(c => c is LinkLabel && c.Text == "Continue");
                     textShown = client.Contains(text.RectangleToScreen(text.ClientRectangle));
                     continueShown = client.Contains(link.RectangleToScreen(link.ClientRectangle));
-                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+                    Click(link);
                 };
                 timer.Start();
                 result = context.PromptForMessageBox(message, null, MessageBoxButtons.OK, false);

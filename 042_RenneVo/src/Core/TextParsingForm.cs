@@ -38,6 +38,13 @@ namespace RenneVo.Core
         /// </summary>
         private static ActionEngine _engine;
         private string _buttonSelected;
+        /// <summary>
+        /// Mono's X11 driver lock (elsewhere a lock of its own). Mono's ScrollWindow sends a copy and waits for the X event
+        /// it raises, which another thread's message loop (the Commander's, the engine window's), reading the events under
+        /// this lock, took first: every window froze. RefreshRtf scrolls the text box, so it holds this lock meanwhile.
+        /// </summary>
+        private static readonly object XlibLock = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms")?.GetField("XlibLock",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) ?? new object();
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panelOuter;
@@ -478,6 +485,12 @@ namespace RenneVo.Core
         /// underlinePart underlined.
         /// </summary>
         private void RefreshRtf(TextPart underlinePart)
+        {
+            lock (XlibLock)
+                RebuildRtf(underlinePart);
+        }
+
+        private void RebuildRtf(TextPart underlinePart)
         {
             richTextBox1.Clear();
             StringBuilder textBuilder = new StringBuilder();
