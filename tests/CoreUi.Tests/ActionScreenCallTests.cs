@@ -204,10 +204,7 @@ namespace CoreUi.Tests
                         return;
                     }
                     timer.Stop();
-                    Control link = All(top).Single(c => c is LinkLabel && c.Text == "Continue");
-                    foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(LinkLabel).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
+                    Click(All(top).Single(c => c is LinkLabel && c.Text == "Continue"));
                 };
                 timer.Start();
                 picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true);
