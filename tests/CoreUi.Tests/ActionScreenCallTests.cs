@@ -89,7 +89,8 @@ namespace CoreUi.Tests
                         var answer = new System.Windows.Forms.Timer { Interval = 300 };
                         answer.Tick += (s2, e2) =>
                         {
-                            Form prompt = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "TextParsingForm");
+                            Form prompt = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == "TextParsingForm");
+                            if (prompt == null) return;
                             shown = prompt.Visible;
                             if (++ticks < 10) { All(prompt).OfType<GridEX>().Single().Row = ticks % 2; return; }
                             answer.Stop();
@@ -123,9 +124,10 @@ namespace CoreUi.Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 500 };
                 timer.Tick += (s, e) =>
                 {
+                    Form prompt = Application.OpenForms.OfType<CustomForm>().SingleOrDefault(f => f.Visible);
+                    Control control = prompt == null ? null : All(prompt).OfType<EditItemPrompterControl>().SingleOrDefault();
+                    if (control == null) return;
                     timer.Stop();
-                    Form prompt = Application.OpenForms.OfType<CustomForm>().Single();
-                    Control control = All(prompt).OfType<EditItemPrompterControl>().Single();
                     Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
                     // Each container clips what lies outside its client area.
                     wholeShown = true;
@@ -195,16 +197,20 @@ namespace CoreUi.Tests
                 timer.Tick += (s, e) =>
                 {
                     Form top = Application.OpenForms.Cast<Form>().Last();
-                    if (!chosen)
+                    var box = All(top).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    Control link = All(top).SingleOrDefault(c => c is LinkLabel && c.Text == "Continue");
+                    if (!chosen && box != null)
                     {
                         // The file dialog that the prompt opened at once: the file typed into its name box, then Open.
                         chosen = true;
-                        All(top).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        box.Text = file;
                         top.AcceptButton.PerformClick();
-                        return;
                     }
-                    timer.Stop();
-                    Click(All(top).Single(c => c is LinkLabel && c.Text == "Continue"));
+                    else if (chosen && link != null)
+                    {
+                        timer.Stop();
+                        Click(link);
+                    }
                 };
                 timer.Start();
                 picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true);
@@ -240,9 +246,10 @@ namespace CoreUi.Tests
                 timer.Tick += (s, e) =>
                 {
                     // The balloon holds its text; on the prompt, close, then Yes.
+                    var choice = Application.OpenForms.OfType<ChoiceForm>().SingleOrDefault();
+                    if (choice == null) return;
                     timer.Stop();
                     balloonShown = Application.OpenForms.Cast<Form>().Any(f => f.Text == message);
-                    var choice = Application.OpenForms.OfType<ChoiceForm>().Single();
                     choice.AbortStateOn();
                     choice.Abort();
                 };
