@@ -72,7 +72,8 @@ namespace DMS.Tests
             {
                 var result = TextScraperClient.Instance.ScrapeText(new Rectangle(0, 0, 200, 50));
                 Assert.False(result.Success);
-                Assert.NotEmpty(HostProcesses(hostPath));
+                // A process just started shows its program's command line once it has loaded it.
+                Assert.True(SpinWait.SpinUntil(() => HostProcesses(hostPath).Length > 0, 5000));
             }
             finally
             {
