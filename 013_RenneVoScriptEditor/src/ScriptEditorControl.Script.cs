@@ -25,7 +25,11 @@ namespace RenneVo.ScriptEditor
                 return;
             }
             ShowCode(script?.Code);
-            if (loadedCode != null && (_loadedCode = loadedCode) != LineFeedLineEnds(script.Code)) IsModified = true;
+            if (loadedCode != null && loadedCode != _loadedCode)
+            {
+                _loadedCode = loadedCode;
+                IsModified = true;
+            }
             _isValid = script != null && script.IsValid;
             UpdateButtons();
         }

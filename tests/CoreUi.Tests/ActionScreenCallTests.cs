@@ -44,6 +44,25 @@ namespace CoreUi.Tests
                     .Invoke(link, new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.Width / 2, link.Height / 2, 0) });
         }
 
+        /// <summary>
+        /// Runs a prompt on a thread of its own beside the program's main form, which the engine's pause reaches through
+        /// Application.OpenForms[0]. Every half second the user's answer is tried until it says it is done.
+        /// </summary>
+        static void PromptBesideMainForm(ThreadStart prompt, Func<bool> answer)
+        {
+            var thread = Sta(() =>
+            {
+                var main = new Form();
+                main.Show();
+                var timer = new System.Windows.Forms.Timer { Interval = 500 };
+                timer.Tick += (s, e) => { if (answer()) timer.Stop(); };
+                timer.Start();
+                prompt();
+                main.Close();
+            });
+            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
+        }
+
         [Fact]
         public void ScreenLocationShowDrawsItsRingsAtThePointAndReturns()
         {
@@ -117,30 +136,20 @@ namespace CoreUi.Tests
             var item = new EditItemText("Name", "The customer's name", "Ada Lovelace");
             bool wholeShown = false;
             DialogResult result = DialogResult.None;
-            var thread = Sta(() =>
+            PromptBesideMainForm(() => result = context.PromptForEdit(new EditItem[] { item }, "Customer", "Check the customer's name."), () =>
             {
-                var main = new Form();
-                main.Show();
-                var timer = new System.Windows.Forms.Timer { Interval = 500 };
-                timer.Tick += (s, e) =>
-                {
-                    Form prompt = Application.OpenForms.OfType<CustomForm>().SingleOrDefault(f => f.Visible);
-                    Control control = prompt == null ? null : All(prompt).OfType<EditItemPrompterControl>().SingleOrDefault();
-                    if (control == null) return;
-                    timer.Stop();
-                    Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
-                    // Each container clips what lies outside its client area.
-                    wholeShown = true;
-                    for (Control parent = control.Parent; parent != null; parent = parent.Parent)
-                        wholeShown &= parent.RectangleToScreen(parent.ClientRectangle).Contains(bounds);
-                    All(control).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                };
-                timer.Start();
-                result = context.PromptForEdit(new EditItem[] { item }, "Customer", "Check the customer's name.");
-                main.Close();
+                Form prompt = Application.OpenForms.OfType<CustomForm>().SingleOrDefault(f => f.Visible);
+                Control control = prompt == null ? null : All(prompt).OfType<EditItemPrompterControl>().SingleOrDefault();
+                if (control == null) return false;
+                Rectangle bounds = control.RectangleToScreen(control.ClientRectangle);
+                // Each container clips what lies outside its client area.
+                wholeShown = true;
+                for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+                    wholeShown &= parent.RectangleToScreen(parent.ClientRectangle).Contains(bounds);
+                All(control).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                return true;
             });
 
-            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
             Assert.True(wholeShown);
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal("Ada Lovelace", item.Value);
@@ -153,29 +162,19 @@ namespace CoreUi.Tests
             var context = Context();
             bool textShown = false, continueShown = false;
             DialogResult result = DialogResult.None;
-            var thread = Sta(() =>
+            PromptBesideMainForm(() => result = context.PromptForMessageBox(message, null, MessageBoxButtons.OK, false), () =>
             {
-                // The program's main form, which the engine's pause reaches through Application.OpenForms[0].
-                var main = new Form();
-                main.Show();
-                var timer = new System.Windows.Forms.Timer { Interval = 500 };
-                timer.Tick += (s, e) =>
-                {
-                    timer.Stop();
-                    Form prompt = Application.OpenForms.OfType<ShowTextForm>().Single();
-                    Rectangle client = prompt.RectangleToScreen(prompt.ClientRectangle);
-                    Control text = All(prompt).Single(c => c is Label && c.Text == message);
-                    Control link = All(prompt).Single(c => c is LinkLabel && c.Text == "Continue");
-                    textShown = client.Contains(text.RectangleToScreen(text.ClientRectangle));
-                    continueShown = client.Contains(link.RectangleToScreen(link.ClientRectangle));
-                    Click(link);
-                };
-                timer.Start();
-                result = context.PromptForMessageBox(message, null, MessageBoxButtons.OK, false);
-                main.Close();
+                Form prompt = Application.OpenForms.OfType<ShowTextForm>().SingleOrDefault();
+                if (prompt == null) return false;
+                Rectangle client = prompt.RectangleToScreen(prompt.ClientRectangle);
+                Control text = All(prompt).Single(c => c is Label && c.Text == message);
+                Control link = All(prompt).Single(c => c is LinkLabel && c.Text == "Continue");
+                textShown = client.Contains(text.RectangleToScreen(text.ClientRectangle));
+                continueShown = client.Contains(link.RectangleToScreen(link.ClientRectangle));
+                Click(link);
+                return true;
             });
 
-            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
             Assert.True(textShown);
             Assert.True(continueShown);
             Assert.Equal(DialogResult.OK, result);
@@ -188,36 +187,25 @@ namespace CoreUi.Tests
             File.WriteAllText(file, "%PDF-1.4");
             var context = Context();
             string picked = null;
-            var thread = Sta(() =>
+            bool chosen = false;
+            PromptBesideMainForm(() => picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true), () =>
             {
-                var main = new Form();
-                main.Show();
-                var timer = new System.Windows.Forms.Timer { Interval = 500 };
-                bool chosen = false;
-                timer.Tick += (s, e) =>
+                Form top = Application.OpenForms.Cast<Form>().Last();
+                var box = All(top).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                Control link = All(top).SingleOrDefault(c => c is LinkLabel && c.Text == "Continue");
+                if (!chosen && box != null)
                 {
-                    Form top = Application.OpenForms.Cast<Form>().Last();
-                    var box = All(top).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    Control link = All(top).SingleOrDefault(c => c is LinkLabel && c.Text == "Continue");
-                    if (!chosen && box != null)
-                    {
-                        // The file dialog that the prompt opened at once: the file typed into its name box, then Open.
-                        chosen = true;
-                        box.Text = file;
-                        top.AcceptButton.PerformClick();
-                    }
-                    else if (chosen && link != null)
-                    {
-                        timer.Stop();
-                        Click(link);
-                    }
-                };
-                timer.Start();
-                picked = context.PromptForFile("Select a Loss Notice PDF to import.", "Loss notice", "PDF files|*.pdf", Path.GetTempPath(), true);
-                main.Close();
+                    // The file dialog that the prompt opened at once: the file typed into its name box, then Open.
+                    chosen = true;
+                    box.Text = file;
+                    top.AcceptButton.PerformClick();
+                    return false;
+                }
+                if (!chosen || link == null) return false;
+                Click(link);
+                return true;
             });
 
-            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
             File.Delete(file);
             Assert.Equal(file, picked);
         }
