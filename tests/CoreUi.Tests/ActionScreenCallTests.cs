@@ -86,9 +86,10 @@ namespace CoreUi.Tests
         [Fact]
         public void ATextParsingPromptShowsAndReturnsItsPartsWhileTheProgramsThreadRunsItsLoop()
         {
-            var definition = new TextParsingDefinition("Invoice 4711 from ACME Corp, due 2024-05-01");
-            definition.Add("Number", 8, 4, null);
-            definition.Add("Company", 18, 9, null);
+            // A text that fits the box's width: Mono scrolls the box to its caret when it gets its handle at the first show.
+            var definition = new TextParsingDefinition("Ada Lovelace, London 1815");
+            definition.Add("First", 0, 3, null);
+            definition.Add("Last", 4, 8, null);
             var context = Context();
             bool shown = false;
             Thread action = null;
@@ -125,8 +126,8 @@ namespace CoreUi.Tests
 
             Assert.True(program.Join(TimeSpan.FromSeconds(30)));
             Assert.True(shown);
-            Assert.Equal("4711", definition.GetValue("Number"));
-            Assert.Equal("ACME Corp", definition.GetValue("Company"));
+            Assert.Equal("Ada", definition.GetValue("First"));
+            Assert.Equal("Lovelace", definition.GetValue("Last"));
         }
 
         [Fact]

@@ -34,6 +34,15 @@ namespace RenneVo.Core
         /// </summary>
         public RtfColor HiglightColor { get; set; }
 
+        /// <summary>
+        /// Mono scrolls the box to its caret when it gets its handle; see TextParsingForm.XlibLock.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            lock (TextParsingForm.XlibLock)
+                base.CreateHandle();
+        }
+
         public void AppendTextAsRtf(string text, Font font, RtfColor textColor)
         {
             Select(TextLength, 0);

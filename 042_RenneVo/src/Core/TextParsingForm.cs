@@ -41,9 +41,10 @@ namespace RenneVo.Core
         /// <summary>
         /// Mono's X11 driver lock (elsewhere a lock of its own). Mono's ScrollWindow sends a copy and waits for the X event
         /// it raises, which another thread's message loop (the Commander's, the engine window's), reading the events under
-        /// this lock, took first: every window froze. RefreshRtf scrolls the text box, so it holds this lock meanwhile.
+        /// this lock, took first: every window froze. RefreshRtf scrolls the text box, so it holds this lock meanwhile, as
+        /// does the text box while it gets its handle at the first show (ExRichTextBox.CreateHandle).
         /// </summary>
-        private static readonly object XlibLock = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms")?.GetField("XlibLock",
+        internal static readonly object XlibLock = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms")?.GetField("XlibLock",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) ?? new object();
 
         private System.ComponentModel.IContainer components;
