@@ -500,14 +500,17 @@ namespace Janus.Windows.GridEX
             return true;
         }
 
-        /// <summary>The current column, counted among the shown columns.</summary>
+        /// <summary>The current column, counted among the shown columns. A move within the row raises no SelectionChanged,
+        /// which Janus raises for a change of the selected rows.</summary>
         public int Col
         {
             get { return _view.CurrentCell == null ? -1 : _view.CurrentCell.ColumnIndex; }
             set
             {
                 if (_view.CurrentCell == null || value < 0 || value >= _view.Columns.Count) return;
-                _view.CurrentCell = _view.Rows[_view.CurrentCell.RowIndex].Cells[value];
+                _quiet = true;
+                try { _view.CurrentCell = _view.Rows[_view.CurrentCell.RowIndex].Cells[value]; }
+                finally { _quiet = false; }
             }
         }
 
@@ -646,7 +649,8 @@ namespace Janus.Windows.GridEX
             if (current != null && !cell.Items.Contains(current)) cell.Items.Add(current);
         }
 
-        /// <summary>Writes an edited cell back to the bound object's property and raises RecordUpdated.</summary>
+        /// <summary>Writes an edited cell back to the bound object's property and raises RecordUpdated, when its value changed
+        /// (Mono's grid reports one at the end of every edit, for an equal value too).</summary>
         private void View_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (_filling) return;
@@ -661,6 +665,7 @@ namespace Janus.Windows.GridEX
             {
                 if (value != null && !p.PropertyType.IsInstanceOfType(value) && p.Converter.CanConvertFrom(value.GetType()))
                     value = p.Converter.ConvertFrom(value);
+                if (Equals(p.GetValue(row.DataRow), value)) return;
                 p.SetValue(row.DataRow, value);
             }
             GridEXCell cell = row.Cells[column.Key];

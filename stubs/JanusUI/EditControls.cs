@@ -71,6 +71,21 @@ namespace Janus.Windows.EditControls
         public BackgroundStyle BackgroundStyle { get; set; }
         public UIFormatStyle FormatStyle { get; } = new UIFormatStyle();
 
+        /// <summary>Janus's box has no padding of its own (GroupBox's is 3).</summary>
+        protected override Padding DefaultPadding => Padding.Empty;
+
+        /// <summary>Where Janus docks the children: 3 px inside the frame and 8 px from its top (16 under a caption), the
+        /// whole box without a frame (None, LeftRightBottom); then within Padding. Mono's GroupBox starts a font height down.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                int side = FrameStyle == FrameStyle.None || FrameStyle == FrameStyle.LeftRightBottom ? 0 : 3;
+                int top = side == 0 ? 0 : string.IsNullOrEmpty(Text) ? 8 : 16;
+                return new Rectangle(side + Padding.Left, top + Padding.Top, Width - 2 * side - Padding.Horizontal, Height - top - side - Padding.Vertical);
+            }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -131,6 +131,41 @@ namespace CoreUi.Tests
         }
 
         [Fact]
+        public void ATextParsingPromptSetsThePartPickedForTheSelectedText()
+        {
+            var definition = new TextParsingDefinition("Ada Lovelace, London 1815");
+            definition.Add("First", 0, 3, null);
+            definition.Add("Last", 4, 8, null);
+            definition.Add("City", 0, 0, null);
+            var context = Context();
+            bool picked = false;
+            PromptBesideMainForm(() => context.PromptForTextParsing(definition), () =>
+            {
+                Form prompt = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == "TextParsingForm");
+                if (prompt == null || !prompt.Visible) return false;
+                if (!picked)
+                {
+                    // Word unchecked, a drag over "London"; the part menu opens on mouse-up, and the user picks City.
+                    picked = true;
+                    All(prompt).OfType<Janus.Windows.EditControls.UICheckBox>().Single().Checked = false;
+                    var box = All(prompt).OfType<RichTextBox>().Single();
+                    box.Select(14, 6);
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 150, 8, 0) });
+                    object menu = prompt.GetType().GetField("uiContextMenuPart", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prompt);
+                    var strip = (ContextMenuStrip)menu.GetType().GetField("Strip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+                    strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "City").PerformClick();
+                    return false;
+                }
+                Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
+                return true;
+            });
+
+            Assert.Equal("London", definition.GetValue("City"));
+            Assert.Equal("Lovelace", definition.GetValue("Last"));
+        }
+
+        [Fact]
         public void AnEditPromptShowsItsWholeControlAndReturnsOk()
         {
             var context = Context();

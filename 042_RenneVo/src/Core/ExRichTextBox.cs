@@ -43,13 +43,28 @@ namespace RenneVo.Core
                 base.CreateHandle();
         }
 
+        private bool _formatting;
+
+        /// <summary>
+        /// The text AppendTextAsRtf selects to format it is no selection of the user's.
+        /// </summary>
+        protected override void OnSelectionChanged(System.EventArgs e)
+        {
+            if (!_formatting)
+                base.OnSelectionChanged(e);
+        }
+
         public void AppendTextAsRtf(string text, Font font, RtfColor textColor)
         {
+            // Mono gives inserted text the format of the text before it, not the one set on an empty selection: text first.
             Select(TextLength, 0);
+            SelectedText = text;
+            _formatting = true;
+            Select(TextLength - text.Length, text.Length);
             SelectionFont = font;
             SelectionColor = ToColor(textColor);
             SelectionBackColor = ToColor(HiglightColor);
-            SelectedText = text;
+            _formatting = false;
             Select(TextLength, 0);
         }
 
