@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
+using RenneVo.AssetProviderAlvaDor;
 using RenneVo.Core;
 using RenneVo.Scripting.Actions;
 using Xunit;
@@ -290,6 +291,51 @@ namespace CoreUi.Tests
             // that the run left (here the main form), once the action's thread has ended.
             Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == message), 20000));
             Assert.True(Sta(ActionEngine.CloseRogueForms).Join(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void AChoiceThatTheAbortFlagEndsLeavesNoFormOfTheActionsThreadAndTheMonitorEnds()
+        {
+            // The Commander's main form runs its loop (the engine's parking goes through it); its asset provider names the
+            // engine window.
+            Form main = null;
+            var ready = new ManualResetEvent(false);
+            Sta(() =>
+            {
+                main = new Form();
+                main.Load += (s, e) => ready.Set();
+                Application.Run(main);
+            });
+            Assert.True(ready.WaitOne(10000));
+            typeof(AssetManager).GetProperty("Provider").SetValue(AssetManager.Current = new AssetManager(), new AssetProviderAlvaDor());
+            var action = new RenneVo.Core.Action { Code = "using RenneVo.Scripting.Actions; namespace T { public class A : ActionRuntime, IStartByUser { " +
+                "public ActionResult StartByUser(ActionContext context) { context.PromptForChoice(new string[] { \"One\", \"Two\" }, \"Pick\", \"\"); " +
+                "return new ActionResultSuccess(\"Picked\"); } } }" };
+            Assert.True(action.Compile());
+            var engine = new ActionEngine(action);
+            // What the Commander's ExecuteByUser gives the engine once it has checked and compiled the action; then, on a thread of
+            // its own, the engine window, which starts the action and runs until it closes.
+            var fields = new Dictionary<string, object> { ["_startMethod"] = "StartByUser", ["_startArgs"] = new[] { Activator.CreateInstance(typeof(ActionContext), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null, engine }, null) },
+                ["_executionParameters"] = new ActionEngine.ExecutionParameters { AutoStart = true, SkipActionSounds = true } };
+            foreach (var field in fields)
+                typeof(ActionEngine).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, field.Value);
+            var execute = Sta(() => typeof(ActionEngine).GetMethod("LaunchActionEngineForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(engine, null));
+            Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<ChoiceForm>().Any(f => f.Visible), 20000));
+            Thread thread = (Thread)typeof(ActionEngine).GetField("_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+            Thread monitor = (Thread)typeof(ActionEngine).GetField("_monitor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+
+            ActionEngine.RemoteAbort();
+
+            Assert.True(monitor.Join(TimeSpan.FromSeconds(10)));
+            Assert.False(thread.IsAlive);
+            Assert.Empty(Application.OpenForms.Cast<Form>().Except(new[] { main, engine.ActionEngineForm }));
+            // The engine window closes with its Close, and the main form, which the engine window's ShowDialog disabled, is
+            // enabled again.
+            Form window = engine.ActionEngineForm;
+            window.Invoke(new MethodInvoker(() => Click(All(window).Single(c => c is LinkLabel && c.Text == "Close"))));
+            Assert.True(execute.Join(TimeSpan.FromSeconds(10)));
+            Assert.True(main.Enabled);
+            main.Invoke(new MethodInvoker(main.Close));
         }
     }
 }

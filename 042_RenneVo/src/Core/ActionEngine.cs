@@ -481,7 +481,7 @@ namespace RenneVo.Core
                 {
                     // The abort raises ThreadAbortException in ExecuteStart, and that method
                     // ignores it. This is why ExecuteEnd must be called here.
-                    _thread.Abort();
+                    AbortThread();
                     string message = "Action shutdown: " +
                                       CurrentAction.Runtime.MaxTimeToExecute.TotalSeconds +
                                       " seconds exceeded.";
@@ -491,7 +491,7 @@ namespace RenneVo.Core
 
                 if (_exceptionDetected != null)
                 {
-                    _thread.Abort();
+                    AbortThread();
                     var m = _exceptionDetected.Message;
                     ExecuteEnd(m, false);
                     break;
@@ -518,13 +518,29 @@ namespace RenneVo.Core
                     {
                         _actionEngineForm.SetCloseLabel("Close", true);
                     }
-                    _thread.Abort();
+                    AbortThread();
                     ExecuteEnd("Action aborted by user", false, true);
                     
                     break;
                 }
             }
             CloseRogueForms();
+        }
+
+        /// <summary>
+        /// Mono's modal loop has no finally: a thread aborted inside a prompt's ShowDialog leaves the forms that the
+        /// prompt disabled disabled. So the prompts the run opened are answered Abort instead, as their own abort answers
+        /// them, and the action's prompt then ends the run itself (AbortNow). The thread has ended on return, its forms
+        /// disposed (ExecuteStart), so that the rogue-form close does not marshal to it.
+        /// </summary>
+        private void AbortThread()
+        {
+            List<Form> prompts = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_preserveForms.Contains(f)).ToList();
+            if (prompts.Count == 0)
+                _thread.Abort();
+            else
+                prompts[0].Invoke(new MethodInvoker(() => prompts.ForEach(f => f.DialogResult = DialogResult.Abort)));
+            _thread.Join();
         }
 
         private void BreakDetectedHandler(object sender, EventArgs e)
@@ -585,6 +601,10 @@ namespace RenneVo.Core
                 // and ends the run within about 250 ms.
                 _exceptionDetected = new ActionException(string.Format("Error Line " + lineNumber + ": {0}",
                                                                         targetEx.Message));
+            }
+            finally
+            {
+                DisposeThreadForms();
             }
             ConnectorRuntime.LogEntryAdded -= ConnectorRuntime_LogEntryAdded;
         }
@@ -803,12 +823,19 @@ namespace RenneVo.Core
         /// </summary>
         public void AbortNow()
         {
-            // Windows destroys a thread's windows when the thread ends; Mono does not, so the action's thread
-            // disposes the forms it made (a prompt, its overlay) before it ends.
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
-                form.Dispose();
+            DisposeThreadForms();
             ExecuteEnd("Action aborted by user", false, true);
             Thread.CurrentThread.Abort();
+        }
+
+        /// <summary>
+        /// Windows destroys a thread's windows when the thread ends; Mono does not, so the action's thread disposes
+        /// the forms it made (a prompt, its overlay) before it ends, whichever way the run ends.
+        /// </summary>
+        private static void DisposeThreadForms()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                form.Dispose();
         }
 
         /// <summary>
