@@ -315,15 +315,17 @@ namespace CoreUi.Tests
 
         static Thread EngineThread(ActionEngine engine, string name) => (Thread)typeof(ActionEngine).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
 
-        /// <summary>The Commander's main form running its loop (the engine's parking goes through it).</summary>
-        static Form MainForm()
+        /// <summary>The Commander's main form running its loop (the engine's parking goes through it); tick, if given, every 5 ms.</summary>
+        static Form MainForm(Action<Form> tick = null)
         {
             Form main = null;
             var ready = new ManualResetEvent(false);
             Sta(() =>
             {
                 main = new Form();
-                main.Load += (s, e) => ready.Set();
+                var timer = new System.Windows.Forms.Timer { Interval = 5 };
+                timer.Tick += (s, e) => tick(main);
+                main.Load += (s, e) => { if (tick != null) timer.Start(); ready.Set(); };
                 Application.Run(main);
             });
             Assert.True(ready.WaitOne(10000));
@@ -355,8 +357,8 @@ namespace CoreUi.Tests
         [Fact]
         public void AShowTextPromptThatTheUserScrollsReturnsWhileTheProgramsThreadRunsItsLoop()
         {
-            // The main form's loop and the engine window's read X events beside the prompt's.
-            Form main = MainForm();
+            // The main form resizes itself, so that its loop keeps reading X events as the Commander's does.
+            Form main = MainForm(f => f.Width = f.Width == 300 ? 310 : 300);
             var engine = StartAction("context.PromptForShowText(new ShowTextDefinition(string.Join(\"\\r\\n\", System.Linq.Enumerable.Range(1, 80))) { AllowEdit = true });", out Thread execute);
             Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<ShowTextForm>().Any(f => f.Visible), 20000));
             ShowTextForm prompt = Application.OpenForms.OfType<ShowTextForm>().Single();
