@@ -571,7 +571,7 @@ namespace RenneVo.Core
             List<IntPtr> now;
             lock (windows)
                 now = windows.Values.Cast<object>().Distinct().Where(h => (bool)XHwnd.GetProperty("ExposePending").GetValue(h))
-                    .Select(h => (IntPtr)XHwnd.GetProperty("ClientWindow").GetValue(h)).Where(w => w != IntPtr.Zero).ToList();
+                    .Select(h => (IntPtr)XHwnd.GetProperty("Handle").GetValue(h)).ToList();
             foreach (IntPtr handle in now.Intersect(pending))
             {
                 // An XNoExposeEvent: type, serial, send_event, display, drawable; the rest of the XEvent is unused.
