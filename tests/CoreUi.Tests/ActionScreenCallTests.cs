@@ -293,52 +293,36 @@ namespace CoreUi.Tests
             Assert.True(Sta(ActionEngine.CloseRogueForms).Join(TimeSpan.FromSeconds(10)));
         }
 
-        /// <summary>
-        /// An action whose StartByUser runs the statements, started as the Commander's ExecuteByUser starts it once it has checked and
-        /// compiled the action: on a thread of its own, the engine window, which starts the action and runs until it closes. Its asset
-        /// provider names the engine window.
-        /// </summary>
-        static ActionEngine StartAction(string statements, out Thread execute)
+        [Fact]
+        public void AChoiceThatTheAbortFlagEndsLeavesNoFormOfTheActionsThreadAndTheMonitorEnds()
         {
-            typeof(AssetManager).GetProperty("Provider").SetValue(AssetManager.Current = new AssetManager(), new AssetProviderAlvaDor());
-            var action = new RenneVo.Core.Action { Code = "using RenneVo.Scripting.Actions; namespace T { public class A : ActionRuntime, IStartByUser { " +
-                "public ActionResult StartByUser(ActionContext context) { " + statements + " return new ActionResultSuccess(\"Done\"); } } }" };
-            Assert.True(action.Compile());
-            var engine = new ActionEngine(action);
-            var fields = new Dictionary<string, object> { ["_startMethod"] = "StartByUser", ["_startArgs"] = new[] { Activator.CreateInstance(typeof(ActionContext), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null, engine }, null) },
-                ["_executionParameters"] = new ActionEngine.ExecutionParameters { AutoStart = true, SkipActionSounds = true } };
-            foreach (var field in fields)
-                typeof(ActionEngine).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, field.Value);
-            execute = Sta(() => typeof(ActionEngine).GetMethod("LaunchActionEngineForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(engine, null));
-            return engine;
-        }
-
-        static Thread EngineThread(ActionEngine engine, string name) => (Thread)typeof(ActionEngine).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
-
-        /// <summary>The Commander's main form running its loop (the engine's parking goes through it); tick, if given, every 5 ms.</summary>
-        static Form MainForm(Action<Form> tick = null)
-        {
+            // The Commander's main form runs its loop (the engine's parking goes through it); its asset provider names the
+            // engine window.
             Form main = null;
             var ready = new ManualResetEvent(false);
             Sta(() =>
             {
                 main = new Form();
-                var timer = new System.Windows.Forms.Timer { Interval = 5 };
-                timer.Tick += (s, e) => tick(main);
-                main.Load += (s, e) => { if (tick != null) timer.Start(); ready.Set(); };
+                main.Load += (s, e) => ready.Set();
                 Application.Run(main);
             });
             Assert.True(ready.WaitOne(10000));
-            return main;
-        }
-
-        [Fact]
-        public void AChoiceThatTheAbortFlagEndsLeavesNoFormOfTheActionsThreadAndTheMonitorEnds()
-        {
-            Form main = MainForm();
-            var engine = StartAction("context.PromptForChoice(new string[] { \"One\", \"Two\" }, \"Pick\", \"\");", out Thread execute);
+            typeof(AssetManager).GetProperty("Provider").SetValue(AssetManager.Current = new AssetManager(), new AssetProviderAlvaDor());
+            var action = new RenneVo.Core.Action { Code = "using RenneVo.Scripting.Actions; namespace T { public class A : ActionRuntime, IStartByUser { " +
+                "public ActionResult StartByUser(ActionContext context) { context.PromptForChoice(new string[] { \"One\", \"Two\" }, \"Pick\", \"\"); " +
+                "return new ActionResultSuccess(\"Picked\"); } } }" };
+            Assert.True(action.Compile());
+            var engine = new ActionEngine(action);
+            // What the Commander's ExecuteByUser gives the engine once it has checked and compiled the action; then, on a thread of
+            // its own, the engine window, which starts the action and runs until it closes.
+            var fields = new Dictionary<string, object> { ["_startMethod"] = "StartByUser", ["_startArgs"] = new[] { Activator.CreateInstance(typeof(ActionContext), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null, engine }, null) },
+                ["_executionParameters"] = new ActionEngine.ExecutionParameters { AutoStart = true, SkipActionSounds = true } };
+            foreach (var field in fields)
+                typeof(ActionEngine).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(engine, field.Value);
+            var execute = Sta(() => typeof(ActionEngine).GetMethod("LaunchActionEngineForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(engine, null));
             Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<ChoiceForm>().Any(f => f.Visible), 20000));
-            Thread thread = EngineThread(engine, "_thread"), monitor = EngineThread(engine, "_monitor");
+            Thread thread = (Thread)typeof(ActionEngine).GetField("_thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+            Thread monitor = (Thread)typeof(ActionEngine).GetField("_monitor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
 
             ActionEngine.RemoteAbort();
 
@@ -351,32 +335,6 @@ namespace CoreUi.Tests
             window.Invoke(new MethodInvoker(() => Click(All(window).Single(c => c is LinkLabel && c.Text == "Close"))));
             Assert.True(execute.Join(TimeSpan.FromSeconds(10)));
             Assert.True(main.Enabled);
-            main.Invoke(new MethodInvoker(main.Close));
-        }
-
-        [Fact]
-        public void AShowTextPromptThatTheUserScrollsReturnsWhileTheProgramsThreadRunsItsLoop()
-        {
-            // The main form resizes itself, so that its loop keeps reading X events as the Commander's does.
-            Form main = MainForm(f => f.Width = f.Width == 300 ? 310 : 300);
-            var engine = StartAction("context.PromptForShowText(new ShowTextDefinition(string.Join(\"\\r\\n\", System.Linq.Enumerable.Range(1, 80))) { AllowEdit = true });", out Thread execute);
-            Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<ShowTextForm>().Any(f => f.Visible), 20000));
-            ShowTextForm prompt = Application.OpenForms.OfType<ShowTextForm>().Single();
-            var box = (TextBox)typeof(ShowTextForm).GetField("editBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prompt);
-
-            // The user's wheel, down, then up, on the prompt's thread; each turn scrolls the box.
-            for (int turn = 0; turn < 40; turn++)
-            {
-                var wheel = new MouseEventArgs(MouseButtons.None, 0, 5, 5, turn < 20 ? -120 : 120);
-                Assert.True(prompt.BeginInvoke(new MethodInvoker(() => typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(box, new object[] { wheel }))).AsyncWaitHandle.WaitOne(5000));
-            }
-            prompt.Invoke(new MethodInvoker(() => Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"))));
-
-            Assert.True(EngineThread(engine, "_monitor").Join(TimeSpan.FromSeconds(10)));
-            Form window = engine.ActionEngineForm;
-            window.Invoke(new MethodInvoker(() => Click(All(window).Single(c => c is LinkLabel && c.Text == "Close"))));
-            Assert.True(execute.Join(TimeSpan.FromSeconds(10)));
             main.Invoke(new MethodInvoker(main.Close));
         }
     }

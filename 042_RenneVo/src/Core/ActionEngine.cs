@@ -470,16 +470,13 @@ namespace RenneVo.Core
         /// <summary>
         /// Polls the action thread every 250 ms. It is the single place that ends a run on timeout,
         /// on a stored exception or on abort, so a failure is noticed up to 250 ms late. Rogue
-        /// forms are closed whichever way the loop exits, including after a normal finish. A scroll
-        /// that waits for ever meanwhile is ended within 500 ms (EndScrollWaits).
+        /// forms are closed whichever way the loop exits, including after a normal finish.
         /// </summary>
         private void MonitorStart()
         {
-            var scrolls = new List<IntPtr>();
             while (_thread.IsAlive)
             {
                 Thread.Sleep(250);
-                scrolls = EndScrollWaits(scrolls);
                 if (IsActionTimeout)
                 {
                     // The abort raises ThreadAbortException in ExecuteStart, and that method
@@ -544,44 +541,6 @@ namespace RenneVo.Core
             else
                 prompts[0].Invoke(new MethodInvoker(() => prompts.ForEach(f => f.DialogResult = DialogResult.Abort)));
             _thread.Join();
-        }
-
-        // Mono's X11 driver's record of each window, and a connection to the X server of the engine's own.
-        private static readonly Type XHwnd = Type.GetType("System.Windows.Forms.Hwnd, System.Windows.Forms");
-        private static IntPtr _xDisplay;
-        [DllImport("libX11")]
-        private static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11")]
-        private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr eventMask, IntPtr[] xevent);
-        [DllImport("libX11")]
-        private static extern int XFlush(IntPtr display);
-
-        /// <summary>
-        /// Mono's ScrollWindow copies a window's area, then waits, holding Xlib's lock, for the X event that the copy
-        /// raises, which another thread's message loop may have read and dropped: the scrolling thread then waits for ever,
-        /// and every loop with it. A window whose paint was pending at the last call and still is (the scroll queues it
-        /// before it waits) gets an event of that kind (NoExpose) through the engine's own connection, which ends such a
-        /// wait; a loop that reads it drops it. Returns the windows pending now.
-        /// </summary>
-        private static List<IntPtr> EndScrollWaits(List<IntPtr> pending)
-        {
-            if (XHwnd == null || (_xDisplay == IntPtr.Zero && (_xDisplay = XOpenDisplay(IntPtr.Zero)) == IntPtr.Zero))
-                return pending;
-            var windows = (System.Collections.Hashtable)XHwnd.GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            List<IntPtr> now;
-            lock (windows)
-                now = windows.Values.Cast<object>().Distinct().Where(h => (bool)XHwnd.GetProperty("ExposePending").GetValue(h))
-                    .Select(h => (IntPtr)XHwnd.GetProperty("Handle").GetValue(h)).ToList();
-            foreach (IntPtr handle in now.Intersect(pending))
-            {
-                // An XNoExposeEvent: type, serial, send_event, display, drawable; the rest of the XEvent is unused.
-                var noExpose = new IntPtr[24];
-                noExpose[0] = (IntPtr)14;
-                noExpose[4] = handle;
-                XSendEvent(_xDisplay, handle, false, IntPtr.Zero, noExpose);
-            }
-            XFlush(_xDisplay);
-            return now;
         }
 
         private void BreakDetectedHandler(object sender, EventArgs e)
