@@ -84,6 +84,37 @@ namespace CoreUi.Tests
             Assert.True(thread.Join(TimeSpan.FromSeconds(10)));
         }
 
+        /// <summary>
+        /// Runs a prompt on the action's thread beside the program's thread, whose main form runs its own message loop as in
+        /// the Commander (resizing itself, so that it keeps reading X events). Every 300 ms the user's answer is tried on the
+        /// action's thread until it says it is done.
+        /// </summary>
+        static void PromptBesideTheProgramsLoop(ThreadStart prompt, Func<bool> answer)
+        {
+            Thread action = null;
+            var program = Sta(() =>
+            {
+                var main = new Form();
+                var timer = new System.Windows.Forms.Timer { Interval = 5 };
+                timer.Tick += (s, e) => { main.Width = main.Width == 300 ? 310 : 300; if (!action.IsAlive) main.Close(); };
+                main.Load += (s, e) =>
+                {
+                    action = Sta(() =>
+                    {
+                        // Mono ticks a timer that a thread starts before it has a window on another thread's loop.
+                        _ = new Control().Handle;
+                        var tries = new System.Windows.Forms.Timer { Interval = 300 };
+                        tries.Tick += (s2, e2) => { if (answer()) tries.Stop(); };
+                        tries.Start();
+                        prompt();
+                    });
+                    timer.Start();
+                };
+                Application.Run(main);
+            });
+            Assert.True(program.Join(TimeSpan.FromSeconds(30)));
+        }
+
         [Fact]
         public void ATextParsingPromptShowsAndReturnsItsPartsWhileTheProgramsThreadRunsItsLoop()
         {
@@ -93,77 +124,58 @@ namespace CoreUi.Tests
             definition.Add("Last", 4, 8, null);
             var context = Context();
             bool shown = false;
-            Thread action = null;
-            var program = Sta(() =>
+            int ticks = 0;
+            PromptBesideTheProgramsLoop(() => context.PromptForTextParsing(definition), () =>
             {
-                // As in the Commander, the program's main form runs its own message loop (resizing itself, so that it keeps
-                // reading X events) while the action's thread prompts.
-                var main = new Form();
-                var timer = new System.Windows.Forms.Timer { Interval = 5 };
-                timer.Tick += (s, e) => { main.Width = main.Width == 300 ? 310 : 300; if (!action.IsAlive) main.Close(); };
-                main.Load += (s, e) =>
-                {
-                    action = Sta(() =>
-                    {
-                        // The user picks the parts' rows in turn (each underlines its part in the text), then Continue.
-                        int ticks = 0;
-                        var answer = new System.Windows.Forms.Timer { Interval = 300 };
-                        answer.Tick += (s2, e2) =>
-                        {
-                            Form prompt = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == "TextParsingForm");
-                            if (prompt == null) return;
-                            shown = prompt.Visible;
-                            if (++ticks < 10) { All(prompt).OfType<GridEX>().Single().Row = ticks % 2; return; }
-                            answer.Stop();
-                            Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
-                        };
-                        answer.Start();
-                        context.PromptForTextParsing(definition);
-                    });
-                    timer.Start();
-                };
-                Application.Run(main);
+                // The user picks the parts' rows in turn (each underlines its part in the text), then Continue.
+                Form prompt = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == "TextParsingForm");
+                if (prompt == null) return false;
+                shown = prompt.Visible;
+                if (++ticks < 10) { All(prompt).OfType<GridEX>().Single().Row = ticks % 2; return false; }
+                Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
+                return true;
             });
 
-            Assert.True(program.Join(TimeSpan.FromSeconds(30)));
             Assert.True(shown);
             Assert.Equal("Ada", definition.GetValue("First"));
             Assert.Equal("Lovelace", definition.GetValue("Last"));
         }
 
         [Fact]
-        public void ATextParsingPromptSetsThePartPickedForTheSelectedText()
+        public void ATextParsingPromptSetsThePartPickedForTheWordPressed()
         {
             var definition = new TextParsingDefinition("Ada Lovelace, London 1815");
-            definition.Add("First", 0, 3, null);
-            definition.Add("Last", 4, 8, null);
+            definition.Add("First", 0, 0, null);
+            definition.Add("Last", 0, 0, null);
             definition.Add("City", 0, 0, null);
             var context = Context();
-            bool picked = false;
-            PromptBesideMainForm(() => context.PromptForTextParsing(definition), () =>
+            var picks = new Queue<string[]>(new[] { new[] { "Lovelace", "Last" }, new[] { "Ada", "First" }, new[] { "London", "City" } });
+            PromptBesideTheProgramsLoop(() => context.PromptForTextParsing(definition), () =>
             {
                 Form prompt = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == "TextParsingForm");
                 if (prompt == null || !prompt.Visible) return false;
-                if (!picked)
+                if (picks.Count == 0)
                 {
-                    // Word unchecked, a drag over "London"; the part menu opens on mouse-up, and the user picks City.
-                    picked = true;
-                    All(prompt).OfType<Janus.Windows.EditControls.UICheckBox>().Single().Checked = false;
-                    var box = All(prompt).OfType<RichTextBox>().Single();
-                    box.Select(14, 6);
-                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 150, 8, 0) });
-                    object menu = prompt.GetType().GetField("uiContextMenuPart", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prompt);
-                    var strip = (ContextMenuStrip)menu.GetType().GetField("Strip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-                    strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "City").PerformClick();
-                    return false;
+                    Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
+                    return true;
                 }
-                Click(All(prompt).Single(c => c is LinkLabel && c.Text == "Continue"));
-                return true;
+                // Word checked (the default), a press on the word's second letter as Mono's X11 driver hands it on: the
+                // button down, a move to the same point, the button up; the part menu opens, and the user picks the part.
+                string[] pick = picks.Dequeue();
+                var box = All(prompt).OfType<RichTextBox>().Single();
+                Point point = box.GetPositionFromCharIndex(box.Text.IndexOf(pick[0]) + 1);
+                foreach (int message in new[] { 0x201, 0x200, 0x202 })
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box,
+                        new object[] { Message.Create(box.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)((point.Y + 4) << 16 | point.X + 2)) });
+                object menu = prompt.GetType().GetField("uiContextMenuPart", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prompt);
+                var strip = (ContextMenuStrip)menu.GetType().GetField("Strip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+                strip.Items.Cast<ToolStripItem>().Single(i => i.Text == pick[1]).PerformClick();
+                return false;
             });
 
-            Assert.Equal("London", definition.GetValue("City"));
+            Assert.Equal("Ada", definition.GetValue("First"));
             Assert.Equal("Lovelace", definition.GetValue("Last"));
+            Assert.Equal("London", definition.GetValue("City"));
         }
 
         [Fact]

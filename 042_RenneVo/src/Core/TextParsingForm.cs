@@ -632,14 +632,20 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// Collapsing the selection first makes each press start a fresh word selection.
+        /// Collapsing the selection first makes each press start a fresh word selection. Selecting scrolls the text box,
+        /// so it holds XlibLock (see there). The press's capture is let go: while it holds it, Mono's text box moves the
+        /// selection's end to the pointer on each move, even the one that its X11 driver hands on after a press at the same point.
         /// </summary>
         private void richTextBox1_MouseDown(object sender, MouseEventArgs e)
         {
             if (AutoWordSelect)
             {
-                richTextBox1.SelectionLength = 0;
-                SelectWord(e.Location);
+                lock (XlibLock)
+                {
+                    richTextBox1.SelectionLength = 0;
+                    SelectWord(e.Location);
+                }
+                richTextBox1.Capture = false;
             }
         }
 
