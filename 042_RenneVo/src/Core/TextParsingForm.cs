@@ -42,7 +42,8 @@ namespace RenneVo.Core
         /// Mono's X11 driver lock (elsewhere a lock of its own). Mono's ScrollWindow sends a copy and waits for the X event
         /// it raises, which another thread's message loop (the Commander's, the engine window's), reading the events under
         /// this lock, took first: every window froze. RefreshRtf scrolls the text box, so it holds this lock meanwhile, as
-        /// does the text box while it gets its handle at the first show (ExRichTextBox.CreateHandle).
+        /// do a press's word selection (richTextBox1_MouseDown) and the text box while it gets its handle at the first show
+        /// (ExRichTextBox.CreateHandle).
         /// </summary>
         internal static readonly object XlibLock = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms")?.GetField("XlibLock",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) ?? new object();
