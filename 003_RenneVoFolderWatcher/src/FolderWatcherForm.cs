@@ -491,8 +491,8 @@ namespace RenneVo.FolderWatcher
         }
 
         /// <summary>
-        /// Each file goes source → temp → PendingFolder. The source is deleted before the
-        /// destination copy, so if that copy fails the content remains only in the temp file. A
+        /// Each file goes source → temp → PendingFolder. The source is deleted only after the
+        /// destination copy succeeds, and the temp file is always removed. A
         /// file of the same name in PendingFolder is overwritten.
         /// </summary>
         public void Scan()
@@ -506,11 +506,17 @@ namespace RenneVo.FolderWatcher
                 try
                 {
                     string tempFilePath = Path.GetTempFileName();
-                    File.Copy(srcFilePath, tempFilePath, true);
-                    File.Delete(srcFilePath);
-                    string dstFilePath = Path.Combine(PendingFolder, fi.Name);
-                    File.Copy(tempFilePath, dstFilePath, true);
-                    File.Delete(tempFilePath);
+                    try
+                    {
+                        File.Copy(srcFilePath, tempFilePath, true);
+                        string dstFilePath = Path.Combine(PendingFolder, fi.Name);
+                        File.Copy(tempFilePath, dstFilePath, true);
+                        File.Delete(srcFilePath);
+                    }
+                    finally
+                    {
+                        File.Delete(tempFilePath);
+                    }
                     Log("    " + fi.Name + " moved.");
                 }
                 catch (Exception ex)
