@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace BotGateway.Services.Logger
 {
@@ -10,6 +11,8 @@ namespace BotGateway.Services.Logger
     public class LogFactory
     {
         private static Dictionary<LogType, ISubcribeLogger> _logInstances = new Dictionary<LogType, ISubcribeLogger>();
+
+        private static readonly object _instancesLock = new object();
 
         private static Logger _baseLogger = null;
 
@@ -57,7 +60,10 @@ namespace BotGateway.Services.Logger
                         subcribeLogger.Init();
                         // Add throws on a duplicate key, so calling Init twice without Close
                         // throws here.
-                        _logInstances.Add(type, subcribeLogger);
+                        lock (_instancesLock)
+                        {
+                            _logInstances.Add(type, subcribeLogger);
+                        }
                     }
                 }
             }
@@ -67,12 +73,14 @@ namespace BotGateway.Services.Logger
 
         /// <summary>
         /// Returns the registered sink or creates, inits and registers a new one. Any exception
-        /// gives null. The dictionary is not locked, though the publish thread also calls this.
+        /// gives null. The dictionary is locked, since the publish thread also calls this.
         /// </summary>
         public static ISubcribeLogger GetLogInstance(LogType type)
         {
+            bool lockTaken = false;
             try
             {
+                Monitor.Enter(_instancesLock, ref lockTaken);
                 ISubcribeLogger logger = null;
                 if (_logInstances.TryGetValue(type, out logger))
                 {
@@ -114,6 +122,13 @@ namespace BotGateway.Services.Logger
             catch (Exception)
             {
             }
+            finally
+            {
+                if (lockTaken)
+                {
+                    Monitor.Exit(_instancesLock);
+                }
+            }
 
             return null;
         }
@@ -124,16 +139,19 @@ namespace BotGateway.Services.Logger
         /// </summary>
         public static void Close()
         {
-            foreach (KeyValuePair<LogType, ISubcribeLogger> kv in _logInstances)
+            lock (_instancesLock)
             {
-                ISubcribeLogger logger = kv.Value;
-                if (logger != null)
+                foreach (KeyValuePair<LogType, ISubcribeLogger> kv in _logInstances)
                 {
-                    logger.Close();
+                    ISubcribeLogger logger = kv.Value;
+                    if (logger != null)
+                    {
+                        logger.Close();
+                    }
                 }
-            }
 
-            _logInstances.Clear();
+                _logInstances.Clear();
+            }
 
             if (_baseLogger != null)
             {
