@@ -235,27 +235,31 @@ namespace BotGateway.Services.Logger
                         switch (message.Type)
                         {
                             case MessageType.Debug:
-                                if (this.OnDebugLogReceive != null)
+                                LogEventHandler debugHandler = this.OnDebugLogReceive;
+                                if (debugHandler != null)
                                 {
-                                    this.OnDebugLogReceive(null, args);
+                                    debugHandler(null, args);
                                 }
                                 break;
                             case MessageType.Error:
-                                if (this.OnErrorLogReceive != null)
+                                LogEventHandler errorHandler = this.OnErrorLogReceive;
+                                if (errorHandler != null)
                                 {
-                                    this.OnErrorLogReceive(null, args);
+                                    errorHandler(null, args);
                                 }
                                 break;
                             case MessageType.Info:
-                                if (this.OnInfoLogReceive != null)
+                                LogEventHandler infoHandler = this.OnInfoLogReceive;
+                                if (infoHandler != null)
                                 {
-                                    this.OnInfoLogReceive(null, args);
+                                    infoHandler(null, args);
                                 }
                                 break;
                             case MessageType.Verbose:
-                                if (this.OnVerboseLogReceive != null)
+                                LogEventHandler verboseHandler = this.OnVerboseLogReceive;
+                                if (verboseHandler != null)
                                 {
-                                    this.OnVerboseLogReceive(null, args);
+                                    verboseHandler(null, args);
                                 }
                                 break;
                         }
@@ -267,8 +271,8 @@ namespace BotGateway.Services.Logger
         }
 
         /// <summary>
-        /// Bridge for Microsoft.Extensions.Logging. Warning maps to Info. Critical logs only the
-        /// exception, so its formatted message is lost, and a null exception logs nothing.
+        /// Bridge for Microsoft.Extensions.Logging. Warning maps to Info. Critical logs the
+        /// formatted message and then the exception, if any.
         /// LogLevel.None throws.
         /// </summary>
         public void Log<TState>(
@@ -300,6 +304,7 @@ namespace BotGateway.Services.Logger
                     this.TraceError(message);
                     break;
                 case LogLevel.Critical:
+                    this.TraceError(message);
                     this.TraceException(exception);
                     break;
                 default:
