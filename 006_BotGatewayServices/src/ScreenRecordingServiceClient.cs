@@ -71,12 +71,15 @@ namespace BotGateway.Services
         }
 
         /// <summary>
-        /// The null check and assignment are not locked, so two threads calling this at once can
-        /// each construct an instance.
+        /// The null check and assignment run under a type-wide lock, so only one instance is
+        /// constructed.
         /// </summary>
         public static void Init()
         {
-            if (_instance == null) _instance = new ScreenRecordingServiceClient();
+            lock (typeof(ScreenRecordingServiceClient))
+            {
+                if (_instance == null) _instance = new ScreenRecordingServiceClient();
+            }
         }
 
         /// <summary>
@@ -102,6 +105,8 @@ namespace BotGateway.Services
                         {
                             Thread.Sleep(100);
                             // retry connecting
+                            if (_client.State == CommunicationState.Faulted && !CreateServiceClient())
+                                throw;
                         }
                     }
                     _threadPing.IsBackground = true;
@@ -518,7 +523,7 @@ namespace BotGateway.Services
                             // Replays the stored settings on every fresh channel, so a restarted
                             // recorder gets the same configuration.
                             if (ScreenRecordingServiceClient.RecorderInformation != null)
-                                SetRecorderInformation(ScreenRecordingServiceClient.RecorderInformation);
+                                _client.Initialize(ScreenRecordingServiceClient.RecorderInformation);
 
                             return true;
                         }
