@@ -239,11 +239,11 @@ namespace RenneVo.BlockEditor
                 }
                 if (urlToLoad.EndsWith("appspace", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    urlToLoad = urlToLoad.Replace("appspace", "block");
+                    urlToLoad = urlToLoad.Substring(0, urlToLoad.Length - "appspace".Length) + "block";
                 }
                 if (urlToLoad.EndsWith("action", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    urlToLoad = urlToLoad.Replace("action", "block");
+                    urlToLoad = urlToLoad.Substring(0, urlToLoad.Length - "action".Length) + "block";
                 }
 
                 if (urlToLoad != null)
@@ -1219,16 +1219,26 @@ namespace RenneVo.BlockEditor
                 var appspaceSaved = CurrentAppspaceAsset.Save();
                 // Both saves run before either result is checked.
                 var actionSaved = CurrentActionAsset.Save();
+                if (!appspaceSaved || !actionSaved)
+                {
+                    CurrentBlockAsset.Block.AutomationContextConfig.ApiKey = apikey;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue1 = securevalue1;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue2 = securevalue2;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue3 = securevalue3;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue4 = securevalue4;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue5 = securevalue5;
+                    CurrentBlockAsset.Block.AutomationContextConfig.SecureUserValue6 = securevalue6;
+                }
                 if (!appspaceSaved)
                 {
                     MessageBox.Show("Failed to save Appspace file. \n\nPlease fix before saving", "Appspace Save Error");
-                    return blockSaved;
+                    return false;
                 }
 
                 if (!actionSaved)
                 {
                     MessageBox.Show("Failed to save Action file. \n\nPlease fix before saving", "Action Save Error");
-                    return blockSaved;
+                    return false;
                 }
 
                 // The API key is stored on every save. Each of the six user values is stored only
