@@ -35,8 +35,8 @@ namespace RenneVo.BlockEditor
                 else if (p.Type == BlockConfigType.NUMBER)
                 {
                     // Throws on a null or non-numeric value. "2.50" is emitted as 2.50.
-                    decimal d = decimal.Parse(p.Value);
-                    paramString += string.Format("{0}", d.ToString());
+                    decimal d = decimal.Parse(p.Value, System.Globalization.CultureInfo.InvariantCulture);
+                    paramString += string.Format("{0}", d.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     paramString += ",";
                 }
                 else if (p.Type == BlockConfigType.LIST || p.Type == BlockConfigType.MULTIPLEELEMENTS || p.Type == BlockConfigType.MULTIPLESCREENS || p.Type == BlockConfigType.MULTIPLEVARIABLEKEYS)
