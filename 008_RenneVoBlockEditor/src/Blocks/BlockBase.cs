@@ -321,8 +321,11 @@ namespace RenneVo.BlockEditor.Blocks
                 if (!isScreenLost)
                 {{
                     Context.AddToLog(""Screen wasn't closed successfully, force killing the process "" + processNameToClose);
-                    var process = System.Diagnostics.Process.GetProcessesByName(processNameToClose)[0];
-                    process.Kill();
+                    var processes = System.Diagnostics.Process.GetProcessesByName(processNameToClose);
+                    if (processes.Length > 0)
+                    {{
+                        processes[0].Kill();
+                    }}
                 }}
             }}
 
