@@ -95,8 +95,9 @@ namespace RenneVo.BlockEditor.Interop
                     }
 
                     // An empty payload with no run in progress means there is nothing to start, so
-                    // the request is ignored instead of being parsed.
-                    if (string.IsNullOrEmpty(data))
+                    // the request is ignored instead of being parsed. A request during a run that
+                    // is not stepped is ignored too, so the running code is not replaced.
+                    if (BlockEditorForm.IsBlocksRunning || string.IsNullOrEmpty(data))
                         return;
 
                     var saveBlocksDTO = JsonConvert.DeserializeObject<SaveBlocksDTO>(data);
