@@ -108,7 +108,7 @@ namespace RenneVo.BlockEditor.ScreenDialogs
 			{
 				SoundManager.Current.PlayDoink();
 			}
-			_foundWindow = _hilightWindow;
+			_foundWindow = this.hilighterDragControlWindow.DragCancelled ? null : _hilightWindow;
 			_hilightWindow = null;
 
 			// Reset so the next drag highlights a rectangle even if it equals the last one.
