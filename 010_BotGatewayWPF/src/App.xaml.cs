@@ -449,6 +449,21 @@ namespace BotGateway.WPF
                                     if (gatewayoperationService.CurrentJobRun != null)
                                     {
                                         ConnectionService.BotManagementService.IsRebootRequested = true;
+                                        try
+                                        {
+                                            gatewayoperationService.AddToLogWithLevel("Unknown failure while running task", RpaJobRunLogLevel.Error);
+                                            // A job the host did not take as finished stays cached for the next start.
+                                            if (gatewayoperationService.OnActionEnd(false, new ActionResultOptions()))
+                                                ClearCachedJob();
+                                            ScreenRecordingServiceClient.Instance.StopRecording(false, true);
+                                        }
+                                        finally
+                                        {
+                                            gatewayoperationService.CurrentJobRun = null;
+                                            ConnectionService.BotManagementService.RequestedRunToCancel = null;
+                                            ConnectionService.BotManagementService.CurrentRunId = null;
+                                            UpdateProcessingStatus(false);
+                                        }
                                         // This skips the two-minute pause. On the next iteration
                                         // CheckRebootRequested sees the flag and starts the reboot
                                         // dialog.
