@@ -85,9 +85,8 @@ namespace BotGateway.WPF
             // After ResetLocalCache both cached lists are empty, so any non-empty server list or
             // asset folder counts as a change.
             bool isAnythingChanged = IsAnythingChangedQuickCheck(serverAutomations, localFileStates);
-            // The cache is updated even when a later validation step fails, so the next call sees
-            // no change and reports success unless the server or local files change again;
-            // ResetLocalCache forces the full comparison again.
+            // The cache is updated here, and a later validation failure resets it, so the next
+            // call runs the full comparison again.
             LastAssignedAutomations = serverAutomations;
             LastLocalFileStates = localFileStates;
 
@@ -102,6 +101,7 @@ namespace BotGateway.WPF
             // also throw when adding the same key to the dictionary in UpdateAssets.
             if (IsFilenamesDuplicated(serverAutomations))
             {
+                ResetLocalCache();
                 response.SetFailure("Failed to downloaded updates assets, some configured assets have duplicated filenames. Please reupload assets with unique filenames");
                 return response;
             }
@@ -109,6 +109,7 @@ namespace BotGateway.WPF
             // Check if the asset file names have a supported extension
             if (!IsFilenamesWhitelisted(serverAutomations))
             {
+                ResetLocalCache();
                 response.SetFailure("Failed: Assets must be .block, .action, .appspace, or .xmodel files");
                 return response;
             }
@@ -135,6 +136,7 @@ namespace BotGateway.WPF
             }
             catch (System.Exception ex)
             {
+                ResetLocalCache();
                 response.SetFailure("Failed to get file lock for hash comparison");
                 return response;
             }
@@ -150,6 +152,8 @@ namespace BotGateway.WPF
         public static async Task<DownloadAssetsResponse> UpdateAssets(IsAssetsChangedResponse assetsChangedResponse)
         {
             DownloadAssetsResponse response = new DownloadAssetsResponse();
+            // The next check runs the full comparison, whether or not this update completes.
+            ResetLocalCache();
             Dictionary<string, byte[]> fileByteArrayList = new Dictionary<string, byte[]>();
 
             // Backup the existing assets
