@@ -303,7 +303,7 @@ namespace BotGateway.WPF.Service
             // builds a new service instance with fresh state.
             if (_host == null)
             {
-                var mexEndpoint = new Uri("net.pipe://localhost/GatewayOperationsService/mex");
+                var mexEndpoint = new Uri("net.pipe://localhost/GatewayOperationsService/" + Utility.GetSessionID() + "/mex");
                 // The session ID in the address gives each session its own endpoint, so bots in
                 // different sessions on one host don't share a pipe.
                 var baseAddress = new Uri("net.pipe://localhost/GatewayOperationsService/" + Utility.GetSessionID());
@@ -340,7 +340,8 @@ namespace BotGateway.WPF.Service
                     smb = new ServiceMetadataBehavior();
                 smb.MetadataExporter.PolicyVersion = PolicyVersion.Policy15;
 
-                _host.Description.Behaviors.Add(smb);
+                if (!_host.Description.Behaviors.Contains(smb))
+                    _host.Description.Behaviors.Add(smb);
                 _host.AddServiceEndpoint("IMetadataExchange",
                                          MetadataExchangeBindings.CreateMexNamedPipeBinding(),
                                          mexEndpoint);
