@@ -124,6 +124,7 @@ namespace RenneVo.AssetProviderAlvaDor.ProtocolProvider
 
         private string AddDevPath(string name)
         {
+            CreateDevAssetFolder();
             return Path.Combine(GetDevAssetFolderPath(), name);
         }
 
