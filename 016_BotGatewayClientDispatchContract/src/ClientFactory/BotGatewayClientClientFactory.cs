@@ -27,8 +27,19 @@ namespace BotGateway.Client.Dispatch.Contracts.ClientFactory
             // one connection stays alive at a time.
             if (container != null) 
             {
-                container.Resolve<BotGatewayClientClientServices>().Dispose();
-                container.Dispose(); //resets the container so that in the even of a crash, it can reset
+                try
+                {
+                    container.Resolve<BotGatewayClientClientServices>().Dispose();
+                }
+                catch (Autofac.Core.DependencyResolutionException)
+                {
+                    // the earlier client never connected, so it has nothing of its own to release
+                }
+                finally
+                {
+                    container.Dispose(); //resets the container so that in the even of a crash, it can reset
+                    container = null;
+                }
             }
             var builder = new Autofac.ContainerBuilder();
 
