@@ -42,7 +42,7 @@ namespace BotGateway.Client.Dispatch.Contracts
 
                     return written;
                 }, inputStream);
-                if (!success) await binsvc.CloseRemoteStreamAsync(sinfo.StreamId);
+                if (!success) throw new IOException("Writing to the remote stream did not complete.");
             }
             catch (Exception)
             {
