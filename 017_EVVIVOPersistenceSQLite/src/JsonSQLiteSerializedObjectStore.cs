@@ -122,7 +122,7 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 						string text = sQLiteDataReader["EntryKey"] as string;
 						PersistedValue item = new PersistedValue
 						{
-							Scope = scopeKey,
+							Scope = sQLiteDataReader["ScopeKey"] as string,
 							Key = text,
 							Value = jsonNativeType
 						};
@@ -302,7 +302,7 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 						string text = sQLiteDataReader["EntryKey"] as string;
 						PersistedValue item = new PersistedValue
 						{
-							Scope = scopeKey,
+							Scope = sQLiteDataReader["ScopeKey"] as string,
 							Key = text,
 							Value = jsonNativeType
 						};
@@ -331,7 +331,7 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 	public bool UpdateQueryableConfigurationEntries<TObj>(string scopeKey, string keySearchPattern, string updateField, TObj updateValue)
 	{
 		TryGetConfigurationEntries(scopeKey, keySearchPattern, out IEnumerable<PersistedValue> entries);
-		foreach (PersistedValue item in entries)
+		foreach (PersistedValue item in entries ?? Enumerable.Empty<PersistedValue>())
 		{
 			JObject jObject = JObject.Parse(item.Value);
 			jObject.Property(updateField).Value = new JValue(updateValue);
@@ -346,7 +346,7 @@ public class JsonSQLiteSerializedObjectStore : ISerializedObjectStore, IQueryabl
 	public bool UpdateNativeConfigurationEntry<T>(string scopeKey, string entryKey, string updateField, T updateValue)
 	{
 		TryGetConfigurationEntries(scopeKey, entryKey, out IEnumerable<PersistedValue> entries);
-		foreach (PersistedValue item in entries)
+		foreach (PersistedValue item in entries ?? Enumerable.Empty<PersistedValue>())
 		{
 			JObject jObject = JObject.Parse(item.Value);
 			jObject.Property(updateField).Value = new JValue(updateValue);
