@@ -214,7 +214,15 @@ namespace BotService.Client.Contracts
                 var outputLength = (int)((curPos + length) <= totalLength ? length : totalLength - curPos);
 
                 var results = new byte[outputLength];
-                str.Read(results, 0, outputLength);
+                int total = 0, read;
+                while (total < outputLength && (read = str.Read(results, total, outputLength - total)) > 0)
+                {
+                    total += read;
+                }
+                if (total < outputLength)
+                {
+                    Array.Resize(ref results, total);
+                }
                 return results;
 
             }
