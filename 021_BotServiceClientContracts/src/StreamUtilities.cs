@@ -41,7 +41,7 @@ namespace BotService.Client.Contracts
         /// </summary>
         public static async Task<bool> WriteAsync(Func<long, byte[], Task<bool>> writer, Stream inputStream)
         {
-            var length = inputStream.Length;
+            var length = inputStream.Length - inputStream.Position;
             var chunkSize = length > DefaultStreamPacketSize ? DefaultStreamPacketSize : length;
             var remaining = length;
             var buffer = new byte[chunkSize];
@@ -53,7 +53,16 @@ namespace BotService.Client.Contracts
                 {
                     buffer = new byte[remaining];
                 }
-                inputStream.Read(buffer, 0, buffer.Length);
+                var filled = 0;
+                while (filled < buffer.Length)
+                {
+                    var read = inputStream.Read(buffer, filled, buffer.Length - filled);
+                    if (read == 0)
+                    {
+                        throw new EndOfStreamException();
+                    }
+                    filled += read;
+                }
                 if (!await writer(length - remaining, buffer))
                 {
                     return false;
@@ -80,6 +89,10 @@ namespace BotService.Client.Contracts
                 {
                     var toRead = remaining > chunckSize ? chunckSize : (int)remaining;
                     var data = await reader(length - remaining, toRead);
+                    if (data.Length == 0)
+                    {
+                        break;
+                    }
                     fs.Write(data, 0, data.Length);
                     // Advancing by the bytes actually returned lets a reader hand back fewer than
                     // were asked for.
