@@ -290,7 +290,12 @@ namespace EVVIVO.Apps.NativeClient.AutomationClient.Api
             }
 
             // Handle the filename
-            string filenameHeaderValue = response.Headers.ToList().Find(header => header.Name == "Content-Disposition").Value.ToString();
+            var dispositionHeader = response.Headers.ToList().Find(header => String.Equals(header.Name, "Content-Disposition", StringComparison.OrdinalIgnoreCase));
+            if (dispositionHeader == null || dispositionHeader.Value == null)
+            {
+                return new ApiResponse<CommanderInstaller>() { Success = false, ResponseMessage = "Error calling DownloadCurrentBotClientInstaller: no Content-Disposition header in response" };
+            }
+            string filenameHeaderValue = dispositionHeader.Value.ToString();
             // ContentDisposition parses the header's quoted and parameter syntax to produce the
             // FileName value.
             var contentDisposition = new ContentDisposition(filenameHeaderValue);
