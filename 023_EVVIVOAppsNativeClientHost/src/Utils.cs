@@ -16,7 +16,7 @@ namespace EVVIVO.Apps.NativeClient.Host
         public static string Base64Decode(string data)
         {
             byte[] decodedBytes = Convert.FromBase64String(data);
-            return Encoding.ASCII.GetString(decodedBytes);
+            return Encoding.UTF8.GetString(decodedBytes);
         }
 
         public static Dictionary<string, string> GetURLParameters(Uri url)
@@ -36,8 +36,9 @@ namespace EVVIVO.Apps.NativeClient.Host
 
             foreach (var pair in pairs)
             {
+                if (pair.Length == 0) continue;
                 var two = pair.Split('=');
-                parameters.Add(two[0], HttpUtility.UrlDecode(two[1]));
+                parameters[two[0]] = two.Length > 1 ? HttpUtility.UrlDecode(two[1]) : string.Empty;
             }
 
             return parameters;
@@ -58,12 +59,26 @@ namespace EVVIVO.Apps.NativeClient.Host
             processStartInfo.Arguments = args;
 
             var p = Process.Start(processStartInfo);
+            if (p == null)
+            {
+                return true;
+            }
+
             if (isCommandLine)
             {
+                p.BeginOutputReadLine();
+                p.BeginErrorReadLine();
                 return p.WaitForExit(60 * 1000);
             }
 
-            return p.WaitForInputIdle();
+            try
+            {
+                return p.WaitForInputIdle();
+            }
+            catch (InvalidOperationException)
+            {
+                return true;
+            }
         }
 
     }
