@@ -28,7 +28,7 @@ namespace BotGateway.Services
         public Uri GetGatewayHostURL(string host)
         {
             var wssUrl = "wss://{0}/_wsgateway_1/";
-            var bareUrl = host.Replace("/", "").Replace("https:", "");
+            var bareUrl = (host.Contains("://") ? host.Substring(host.IndexOf("://") + 3) : host).Replace("/", "");
 
             return new Uri(string.Format(wssUrl, bareUrl));
         }
