@@ -61,8 +61,11 @@ namespace RenneVo.DMS
 
         private void CloseDrawForms()
         {
-            foreach(var drawForm in drawForms)
+            var forms = drawForms.ToList();
+            drawForms.Clear();
+            foreach(var drawForm in forms)
             {
+                drawForm.OnDrawFormClosed -= drawForm_OnDrawFormClosed;
                 drawForm.Close();
             }
 
