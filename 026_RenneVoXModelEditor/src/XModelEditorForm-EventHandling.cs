@@ -206,12 +206,12 @@ namespace RenneVo.XModelEditor
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // These IsEnabled values are the ones the menu popup last set.
-                        if (this.CommandFileSave.IsEnabled)
+                        // The save command is chosen from the current asset, as the menu popup does.
+                        if (!this.CurrentAsset.ReadOnly)
                         {
                             return !FileSave();
                         }
-                        else if (this.CommandFileSaveAs.IsEnabled) {
+                        else if (this.CurrentAsset != null) {
                             return !FileSaveAs();
                         }
                         break;
