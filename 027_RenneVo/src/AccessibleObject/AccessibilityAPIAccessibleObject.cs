@@ -332,17 +332,19 @@ namespace RenneVo.AccessibleObject {
             }
             // For a simple child the index is applied to the resolved interface instead.
             if (ChildId == 0)
-                return CreateSafeAccessibleObject(AccObj, index);
+                return CreateSafeAccessibleObject(AccObj, index + 1);
             else
-                return CreateSafeAccessibleObject(resolve(), index);
+                return CreateSafeAccessibleObject(resolve(), index + 1);
         }
 
         private List<IAccessibleObject> Children_;
         private bool _GenerateChildrenForceGC;
         public List<IAccessibleObject> Children {
             get {
-                if (Children_ == null)
+                if (Children_ == null) {
                     Children_ = GenerateChildren();
+                    hasChildCount_ = false;
+                }
                 return Children_;
             }
         }
