@@ -128,7 +128,7 @@ public class Parser {
       if (hwnd == IntPtr.Zero) {
         return false;
       }
-      StringBuilder name = new StringBuilder(op.arg1.Length);
+      StringBuilder name = new StringBuilder(256);
       RenneVo.AccessibleObject.NativeMethods.GetClassName(hwnd, name, name.Capacity+1);
       return op.Evaluate(name.ToString());
     };
