@@ -333,7 +333,8 @@ namespace RenneVo.Commander
             }
             else if (formats.Contains("FileGroupDescriptor"))
             {
-                string[] files = (string[])e.Data.GetData("FileGroupDescriptor");
+                MemoryStream descriptor = e.Data.GetData("FileGroupDescriptor") as MemoryStream;
+                string[] files = ReadFileGroupDescriptor(descriptor);
                 foreach (string f in files)
                 {
                     fileNames.Add(f);
@@ -342,6 +343,30 @@ namespace RenneVo.Commander
 
             //Start processing
             this.FileDropExecute(a, fileNames.ToArray(), null);
+        }
+
+        /// <summary>
+        /// Reads the file names from an ANSI shell file group descriptor: a 4 byte count followed by
+        /// 332 byte entries, each with its name at offset 72.
+        /// </summary>
+        private static string[] ReadFileGroupDescriptor(MemoryStream stream)
+        {
+            List<string> names = new List<string>();
+            if (stream == null)
+                return names.ToArray();
+            byte[] data = stream.ToArray();
+            int count = data.Length >= 4 ? BitConverter.ToInt32(data, 0) : 0;
+            for (int i = 0; i < count; i++)
+            {
+                int start = 4 + i * 332 + 72;
+                if (start + 260 > data.Length)
+                    break;
+                int end = start;
+                while (end < start + 260 && data[end] != 0)
+                    end++;
+                names.Add(Encoding.Default.GetString(data, start, end - start));
+            }
+            return names.ToArray();
         }
 
         private void Remove()
