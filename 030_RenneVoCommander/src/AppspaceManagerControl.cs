@@ -151,7 +151,16 @@ namespace RenneVo.Commander
             CommanderForm.Current.UIDisable("Removing Appspace...");
             // Unregister runs on the UI thread before the worker starts and is not undone if
             // AppspaceRemove later fails; the failure only shows in a message.
-            AssetManager.Current.Provider.AppspaceProvider.Unregister(_pendingRemoval.URL);
+            try
+            {
+                AssetManager.Current.Provider.AppspaceProvider.Unregister(_pendingRemoval.URL);
+            }
+            catch
+            {
+                CommanderForm.Current.UIEnable();
+                _pendingRemoval = null;
+                throw;
+            }
 
             System.Threading.Thread th = new System.Threading.Thread(RemoveDoWork);
             th.SetApartmentState(System.Threading.ApartmentState.STA);
@@ -235,7 +244,16 @@ namespace RenneVo.Commander
             CommanderForm.Current.UIDisable("Adding Appspace...");
             // Registers with the provider on the UI thread. AppspaceAdd then runs on the worker,
             // which is a background thread, so it does not keep the process alive at exit.
-            AssetManager.Current.Provider.AppspaceProvider.Register(_pendingAddition.URL);
+            try
+            {
+                AssetManager.Current.Provider.AppspaceProvider.Register(_pendingAddition.URL);
+            }
+            catch
+            {
+                CommanderForm.Current.UIEnable();
+                _pendingAddition = null;
+                throw;
+            }
 
             System.Threading.Thread th = new System.Threading.Thread(AddDoWork);
             th.SetApartmentState(System.Threading.ApartmentState.STA);
@@ -269,7 +287,16 @@ namespace RenneVo.Commander
             }
 
             CommanderForm.Current.UIDisable("Adding Appspace...");
-            AssetManager.Current.Provider.AppspaceProvider.Register(_pendingAddition.URL);
+            try
+            {
+                AssetManager.Current.Provider.AppspaceProvider.Register(_pendingAddition.URL);
+            }
+            catch
+            {
+                CommanderForm.Current.UIEnable();
+                _pendingAddition = null;
+                throw;
+            }
 
             System.Threading.Thread th = new System.Threading.Thread(AddDoWork);
             th.SetApartmentState(System.Threading.ApartmentState.STA);
