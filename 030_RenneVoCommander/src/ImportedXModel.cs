@@ -83,7 +83,7 @@ namespace RenneVo.Commander
             catch (Exception)
             {
             }
-            // Serialization errors are caught and discarded, and the writer is closed in every
+            // Serialization errors are passed on to the caller, and the writer is closed in every
             // case.
             try
             {
@@ -93,7 +93,7 @@ namespace RenneVo.Commander
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
             finally
             {
