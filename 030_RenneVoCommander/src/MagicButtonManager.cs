@@ -359,10 +359,12 @@ namespace RenneVo.Commander {
                     foreach (RegWin rw in regWins) {
                         mbo = MagicButtonOverrideManager.Current.GetOverride(rw);
                         if (mbo != null) {
-                            // This indexes alerts[0] even when alerts is empty; any exception is
-                            // logged and the method returns false.
-                            normalMagicButtonImageSet = mbo.GetImages(alerts[0]);
-                            tip = mbo.GetButtonToolTip(alerts[0]);
+                            // The override's images and tip need an alert; with none, the default
+                            // image set and an empty tip are kept.
+                            if (alerts.Length > 0) {
+                                normalMagicButtonImageSet = mbo.GetImages(alerts[0]);
+                                tip = mbo.GetButtonToolTip(alerts[0]);
+                            }
                             break;
                         }
                     }
@@ -493,6 +495,12 @@ namespace RenneVo.Commander {
         #region IDisposable Members
 
         public void Dispose() {
+            CommanderServiceManager.Current.ScannerLost -= CommanderService_ScannerLost;
+            CommanderServiceManager.Current.ScannerFound -= CommanderService_ScannerFound;
+            CommanderServiceManager.Current.ScanComplete -= CommanderService_ScanComplete;
+            CommanderServiceManager.Current.ScannerStopped -= CommanderService_ScannerStopped;
+            MagicButtonOverrideManager.Current.ListChanged -= MagicButtonOverrideListChangedHandler;
+            CommanderOptions.Current.PropertyChanged -= CommanderOptionsPropertyChangedHandler;
             if (_buttons != null) {
                 foreach (MagicButton mb in _buttons.ToArray()) mb.Dispose();
                 // Setting the list to null makes the stop handler skip its work; other methods
