@@ -111,8 +111,8 @@ namespace LorveNor.UI.Input
 			// The SYS variants are counted as key presses too, so Alt combinations and F10 are
 			// reported like ordinary keys.
 			bool isDown = (message == WM_KEYDOWN || message == WM_SYSKEYDOWN);
-			int wparam = m.WParam.ToInt32();
-			IntPtr lparam = m.LParam;
+			int wparam = unchecked((int)m.WParam.ToInt64());
+			long lparam = m.LParam.ToInt64();
 
 		  // The raw event runs before any translation. If it handles the message, neither keyboard
 		  // nor mouse listeners see it.
