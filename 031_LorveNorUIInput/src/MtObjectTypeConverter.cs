@@ -29,7 +29,7 @@ namespace LorveNor.UI.Input {
       object val;
 
       if (destinationType == typeof(string)) {
-        strVal = (string)value;
+        strVal = value == null ? null : Convert.ToString(value, culture);
         val = strVal;
       }
       else {
