@@ -131,8 +131,12 @@ namespace RenneVo.AppspaceEditor
         // The page's rows are copied into the form's own list. Going back or forward therefore
         // rebinds cached rows without resolving again.
         NodeLinkInspectorList.Clear();
-        foreach (Inspector i in value.Inspectors)
-          NodeLinkInspectorList.Add(i);
+        foreach (IInspector ii in value.Inspectors)
+        {
+          Inspector i = ii as Inspector;
+          if (i != null)
+            NodeLinkInspectorList.Add(i);
+        }
 
         gridEX1.SetDataBinding(this.NodeLinkInspectorList, null);
         HilightCurrentNode();
@@ -327,6 +331,7 @@ namespace RenneVo.AppspaceEditor
       else
       {
         CurrentPage = null;
+        IsPathValid = false;
         lblMessage.Text = "Error: " + result.Message;
       }
 
