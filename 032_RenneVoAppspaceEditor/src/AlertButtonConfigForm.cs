@@ -157,7 +157,7 @@ namespace RenneVo.AppspaceEditor
             {
                 list.Add(new MagicButtonLocation(ButtonAnchorLocations.RightTop, xOffsetXRight.Value, xOffsetYRight.Value));
             }
-            if (uiCheckBoxCustom.Checked)
+            if (uiCheckBoxCustom.Checked && cmbCustom.SelectedValue != null)
             {
                 // The combo holds connector IDs as strings, so the cast yields the chosen ID.
                 list.Add(new MagicButtonLocation((String)cmbCustom.SelectedValue));
