@@ -600,10 +600,16 @@ namespace RenneVo.AppspaceEditor
         void RegWinFindItsTest()
         {
             // All forms are hidden while the FindIt test runs and restored afterwards. If View
-            // throws, Restore is skipped and the exception reaches the command handler's catch.
+            // throws, the forms are still restored and the exception reaches the command handler's catch.
             Utility.VisibilityRestorer restorer = Utility.ChangeAllFormsVisibility(null, false);
-            FindItTestForm.View(_currentFindIt.Package, _currentFindIt);
-            restorer.Restore();
+            try
+            {
+                FindItTestForm.View(_currentFindIt.Package, _currentFindIt);
+            }
+            finally
+            {
+                restorer.Restore();
+            }
         }
 
         void RegWinFindItsCreateSnippet()
@@ -1330,8 +1336,7 @@ namespace RenneVo.AppspaceEditor
                         return;
 
                     // CurrentAsset is replaced before the appspace is checked. If loading fails
-                    // below, the new asset stays current while the displayed appspace may still be
-                    // the old one.
+                    // below, the editor is reset to the no-appspace state with no current asset.
                     CurrentAsset = asset;
                }
                 catch (Exception ex)
@@ -1399,8 +1404,11 @@ namespace RenneVo.AppspaceEditor
             {
                 // The detail shows only the inner exception's message. When there is no inner
                 // exception, it is left blank.
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(string.Format("Appspace cannot be loaded... it may be invalid.\n\n{0}", ex.InnerException != null ? ex.InnerException.Message : null), "Invalid Appspace", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
+                CurrentAppspace = null;
+                CurrentAsset = null;
                 return;
             }
 
