@@ -150,8 +150,8 @@ namespace RenneVo.AppspaceEditor
             // Scan the window first so IsAvailable reflects the live screen when the menu opens.
             // The snippet test is then offered only while the window is actually present.
             _currentRegWin.Scan();
-            CommandRegWinSnippetsTest.IsEnabled = _currentRegWin.IsAvailable;
             SetMenuEnabledState();
+            CommandRegWinSnippetsTest.IsEnabled = regWinControl1.IsSnippetRowSelected && _currentRegWin.IsAvailable;
         }
 
         private void uiContextMenuConnector_Popup(object sender, System.EventArgs e)
@@ -296,8 +296,8 @@ namespace RenneVo.AppspaceEditor
             // Rescan before reading IsAvailable, so a test click is only offered while the window
             // is on screen right now.
             _currentRegWin.Scan();
-            CommandRegWinClickItsTestClick.IsEnabled = _currentRegWin.IsAvailable;
             SetMenuEnabledState();
+            CommandRegWinClickItsTestClick.IsEnabled = regWinControl1.IsClickItRowSelected && _currentRegWin.IsAvailable;
         }
 
         private void RegWinClickItsTestClick()
@@ -333,8 +333,8 @@ namespace RenneVo.AppspaceEditor
             // Rescan before reading IsAvailable, so testing a find-it is only offered while the
             // window is currently on screen.
             _currentRegWin.Scan();
-            CommandRegWinFindItsTest.IsEnabled = _currentRegWin.IsAvailable;
             SetMenuEnabledState();
+            CommandRegWinFindItsTest.IsEnabled = regWinControl1.IsFindItRowSelected && regWinControl1.IsFinditTestPossible && _currentRegWin.IsAvailable;
         }
     }
 }
