@@ -125,7 +125,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         cw.PasteStrategy.Manager = manager;
         cw.PasteProcess.Manager = manager;
         cw.MacroStrategy.Manager = manager;
-        cw.Identity.Manager = manager;
+        if (cw.Identity != null)
+          cw.Identity.Manager = manager;
         return cw;
       }
       catch
