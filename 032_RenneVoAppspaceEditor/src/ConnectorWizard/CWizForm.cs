@@ -509,6 +509,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 		/// </summary>
 		private void ReplaceItem(CWizItem item)
 		{
+			if( item == null )
+				return;
 			for(int i=0; i<AllItems.Count; i++)
 			{
 				if( AllItems[i].GetType() == item.GetType() )
@@ -931,6 +933,15 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 			// Compiled before the validate event because its handlers read Connector.IsValid.
 			connector.Compile();
 
+			if( isNew && (DuplicateWarning(connector, ConnectorManager) || (!connector.IsValid &&
+				SlideUpMessageBox.ShowMessage("Connector compiled with errors.  Click OK to close and you can " +
+				"fix the errors in code. Click Cancel to continue in the wizard.",
+				MessageBoxButtons.OKCancel,"Errors found",null,null,true,40) == DialogResult.Cancel)) )
+			{
+				this.Cursor = Cursors.Default;
+				return;
+			}
+
 			if( ConnectorValidate != null )
 			{
 				System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs(false);
@@ -968,8 +979,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 			{
 				((CWizItem)(cWizControl.SelectedItem)).ValidChanged -= new EventHandler(SelectedItem_ValidChanged);
 				((CWizItem)(cWizControl.SelectedItem)).ValidChanged += new EventHandler(SelectedItem_ValidChanged);
+				((CWizItem)(cWizControl.SelectedItem)).OnSelected();
 			}
-			((CWizItem)(cWizControl.SelectedItem)).OnSelected();
 		}
 
 		private void SetStepItem(int step, CWizItem item)
