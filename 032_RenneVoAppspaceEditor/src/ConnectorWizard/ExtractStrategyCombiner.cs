@@ -117,20 +117,12 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
             /// <param name="template"></param>
             public string CombinerExtract(string template)
             {
-                while (true)
+                // Finds each brace-free name inside braces, e.g. "ID" in "x{ID}y", and replaces
+                // it in a single pass, so extracted values are never read as placeholders.
+                return Regex.Replace(template, "\\{([^{}]*)\\}", delegate(Match m)
                 {
-                    // Finds the first brace-free name inside braces, e.g. "ID" in "x{ID}y".
-                    Match m = Regex.Match(template, "(?<={)[^{}]*(?=})");
-                    if (!m.Success)
-                        break;
-                    string extr = ExtractFrom(m.Value);
-
-                    // Every occurrence of the same placeholder is replaced at once. If an
-                    // extracted value itself contains a braced name, the loop goes on to extract
-                    // it too and may never end.
-                    template = template.Replace("{" + m.Value + "}" , extr);
-                }
-                return template;
+                    return ExtractFrom(m.Groups[1].Value);
+                });
             }
 
             /// <summary>
