@@ -65,9 +65,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             if (!Core.Utility.IsBlank(PreExtractMacro))
             {
-                // The macro goes into a verbatim string, so a double quote inside it ends the
-                // literal early in the generated code.
-                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PreExtractMacro);
+                // The macro goes into a verbatim string, so each double quote inside it is
+                // doubled in the generated code.
+                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PreExtractMacro.Replace("\"", "\"\""));
             }
             return "";
 
@@ -77,7 +77,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             if (!Core.Utility.IsBlank(PostExtractMacro))
             {
-                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PostExtractMacro);
+                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PostExtractMacro.Replace("\"", "\"\""));
             }
             return "";
      
@@ -87,7 +87,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             if (!Core.Utility.IsBlank(PrePasteMacro))
             {
-                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PrePasteMacro);
+                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PrePasteMacro.Replace("\"", "\"\""));
             }
             return "";
         }
@@ -96,7 +96,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             if (!Core.Utility.IsBlank(PostPasteMacro))
             {
-                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PostPasteMacro);
+                return string.Format("ExecuteMacro(screenLink, @\"{0}\");", PostPasteMacro.Replace("\"", "\"\""));
             }
             return "";
         }
