@@ -226,14 +226,14 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
                 foreach (CombinerParticipantInfo info in Items)
                 {
                     sb.Append("new string[]{");
-                    // The regex is written into a verbatim string, so a double quote in it breaks
-                    // the generated code; the ID goes into a normal literal.
-                    sb.AppendFormat("\"{0}\",@\"{1}\"", info.SnippetID, info.RegexTemplate);
+                    // The regex is written into a verbatim string, so a double quote in it is
+                    // doubled; the ID goes into a normal literal.
+                    sb.AppendFormat("\"{0}\",@\"{1}\"", info.SnippetID, (info.RegexTemplate ?? "").Replace("\"", "\"\""));
                     sb.Append("},");
                 }
-                // Drops the trailing comma. With no items this removes the opening brace instead,
-                // giving "new string[][]}".
-                sb.Remove(sb.Length - 1, 1);
+                // Drops the trailing comma. With no items there is no comma to drop.
+                if (Items.Count > 0)
+                    sb.Remove(sb.Length - 1, 1);
                 sb.Append("}");
 
                 return sb.ToString();
