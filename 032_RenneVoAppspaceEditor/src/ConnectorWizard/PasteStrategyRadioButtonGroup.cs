@@ -152,9 +152,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
                         sb.AppendFormat("\"{0}\",\"{1}\"", info.SnippetID, info.Value);
                         sb.Append("},");
                     }
-                    // Removes the trailing comma; with no items this removes the opening brace
-                    // instead.
-                    sb.Remove(sb.Length - 1, 1);
+                    // Removes the trailing comma; with no items there is none to remove.
+                    if (sb[sb.Length - 1] == ',')
+                        sb.Remove(sb.Length - 1, 1);
                     sb.Append("}");
 
                     return sb.ToString();
