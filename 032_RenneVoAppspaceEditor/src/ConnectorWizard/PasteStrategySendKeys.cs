@@ -136,8 +136,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 		/// <returns></returns>
 		public override string GetCode()
 		{
-			// Both macros are placed inside C# string literals exactly as written.
-			return base.GetCode() + "\n\n" + string.Format("ExecutePasteMacro(screenLink, data, \"{0}\", \"{1}\");",PasteMacro, NewLineMacro);
+			// Both macros are placed inside C# string literals with backslashes and quotes escaped.
+			return base.GetCode() + "\n\n" + string.Format("ExecutePasteMacro(screenLink, data, \"{0}\", \"{1}\");",PasteMacro.Replace("\\", "\\\\").Replace("\"", "\\\""), NewLineMacro.Replace("\\", "\\\\").Replace("\"", "\\\""));
 		}
 
 		/// <summary>
@@ -230,6 +230,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
                         sb.Append("}}" + newLineMacro + "{{");
                     } else if (s=="}}") {
                         sb.Append("}}{CloseBrace:2}{{");
+                        i++;
                     } else {
                         sb.Append(s.Substring(0,1));
                     }
