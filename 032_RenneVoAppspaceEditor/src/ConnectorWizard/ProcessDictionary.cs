@@ -193,9 +193,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 					string ro  = UseExtract ? d.Find : d.ReplaceWith;
 					
 					result.Append("new string[]{");
-					// The values are placed between quotes without escaping, so a quote or
-					// backslash in an entry changes the generated code.
-					result.AppendFormat("\"{0}\",\"{1}\"",so,ro);
+					// The values are placed between quotes with quotes and backslashes escaped,
+					// so an entry stays literal text in the generated code.
+					result.AppendFormat("\"{0}\",\"{1}\"",EscapeLiteral(so),EscapeLiteral(ro));
 					result.Append("},");
 				}
 				// Removes the trailing comma after the last row. An empty table gives "new
@@ -206,6 +206,11 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 
 				return result.ToString();
 			}
+		}
+
+		private static string EscapeLiteral(string s)
+		{
+			return (s ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"");
 		}
 
 		#endregion
