@@ -45,8 +45,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 
         public override string Perform(string data)
         {
-            // The Trim setting is not applied here, so the result keeps its whitespace.
-            return StringLocator.FindSubstring(data.ToString(),
+            // The Trim setting is applied to the located substring.
+            var result = StringLocator.FindSubstring(data.ToString(),
                 StartCopyingAt.Occurrence,
                 StartCopyingAt.DelimiterUnencoded,
                 StartCopyingAt.DelimiterActualLength,
@@ -56,21 +56,31 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
                 EndCopyingAt.DelimiterActualLength,
                 EndCopyingAt.IncludeDelimiter
                 );
+            return Trim && result != null ? result.Trim() : result;
         }
 
         public override string GetCode()
         {
-            // Delimiters are inserted into ordinary quoted literals without escaping. Booleans are
-            // lowered so that they read as C# true and false.
+            // Delimiters are escaped for use in ordinary quoted literals. Booleans are
+            // lowered so that they read as C# true and false. The Trim setting trims the result.
             return string.Format(@"data = FindSubstring(data,{0},""{1}"",{2},{3},{4},""{5}"",{6},{7});",
             this.StartCopyingAt.Occurrence
-            , this.StartCopyingAt.DelimiterUnencoded
+            , EscapeLiteral(this.StartCopyingAt.DelimiterUnencoded)
             , this.StartCopyingAt.DelimiterActualLength
             , this.StartCopyingAt.IncludeDelimiter.ToString().ToLower()
             , this.EndCopyingAt.Occurrence
-            , this.EndCopyingAt.DelimiterUnencoded
+            , EscapeLiteral(this.EndCopyingAt.DelimiterUnencoded)
             , this.EndCopyingAt.DelimiterActualLength
-            , this.EndCopyingAt.IncludeDelimiter.ToString().ToLower());
+            , this.EndCopyingAt.IncludeDelimiter.ToString().ToLower()) + (Trim ? " data = data.Trim();" : "");
+        }
+
+        private static string EscapeLiteral(string value)
+        {
+            if (value == null)
+                return value;
+            return value.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r")
+                .Replace("\n", "\\n").Replace("\t", "\\t").Replace("\0", "\\0")
+                .Replace("\u0085", "\\u0085").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         }
 
         public override string GetSupportingMethods()
