@@ -67,7 +67,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
             {
                 // RightToLeft turns the start into a left-based index. For data of length 10,
                 // start 2 and length 3 give a start of 5, which copies characters 5 to 7. With
-                // length -1 this adds 1, so the copy starts one past.
+                // length -1 the copy runs from the start position back to the first character.
+                if (length < 0)
+                    length = Math.Max(0, data.Length - start);
                 start = data.Length - start - length;
             }
 
