@@ -79,9 +79,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
             endSearch = endSearch + startSearch;
 
             // endSearch points at the last character to copy, which is inclusive. Example: start
-            // 2, end 5 gives length 5 - 3 = 2, so only the characters at 2 and 3 are copied, one
-            // short of inclusive.
-            return data.Substring(startSearch, endSearch - (startSearch + 1));
+            // 2, end 5 gives length 5 - 2 + 1 = 4, so the characters at 2 through 5 are copied.
+            return data.Substring(startSearch, endSearch - startSearch + 1);
         }
 
         public static int FindDelimiter(Style style,string data,int occurrence, string delimiterUnencoded, int delimiterActualLength, bool includeDelimiter)
@@ -135,7 +134,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 
             if (style == Style.Start)
             {
-                return offset + delimiterActualLength;
+                return offset + matches[occ].Length;
             }
             else
             {
@@ -151,8 +150,8 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             get
             {
-                // These replacements put in a slash and a letter, not a tab, CR or LF character.
-                return Delimiter.Replace("{space}", " ").Replace("{tab}", "/t").Replace("{cr}", "/r").Replace("{lf}", "/n");
+                // These replacements put in the actual space, tab, CR or LF character.
+                return Delimiter.Replace("{space}", " ").Replace("{tab}", "\t").Replace("{cr}", "\r").Replace("{lf}", "\n");
             }
         }
 
@@ -193,9 +192,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         {
             get
             {
-                // The pattern is greedy, so everything from the first "{" to the last "}"
-                // collapses to one character. "a{space}b" counts 3, but "{space}x{tab}" counts 1.
-                return Regex.Replace(Delimiter, @"\{.*\}", "$").Length;
+                // Each encoded token collapses to one character. "a{space}b" counts 3, and
+                // "{space}x{tab}" counts 3.
+                return Regex.Replace(Delimiter, @"\{[^}]*\}", "$").Length;
             }
         }
 
