@@ -456,7 +456,18 @@ namespace RenneVo.AppspaceEditor
 				return;
 			}
 
+			// Refilling clears the combo, so the current condition is put back afterwards. While
+			// Initializing is true the attribute handler keeps ConnectorID and the expression.
+			NodeAttribute attribute = this.Attribute;
+			NodeComparer comparer = this.Comparer;
+			string expression = this.Expression;
+			bool wasInitializing = this.Initializing;
+			this.Initializing = true;
 			FillAttributeCombo();
+			this.Attribute = attribute;
+			this.Comparer = comparer;
+			this.Expression = expression;
+			this.Initializing = wasInitializing;
 			SetEnabledState();
 		}
 
