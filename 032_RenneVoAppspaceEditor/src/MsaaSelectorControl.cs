@@ -319,7 +319,7 @@ namespace RenneVo.AppspaceEditor
 
 			NodeLink nl = ia.GetNodeLink();
 			// A bare anchor path is the anchor ID in parentheses, e.g. "(Root)".
-			SetPath("(" + ia.AnchorID + ")", nl.Role);
+			SetPath("(" + ia.AnchorID + ")", nl != null ? nl.Role : AccessibleRole.None);
 			SetEnabledState();
 		}
 
