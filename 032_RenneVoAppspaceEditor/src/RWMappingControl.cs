@@ -956,6 +956,11 @@ namespace RenneVo.AppspaceEditor
 					newMappings.Add(newME);
 				}
 			}
+			foreach (MappingElement origME in origMappings)
+			{
+				if (FindID(newMappings, origME.ID) == null)
+					changes += "Element " + origME.ID + " will be removed\n";
+			}
 			if (String.IsNullOrEmpty(changes))
 			{
 				MessageBox.Show("There are no changes required", "XModel Refresh", MessageBoxButtons.OK);
