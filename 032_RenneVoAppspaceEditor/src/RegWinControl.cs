@@ -360,7 +360,6 @@ namespace RenneVo.AppspaceEditor
 			RwMarkerControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
 			RwSnippetControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
 			RwWindowControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
-			RwSnippetControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
 			RwClickItControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
 			RwShortcutControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
 			RwFindItControl.MadeDirty += new EventHandler(AllControls_MadeDirty);
