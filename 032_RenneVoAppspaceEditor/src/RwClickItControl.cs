@@ -75,7 +75,7 @@ namespace RenneVo.AppspaceEditor
             // A null result adds nothing and raises no MadeDirty.
             if (newClickIt != null)
             {
-                ChangeNameIfDuplicate(oldClickIt, newClickIt);
+                ChangeNameIfDuplicate(newClickIt, oldClickIt);
                 newClickIt.BoundToCollection = null;
                 RegWin.ClickIts.Add(newClickIt);
                 // Selects the last row, where the appended entry is expected to be.
