@@ -234,7 +234,7 @@ namespace RenneVo.AppspaceEditor
 			if( added != null )
 			{
 				//Automatically change the ID of the FindIt if it already exists
-				ChangeNameIfDuplicate( findIt, added );
+				ChangeNameIfDuplicate( added, findIt );
 
 				// BoundToCollection was set only while the editor ran and is cleared before the
 				// item joins the list.
