@@ -149,7 +149,7 @@ namespace RenneVo.AppspaceEditor
 			{
 			    // Gives the new marker a unique ID before it joins the collection; e.g. a second
 			    // "Login" becomes "Login2".
-			    ChangeNameIfDuplicate(newMarker, marker);
+			    ChangeNameIfDuplicate(marker, newMarker);
 
 				// needed because when MarkerEditor tries to save the IdPopup
 				// values, the BoundToCollection won't resolve to an actual
