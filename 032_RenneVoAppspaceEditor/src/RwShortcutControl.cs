@@ -78,7 +78,7 @@ namespace RenneVo.AppspaceEditor
             // A null result adds nothing and raises no MadeDirty.
             if (newShortcut != null)
             {
-                ChangeNameIfDuplicate(oldShortcut, newShortcut);
+                ChangeNameIfDuplicate(newShortcut, oldShortcut);
                 newShortcut.BoundToCollection = null;
                 RegWin.Shortcuts.Add(newShortcut);
                 // Selects the last row, where the appended entry is expected to be.
