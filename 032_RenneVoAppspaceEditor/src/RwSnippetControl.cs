@@ -215,7 +215,7 @@ namespace RenneVo.AppspaceEditor
 			{
 			    // Gives the new snippet a unique ID before it is added; e.g. a second "Search"
 			    // becomes "Search2".
-			    ChangeNameIfDuplicate(newSnippet, snippet);
+			    ChangeNameIfDuplicate(snippet, newSnippet);
 
 				// needed because when SnippetEditor tries to save the IdPopup
 				// values, the BoundToCollection won't resolve to an actual
@@ -326,6 +326,7 @@ namespace RenneVo.AppspaceEditor
                 }
             }
 
+            if (sb.Length == 0)
             foreach (Mapping mapping in RegWin.Mappings)
             {
                 foreach (MappingElement mappingElement in mapping.MappingElements)
