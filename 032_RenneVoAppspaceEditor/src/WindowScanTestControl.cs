@@ -33,6 +33,7 @@ namespace RenneVo.AppspaceEditor
 
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			FillTestScenarioCombo();
+			Enable(_regWin != null);
 		}
 
 		/// <summary> 
