@@ -26,8 +26,8 @@ namespace BotGateway.Host.Dispatch.Server
             var bot = (await _botConfigurationService.GetBots()).Value.Find(x => x.BotId == botId);
             return new OperationResult<bool>
             {
-                Value = bot.MaintenanceMode,
-                Success = true
+                Value = bot?.MaintenanceMode ?? false,
+                Success = bot != null
             };
         }
 
