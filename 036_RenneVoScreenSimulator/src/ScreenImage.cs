@@ -71,6 +71,10 @@ namespace RenneVo.ScreenSimulator {
                 return (byte[])converter.ConvertTo(this.Image, typeof(byte[]));
             }
             set {
+                if (value.Length == 0) {
+                    this.Image = null;
+                    return;
+                }
                 ImageConverter converter = new ImageConverter();
                 this.Image = (Image)converter.ConvertFrom(value);
             }
