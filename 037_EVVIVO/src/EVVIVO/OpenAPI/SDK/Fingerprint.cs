@@ -468,22 +468,27 @@ namespace EVVIVO.OpenAPI.SDK
             try 
             {
                 var result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/DownloadDocument").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body);
+                // Takes the file name from the Content-Disposition header, preferring the extended
+                // filename* parameter and stripping surrounding quotes. A reply with no file name
+                // is disposed and reported before any stream is obtained.
+                var disposition = result.ResponseMessage.Content.Headers.ContentDisposition;
+                string fileName = (disposition?.FileNameStar ?? disposition?.FileName)?.Trim('"');
+                if (fileName == null)
+                {
+                    result.Dispose();
+                    throw new InvalidOperationException("The reply has no file name in its Content-Disposition header.");
+                }
                 // The stream is handed to the caller inside KLFileResponse and is not disposed
                 // here, so the caller owns it and must dispose it once it has read the document.
                 System.IO.Stream t =  await result.GetStreamAsync();
-                // Takes the file name as the text after the first '=' in the Content-Disposition
-                // header. A header with no '=' makes the index throw, and a missing header leaves
-                // nothing to split. A value such as attachment; filename="a.pdf" yields "a.pdf"
-                // with its quotes still on. A header that carries both filename= and filename*=
-                // keeps the rest of the header after the first '='.
-                return new KLFileResponse(result.Headers.FirstOrDefault("Content-Disposition").Split('=')[1], t);
+                return new KLFileResponse(fileName, t);
             } 
             catch (FlurlHttpException ex)
             {
-                // The error reply is read as JSON into a Stream type instead of as the raw body.
+                // The error reply body is passed on as a raw stream, or null when no reply arrived.
                 // The caller gets a KLFileResponse named "error", so it must check the name before
                 // treating the stream as document content.
-                System.IO.Stream data = await ex.GetResponseJsonAsync<System.IO.Stream>();
+                System.IO.Stream data = ex.Call.Response != null ? await ex.Call.Response.GetStreamAsync() : null;
                 // "error" stands in for a file name, so a caller that saves downloads by name
                 // would write a file called error on every failed request.
                 return new KLFileResponse("error", data);
