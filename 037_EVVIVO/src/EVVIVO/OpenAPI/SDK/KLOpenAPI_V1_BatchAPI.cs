@@ -51,7 +51,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             // An error status from the service does not throw here: the error body is read as the
             // same response type and returned, so callers tell success from failure by the
@@ -76,7 +76,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchToken>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchToken>();
         }
@@ -97,7 +97,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchToken>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchToken>();
         }
@@ -116,7 +116,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchToken>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchToken>();
         }
@@ -137,7 +137,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchToken>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchToken>();
         }
@@ -156,7 +156,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchToken>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchToken>();
         }
@@ -176,7 +176,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<V1_BatchAPI_RemoveBatch_Result>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<V1_BatchAPI_RemoveBatch_Result>();
         }
@@ -195,7 +195,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -217,7 +217,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostMultipartAsync(c => c.AddFile("File", File.Data, File.FileName, File.MimeType).AddJson("Payload", Payload), new CancellationToken()).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -238,7 +238,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostMultipartAsync(c => c.AddFile("File", File.Data, File.FileName, File.MimeType).AddJson("Payload", Payload), new CancellationToken()).ReceiveJson<KLOpenAPI_DataResponseBatchFileDTO>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchFileDTO>();
         }
@@ -259,7 +259,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -278,7 +278,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -332,7 +332,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -352,7 +352,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -373,7 +373,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -392,7 +392,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -412,7 +412,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -432,7 +432,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -453,7 +453,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -474,7 +474,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -494,7 +494,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -514,7 +514,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -534,7 +534,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
@@ -554,7 +554,7 @@ namespace EVVIVO.OpenAPI.SDK
             .WithHeader("TempIdentityToken", _apiToken)
             .PostJsonAsync(body, new CancellationToken(), System.Net.Http.HttpCompletionOption.ResponseContentRead).ReceiveJson<KLOpenAPI_DataResponseBatchProjection>();
         }
-        catch (Flurl.Http.FlurlHttpException ex)
+        catch (Flurl.Http.FlurlHttpException ex) when (ex.Call?.Response != null)
         {
             return await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseBatchProjection>();
         }
