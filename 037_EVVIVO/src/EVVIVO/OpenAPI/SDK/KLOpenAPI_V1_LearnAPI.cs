@@ -2,6 +2,7 @@ using Flurl;
 using Flurl.Http;
 using System;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using Flurl.Util;
 using System.Threading.Tasks;
 
@@ -21,6 +22,14 @@ namespace EVVIVO.OpenAPI.SDK
         {
             _baseUrl = baseUrl;
             _apiToken = apiToken;
+        }
+
+        // Reads the file name from a Content-Disposition header; null when it cannot be found.
+        private static string GetFileName(string contentDisposition)
+        {
+            if (contentDisposition == null || !ContentDispositionHeaderValue.TryParse(contentDisposition, out var value))
+                return null;
+            return (value.FileNameStar ?? value.FileName)?.Trim('"');
         }
 
         /// <summary>
@@ -96,12 +105,9 @@ namespace EVVIVO.OpenAPI.SDK
                 // consume it.
                 var stream = await response.GetStreamAsync();
 
-                // The file name is whatever follows the first '=' in Content-Disposition, taken as
-                // it stands, so any quotes or further parameters stay in it. With no '=' the index
-                // 1 throws IndexOutOfRangeException, and with no header at all the Split call
-                // throws NullReferenceException. Neither one is caught by the FlurlHttpException
-                // handler.
-                return new KLFileResponse(response.Headers.FirstOrDefault("Content-Disposition").Split('=')[1], stream);
+                // The file name is parsed from Content-Disposition with quotes removed; it is null
+                // when the header is missing or has no file name.
+                return new KLFileResponse(GetFileName(response.Headers.FirstOrDefault("Content-Disposition")), stream);
             }
             catch (FlurlHttpException ex)
             {
@@ -125,7 +131,7 @@ namespace EVVIVO.OpenAPI.SDK
             try
             {
                 // Same flow as ExportFingerprintDefinition, and the Content-Disposition parsing
-                // below has the same limits.
+                // below is the same.
                 var response = await _baseUrl
                     .AppendPathSegment("/api/V1_LearnAPI/ExportFingerprintFiles")
                     .WithHeader("TempIdentityToken", _apiToken)
@@ -133,7 +139,7 @@ namespace EVVIVO.OpenAPI.SDK
 
                 var stream = await response.GetStreamAsync();
 
-                return new KLFileResponse(response.Headers.FirstOrDefault("Content-Disposition").Split('=')[1], stream);
+                return new KLFileResponse(GetFileName(response.Headers.FirstOrDefault("Content-Disposition")), stream);
             }
             catch (FlurlHttpException ex)
             {
