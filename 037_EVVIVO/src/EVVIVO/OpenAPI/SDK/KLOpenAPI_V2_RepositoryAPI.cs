@@ -45,8 +45,9 @@ namespace EVVIVO.OpenAPI.SDK
             catch (FlurlHttpException ex)
             {
                 // When there is no response at all, for example on a timeout or a refused
-                // connection, this parse has nothing to read from, so the caller cannot count on
-                // getting a result object back.
+                // connection, there is nothing to parse, so the exception is passed on to the caller.
+                if (ex.Call?.Response == null)
+                    throw;
                 var content = await ex.GetResponseJsonAsync<V2_RepositoryAPI_GetIdentitiesWithAccessToContentType_Result>();
                 return content;
             }
