@@ -223,7 +223,7 @@ namespace RenneVo.Block.Toolbox
                         EVVIVO.OpenAPI.SDK.KLOpenAPI_AddDocumentFilePayloadParameter fileUploadPayload = new EVVIVO.OpenAPI.SDK.KLOpenAPI_AddDocumentFilePayloadParameter
                         {
                             BatchToken = batchToken,
-                            DocumentId = addDocumentResponse.Data.Documents.First().Id.ToString(),
+                            DocumentId = addDocumentResponse.Data.Documents.First(d => d.Id.ToString() == newDocId).Id.ToString(),
                             DocumentFileId = Guid.NewGuid().ToString(),
                             DocumentFileType = EVVIVO.OpenAPI.SDK.KLOpenAPI_AddDocumentFilePayloadParameter_DocumentFileType.Input,
                         };
@@ -247,7 +247,7 @@ namespace RenneVo.Block.Toolbox
                     await batchClient.UpsertDocumentMetadata(new EVVIVO.OpenAPI.SDK.KLOpenAPI_DocumentMetadataAPIParameter
                     {
                         BatchToken = batchToken,
-                        DocumentId = addDocumentResponse.Data.Documents.First().Id,
+                        DocumentId = addDocumentResponse.Data.Documents.First(d => d.Id.ToString() == newDocId).Id,
                         Metadata = documentMetadata
                     });
                 }
@@ -304,10 +304,12 @@ namespace RenneVo.Block.Toolbox
         /// </summary>
         public async Task<ApiResponse<bool>> EditDocumentInBatch(string batchId, string documentId , Dictionary<string, string> docMetadata)
         {
+            EVVIVO.OpenAPI.SDK.KLOpenAPI_V1_BatchAPI client = null;
+            EVVIVO.OpenAPI.SDK.KLOpenAPI_BatchTokenDTO batchToken = null;
             try
             {
                 // 'url' needs to be prefixed with valid protocol: http or https
-                var client = new EVVIVO.OpenAPI.SDK.KLOpenAPI_V1_BatchAPI(url: _url, apikey: _apiKey);
+                client = new EVVIVO.OpenAPI.SDK.KLOpenAPI_V1_BatchAPI(url: _url, apikey: _apiKey);
 
                 EVVIVO.OpenAPI.SDK.KLOpenAPI_DataResponseBatchToken batchResponse = await client.LockBatch(new EVVIVO.OpenAPI.SDK.KLOpenAPI_BatchIdentifierParameter
                 {
@@ -315,7 +317,7 @@ namespace RenneVo.Block.Toolbox
                 });
 
                 // This token holds the lock taken above and is required by the upsert and commit.
-                EVVIVO.OpenAPI.SDK.KLOpenAPI_BatchTokenDTO batchToken = batchResponse.Data;
+                batchToken = batchResponse.Data;
 
                 // Step 2: Add Metadata to Document
                 List<EVVIVO.OpenAPI.SDK.KLOpenAPI_MetadataValueDTO> documentMetadata = new List<EVVIVO.OpenAPI.SDK.KLOpenAPI_MetadataValueDTO>();
@@ -338,8 +340,9 @@ namespace RenneVo.Block.Toolbox
                 });
 
                 
-                // The batch is committed but not unlocked here, unlike the upload paths.
+                // The batch is committed and then unlocked, as in the upload paths.
                 await client.CommitBatch(batchToken);
+                await client.UnlockBatch(batchToken);
 
                 return new ApiResponse<bool>
                 (
@@ -351,6 +354,10 @@ namespace RenneVo.Block.Toolbox
             }
             catch (Exception ex)
             {
+                if (client != null && batchToken != null)
+                {
+                    try { await client.UnlockBatch(batchToken); } catch (Exception) { }
+                }
                 return new ApiResponse<bool>
                 (
                     false,
