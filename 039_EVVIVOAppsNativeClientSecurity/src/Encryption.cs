@@ -62,8 +62,9 @@ namespace EVVIVO.Apps.NativeClient.Security
 
                     using (CryptoStream cs = new CryptoStream(ms, rijndael.CreateDecryptor(rijndael.Key, rijndael.IV), CryptoStreamMode.Read))
                     {
-                        byte[] responseBytes = new byte[dataToDecrypt.Length];
-                        cs.Read(responseBytes, 0, responseBytes.Length);
+                        MemoryStream plain = new MemoryStream();
+                        cs.CopyTo(plain);
+                        byte[] responseBytes = plain.ToArray();
                         return responseBytes;
                     }
                 }
