@@ -424,8 +424,9 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// LastSave is stamped before serializing so the saved file carries the new time. The
-        /// message box appears only when creating the writer or the serializer fails.
+        /// LastSave is stamped before serializing so the saved file carries the new time. A
+        /// message box appears when creating the writer or the serializer fails, or when
+        /// serializing fails.
         /// </summary>
         public void SaveLocally(string fileName)
         {
@@ -438,8 +439,9 @@ namespace RenneVo.Core
                     LastSave = DateTime.Now;
                     serializer.Serialize(writer, this);
                 }
-                catch
+                catch (Exception x)
                 {
+                    MessageBox.Show("Cannot save Action.... " + x.Message);
                 }
                 finally
                 {
@@ -638,6 +640,7 @@ namespace RenneVo.Core
                         Logger.Log("Compiler", "Embedded object '" + eo.ID + "' does not resolve to a file inside the embedded folder and was not unpacked.");
                         continue;
                     }
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
                     Stream objStream = eo.GetStream();
                     FileStream outputStream = new FileStream(targetPath, FileMode.Create, FileAccess.Write);
                     // This copies exactly Length bytes, so the object stream must report its
