@@ -612,9 +612,10 @@ namespace RenneVo.Core
             {
                 try
                 {
-                    // Remove also clears each action's stored parameter values and raises
-                    // ActionRemoved per action.
-                    Remove(currAction);
+                    // Only the list entry is removed, so stored parameter values are kept.
+                    // ActionRemoved is raised per action.
+                    Actions.Remove(currAction);
+                    ActionRemoved?.Invoke(this, EventArgs.Empty);
                 }
                 catch (Exception ex)
                 {
