@@ -20,6 +20,7 @@ namespace RenneVo.Core
                 this.Appspace.Namespace =
                     AssetManager.Current.Provider.GetDefaultNamespace();
                 this.Appspace.ID = "MyAppspace";
+                this._newAppspaceXML = Serializers.AppspaceSerializer.SerializeToString(this.Appspace);
             }
             else
             {
@@ -29,6 +30,8 @@ namespace RenneVo.Core
                 this.Appspace.ResolveCompatibilityIssues();
             }
         }
+
+        private string _newAppspaceXML;
 
         public Appspace Appspace { get; set; }
 
@@ -78,7 +81,8 @@ namespace RenneVo.Core
 
         public bool IsDirty()
         {
-            if (String.IsNullOrEmpty(this.XML)) return false;
+            if (String.IsNullOrEmpty(this.XML))
+                return (Serializers.AppspaceSerializer.SerializeToString(this.Appspace) != this._newAppspaceXML);
             return (Serializers.AppspaceSerializer.SerializeToString(this.Appspace) != this.XML);
         }
     }
