@@ -944,8 +944,9 @@ namespace RenneVo.Core
 				EnsureCapacity(_count + 1);
 			_version++;
 			_array[_count] = value;
-			OnListChanged(ListChangedType.ItemAdded, _count + 1);
-			return _count++;
+			_count++;
+			OnListChanged(ListChangedType.ItemAdded, _count - 1);
+			return _count - 1;
 		}
 
 		int IList.Add(object value)
@@ -965,10 +966,9 @@ namespace RenneVo.Core
 			// Copies from InnerArray, not from the indexer, so a wrapper passed as the source
 			// yields the array of the list it wraps.
 			Array.Copy(collection.InnerArray, 0, _array, _count, collection.Count);
-			// One Reset is raised for the whole batch. _count still has its old value while
-			// handlers run.
-			OnListChanged(ListChangedType.Reset, -1);
+			// One Reset is raised for the whole batch, after _count has grown.
 			_count += collection.Count;
+			OnListChanged(ListChangedType.Reset, -1);
 		}
 
 		public virtual void AddRange(Appspace[] array)
@@ -981,8 +981,8 @@ namespace RenneVo.Core
 				EnsureCapacity(_count + array.Length);
 			_version++;
 			Array.Copy(array, 0, _array, _count, array.Length);
-			OnListChanged(ListChangedType.Reset, -1);
 			_count += array.Length;
+			OnListChanged(ListChangedType.Reset, -1);
 		}
 
 		public virtual int BinarySearch(Appspace value)
@@ -999,8 +999,8 @@ namespace RenneVo.Core
 			_version++;
 			// Nulls the used slots so the items can be collected. The array keeps its size.
 			Array.Clear(_array, 0, _count);
-			OnListChanged(ListChangedType.Reset, -1);
 			_count = 0;
+			OnListChanged(ListChangedType.Reset, -1);
 		}
 
 		public virtual object Clone()
@@ -1127,7 +1127,6 @@ namespace RenneVo.Core
 			if (index >= 0)
 			{
 				RemoveAt(index);
-				OnListChanged(ListChangedType.ItemDeleted, index);
 			}	
 		}
 
@@ -1138,6 +1137,8 @@ namespace RenneVo.Core
 
 		public virtual void RemoveAt(int index)
 		{
+			if (index < 0)
+				throw new ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
 			ValidateIndex(index);
 			_version++;
 			_count--;
@@ -1565,7 +1566,7 @@ namespace RenneVo.Core
 		/// Not serialized, so a deserialized list starts again at version 0.
 		/// </summary>
 		[NonSerialized] private int _version;
-		private ListChangedEventHandler onListChanged;
+		[NonSerialized] private ListChangedEventHandler onListChanged;
 
 		#endregion
 	}
