@@ -255,13 +255,13 @@ namespace RenneVo.Core
         }
       }
 
-      // This second pass re-prefixes marker validators that already got the prefix in the loop
-      // above, e.g. "crm#main" becomes "crm#crm#main", and resolution then uses that ID.
+      // This second pass only prefixes marker validators with a non-empty ID that did not already
+      // get the prefix in the loop above, so "crm#main" stays "crm#main".
       foreach (RegWin rw in appspace.RegWins)
       {
         foreach (Marker m in rw.Markers)
         {
-          if (m.NodeValidator.ConnectorID != null)
+          if (!String.IsNullOrEmpty(m.NodeValidator.ConnectorID) && !m.NodeValidator.ConnectorID.StartsWith(appspace.Key + "#"))
           {
             m.NodeValidator.ConnectorID = appspace.Key + "#" + m.NodeValidator.ConnectorID;
 
