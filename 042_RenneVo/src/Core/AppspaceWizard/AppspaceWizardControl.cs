@@ -229,7 +229,7 @@ namespace RenneVo.Core.AppspaceWizard {
 					return false;
 				}
 
-				if (uiTabPageMap.Selected && _currentImage != null && IsMinimallyMapped()) {
+				if (uiTabPageMap.Selected && !(_currentImage != null && IsMinimallyMapped())) {
 					return false;
 				}
 
@@ -942,6 +942,7 @@ namespace RenneVo.Core.AppspaceWizard {
 				SoundManager.Current.PlayDoink();
 				hilighterDragControlWindow.Visible = (_currentImage == null);
 				pictureBox1.Image = _currentImage;
+				_hilightWindow = null;
 			}
 
 			_queuedWindow = _hilightWindow;
@@ -1252,7 +1253,7 @@ namespace RenneVo.Core.AppspaceWizard {
         /// People of MyCRM.  Custom notes".
         /// </summary>
         string UpdateDescription(string s, string application, string screen) {
-            s = Regex.Replace(s, @"Integrates screen (?#screen).* of (?#application).*\.", "");
+            s = Regex.Replace(s, @"Integrates screen (?#screen).*? of (?#application).*?\.(  |$)", "");
             s = @"Integrates screen (?#screen).* of (?#application).*\." + "  " + s;
             s = s.Replace(@"(?#screen).*", screen);
             s = s.Replace(@"(?#application).*", application);
