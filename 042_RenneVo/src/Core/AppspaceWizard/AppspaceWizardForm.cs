@@ -250,10 +250,6 @@ namespace RenneVo.Core.AppspaceWizard
 
                 AppspaceAsset = new AppspaceAsset(iAsset, AssetManager.Current.Provider.AppspaceProvider);
 
-                DialogResult = DialogResult.OK;
-
-                Close();
-
                 if (AppspaceAsset.Save())
                 {
                     DialogResult = DialogResult.OK;
