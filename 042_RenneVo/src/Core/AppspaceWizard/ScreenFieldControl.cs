@@ -120,9 +120,11 @@ namespace RenneVo.Core.AppspaceWizard
 
         public void EmptyFields()
         {
-            // This raises SelectedValueChanged, so a loaded map info loses its connector and
-            // connector parameters.
+            // The flag stops SelectedValueChanged from clearing the connector and connector
+            // parameters of a loaded map info.
+            this._fillingConnectorCombo = true;
             this.cmbConnector.SelectedValue = null;
+            this._fillingConnectorCombo = false;
             this.editBoxTest.Text = "";
             this.lblRole.Text = "";
         }
