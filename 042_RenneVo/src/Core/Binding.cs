@@ -81,7 +81,8 @@ namespace RenneVo.Core
 
 		public override void KeyUpdate(string oldKey, string newKey)
 		{
-			_key = _key.Replace(oldKey, newKey);
+			if (_key != null && (_key == oldKey || _key.StartsWith(oldKey + "/")))
+				_key = newKey + _key.Substring(oldKey.Length);
 		}
 
 		public override object Clone()
