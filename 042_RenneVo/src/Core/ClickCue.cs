@@ -132,8 +132,12 @@ namespace RenneVo.Core
             }
             else
             {
-                // A new event is created on each call, so a handle returned earlier is not set if
-                // that animation is cut short here.
+                // A new event is created on each call; a handle returned earlier is set first so
+                // its waiter is released if that animation is cut short here.
+                if (_nowShowing.WaitHandle != null)
+                {
+                    _nowShowing.WaitHandle.Set();
+                }
                 _nowShowing.WaitHandle = new System.Threading.AutoResetEvent(false);
                 // might be showing something now.
                 if (_nowShowing.Timer.Enabled)
@@ -153,9 +157,9 @@ namespace RenneVo.Core
 
                 // Let the form show its pretty face.
                 _nowShowing.Location = new System.Drawing.Point(-1000, -1000);
-                // ShowDialog does not return until the dialog ends, so the sizing and drawing
-                // below run only after that.
-                _nowShowing.ShowDialog();
+                // Show returns at once, so the sizing and drawing below run while the window
+                // is visible.
+                _nowShowing.Show();
 
                 // Draw the animation  
                 int size = (radius * 2) * ringCount;
@@ -170,6 +174,7 @@ namespace RenneVo.Core
                 _nowShowing.DrawRing();
                 System.Windows.Forms.Application.DoEvents();
 
+                _nowShowing.Timer.Tick -= new EventHandler(_nowShowing.AnimateTimerTick);
                 _nowShowing.Timer.Tick += new EventHandler(_nowShowing.AnimateTimerTick);
 
                 // Start the animation sequence
