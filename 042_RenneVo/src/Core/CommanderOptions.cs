@@ -250,7 +250,7 @@ namespace RenneVo.Core
             Current.DebugOptions = Current.DebugOptions;
 
             // Take care of init here
-            Current.AutoStart = true;
+            Current.AutoStart = Current.AutoStart;
 
             // Unattended modes turn command-line access on through the setter, so the license
             // check in CommandLineAccess still applies.
