@@ -306,7 +306,7 @@ namespace RenneVo.Core
         public string[] GetAvailableRegWinKeys()
         {
             // Returns a copy, so callers can iterate it while scanner events change the set.
-            lock(_availableRegWinKeyList)
+            lock(_availableRegWinKeyList.SyncRoot)
             {
                 return (string[])_availableRegWinKeyList.ToArray(typeof(string));
             }
