@@ -191,24 +191,28 @@ namespace RenneVo.Core
         }
         public Rectangle GetSearchRectangle()
         {
-            // Returns empty only when bound but unavailable; when unbound, the call below throws
-            // on the null BoundToRegWin.
-            if ( BoundToRegWin != null && !BoundToRegWin.IsAvailable )
+            // Returns empty when unbound, or when bound but unavailable.
+            if ( BoundToRegWin == null || !BoundToRegWin.IsAvailable )
                 return Rectangle.Empty;
             // The search area is the container without the embedded FindIt step, so the match
             // itself is not needed to locate it.
             string path = NodeLink.RemoveFindIt(Path);
-            // GetNodeLink may return null, as the other callers show, and this dereferences the
-            // result with no check.
-            return BoundToRegWin.GetNodeLink(path, null, true, null, false).Location;
+            // GetNodeLink may return null, as the other callers show, so that case returns empty.
+            NodeLink n = BoundToRegWin.GetNodeLink(path, null, true, null, false);
+            if (n == null)
+                return Rectangle.Empty;
+            return n.Location;
         }
 
         public IntPtr GetTargetWindow()
         {
-            if (BoundToRegWin != null && !BoundToRegWin.IsAvailable)
+            if (BoundToRegWin == null || !BoundToRegWin.IsAvailable)
                 return IntPtr.Zero;
             string path = NodeLink.RemoveFindIt(Path);
-            return BoundToRegWin.GetNodeLink(path, null, true, null, false).WindowHandle;
+            NodeLink n = BoundToRegWin.GetNodeLink(path, null, true, null, false);
+            if (n == null)
+                return IntPtr.Zero;
+            return n.WindowHandle;
         }
 
         public void PrepForSearch()
