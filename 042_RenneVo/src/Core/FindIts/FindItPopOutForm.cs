@@ -255,7 +255,7 @@ namespace RenneVo.Core.FindIts
         private void FindItPopOutForm_DoubleClick(object sender, EventArgs e)
         {
             panelHaze.Visible = true; // equivelent to showhandles
-            TargetPanel.Location = Cursor.Position;
+            TargetPanel.Location = this.PointToClient(Cursor.Position);
             TargetPanel.Visible = true;
             this.PickBox.SelectControl(TargetPanel);
         }
