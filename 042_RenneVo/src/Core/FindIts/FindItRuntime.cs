@@ -32,7 +32,7 @@ namespace RenneVo.Core.FindIts
         }
         public void Find(Rectangle searchRectangle, IntPtr hWnd)
         {
-            Matches.Clear();
+            Matches = new List<FindItResultMatch>();
 
             /////// CACHE FIND INFO
             var cachedFindItResult = (CachedFind)_cache.GetItem(Package.Key);
