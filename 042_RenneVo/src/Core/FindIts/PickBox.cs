@@ -343,13 +343,13 @@ namespace RenneVo.Core.FindIts
                         // Left and top edges stop MIN_SIZE short of the opposite edge. Example:
                         // startl 100, startw 60 and e.X 70 give 170, which is clamped to 150.
                         newL = (startl + e.X < startl + startw - MIN_SIZE ? startl + e.X : startl + startw - MIN_SIZE);
-                        newW = startl + startw - m_control.Left;
+                        newW = startl + startw - newL;
                         newT = (startt + e.Y < startt + starth - MIN_SIZE ? startt + e.Y : startt + starth - MIN_SIZE);
-                        newH = startt + starth - m_control.Top;
+                        newH = startt + starth - newT;
 						break;
 					case 1:		// Upper Middle
                         newT = (startt + e.Y < startt + starth - MIN_SIZE ? startt + e.Y : startt + starth - MIN_SIZE);
-                        newH = startt + starth - m_control.Top;
+                        newH = startt + starth - newT;
 						break;
 
 					case 2:		// Upper Right
@@ -357,7 +357,7 @@ namespace RenneVo.Core.FindIts
                         // with e.X -55 gives 10.
                         newW = (startw + e.X > MIN_SIZE ? startw + e.X : MIN_SIZE);
                         newT = (startt + e.Y < startt + starth - MIN_SIZE ? startt + e.Y : startt + starth - MIN_SIZE);
-                        newH = startt + starth - m_control.Top;
+                        newH = startt + starth - newT;
 
 						break;
 
@@ -376,13 +376,13 @@ namespace RenneVo.Core.FindIts
 
 					case 6:		// Lower Left
                         newL = (startl + e.X < startl + startw - MIN_SIZE ? startl + e.X : startl + startw - MIN_SIZE);
-                        newW = startl + startw - m_control.Left;
+                        newW = startl + startw - newL;
                         newH = (starth + e.Y > MIN_SIZE ? starth + e.Y : MIN_SIZE);
 						break;
 
 					case 7:		// Middle Left
                         newL = (startl + e.X < startl + startw - MIN_SIZE ? startl + e.X : startl + startw - MIN_SIZE);
-                        newW = startl + startw - m_control.Left;
+                        newW = startl + startw - newL;
 						break;
                 }
 
