@@ -102,6 +102,8 @@ namespace RenneVo.Core.Hilighting
             set
             {
                 _rectangle = value;
+                Clear();
+                _win = new HilighterForm(value, _color, _thickness);
                 RedrawRectangle();
             }
         }
