@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 
 namespace RenneVo.Core.Hilighting
@@ -143,9 +144,9 @@ namespace RenneVo.Core.Hilighting
             }
         }
 
-        public HilighterSingle CurrentHilighter => _hilighterList.Count == 0 ? null : (HilighterSingle)_hilighterList[0];
+        public HilighterSingle CurrentHilighter => _hilighterList.Count == 0 ? null : _hilighterList[0] as HilighterSingle;
 
-        public HilighterSingle[] CurrentHilighters => (HilighterSingle[])_hilighterList.ToArray();
+        public HilighterSingle[] CurrentHilighters => _hilighterList.OfType<HilighterSingle>().ToArray();
 
         public Color Color
         {
