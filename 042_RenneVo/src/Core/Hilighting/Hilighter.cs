@@ -167,10 +167,11 @@ namespace RenneVo.Core.Hilighting
         }
 
         /// <summary>
-        /// Requires the timer, so the instance must have been created with autoCloseMS &gt; 0.
+        /// Does nothing when the instance was created with autoCloseMS of zero or less.
         /// </summary>
         protected void ResetAutoClose()
         {
+            if (_autoCloseTimer == null) return;
             _autoCloseTimer.Stop();
             _autoCloseTimer.Start();
         }
@@ -320,11 +321,14 @@ namespace RenneVo.Core.Hilighting
         {
             this.ResetAutoClose();
             _dtr.Clear();
+            if (!_isDisposed)
+                _dtr.Dispose();
             if (_tip != null)
                 _tip.HideActiveToolTip();
             Application.DoEvents();
             // Clearing _closed lets a later Close run its cleanup again for the new outline.
             _closed = false;
+            _isDisposed = false;
             _dtr = new DesktopWinRectangle(rect, THICKNESS, _color);
             ChangeTip(tipText, rect);
         }
