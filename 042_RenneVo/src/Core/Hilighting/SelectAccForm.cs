@@ -88,11 +88,12 @@ namespace RenneVo.Core.Hilighting {
                         result = null;
                     } else {
                         List<IAccessibleObject> list = new List<IAccessibleObject>();
+                        IAccessibleObject[] allAccs = SelectAccForm.GetAllAncestors(target);
                         Stopwatch stopwatch = new Stopwatch();
                         stopwatch.Start();
                         // Returns the root and all of its descendants, depth first. Only visible
                         // elements whose bounds contain the point are kept.
-                        foreach (IAccessibleObject accessibleObject2 in SelectAccForm.GetAllAncestors(target)) {
+                        foreach (IAccessibleObject accessibleObject2 in allAccs) {
                             Rectangle? accLocation = accessibleObject2.accLocation;
                             if (accLocation != null && (accessibleObject2.accState & AccessibleStates.Invisible) == AccessibleStates.None && accLocation.Value.Contains(point)) {
                                 list.Add(accessibleObject2);
