@@ -343,6 +343,9 @@ namespace RenneVo.Core.Hilighting
         [DllImport("user32", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         static extern int GetDesktopWindow();
 
+        [DllImport("user32", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
+        static extern int ReleaseDC(int hWnd, int hDC);
+
         [DllImport("gdi32", CharSet=CharSet.Ansi, SetLastError=true, ExactSpelling=true)]
         static extern int CreatePen(int nPenStyle, int nWidth, int crColor);
 
@@ -480,6 +483,7 @@ namespace RenneVo.Core.Hilighting
             SelectObject(hwnd, hOPen); 
 
             DeleteObject(hPen);
+            ReleaseDC(GetDesktopWindow(), hwnd);
         }
 
         #region IDisposable Members
