@@ -85,6 +85,7 @@ namespace RenneVo.Core
 
         public void SetKeyEntry()
         {
+            this.timer1.Stop();
             // The overlay is removed so the edit box itself takes focus and keystrokes.
             if (_clickLabel != null)
             {
