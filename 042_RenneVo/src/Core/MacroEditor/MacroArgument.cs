@@ -214,13 +214,14 @@ namespace RenneVo.Core.MacroEditor
 
         public override string GetRealValue () {
             // When constrained, an unmatched DisplayValue maps to null rather than to the typed
-            // text.
+            // text, unless this argument type accepts that text directly as valid.
             if (LimitToList) {
                 MacroArgumentChoice choice = GetChoiceByCaption (DisplayValue);
                 if (choice != null) {
                     return choice.Value;
                 } else {
-                    return null;
+                    string unused;
+                    return IsValidDisplayValue (DisplayValue, out unused) ? DisplayValue : null;
                 }
             } else {
                 // When unconstrained, a matching caption is translated to its value. Otherwise the
