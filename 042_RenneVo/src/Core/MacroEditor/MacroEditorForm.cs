@@ -183,7 +183,12 @@ namespace RenneVo.Core.MacroEditor
             // event fires only on a change.
             m.SetEnabledState();
 
-            if (Animate.ShowDialogLeft(m, 40) == DialogResult.OK)
+            DialogResult result = Animate.ShowDialogLeft(m, 40);
+            if (mte.GetRegWin() != null)
+            {
+                mte.GetRegWin().AvailabilityChanged -= m.MacroEditorForm_AvailabilityChanged;
+            }
+            if (result == DialogResult.OK)
             {
                 return m.editBoxMacro.Text;
             }
@@ -584,7 +589,8 @@ namespace RenneVo.Core.MacroEditor
 				// wrapped as a literal "{{...}}" text block, and the macro in the editor keeps
 				// "{PasteData}". The match ignores case and inner spaces, so "{ pastedata }" is
 				// replaced too.
-				origText = Regex.Replace(origText, @"\{\s*PasteData\s*\}", "{{" + ph() + "}}", RegexOptions.IgnoreCase);
+				string pasteText = "{{" + ph() + "}}";
+				origText = Regex.Replace(origText, @"\{\s*PasteData\s*\}", new MatchEvaluator(delegate(Match pm) { return pasteText; }), RegexOptions.IgnoreCase);
 			}
 
 			MacroEngine engine = new MacroEngine();
