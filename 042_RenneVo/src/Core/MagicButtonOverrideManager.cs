@@ -145,7 +145,7 @@ namespace RenneVo.Core
 
       foreach (MagicButtonOverride mbo in GetOverrides()) 
       {
-        if (mbo != null && mbo.GetRegWin().Key == rw.Key)
+        if (mbo != null && mbo.GetRegWin() != null && mbo.GetRegWin().Key == rw.Key)
         {
           return true;
         }
@@ -205,7 +205,7 @@ namespace RenneVo.Core
     {
       foreach (MagicButtonOverride over in this._overrides)
       {
-        if (over.AutoRun && over.GetRegWin().Key == rw.Key)
+        if (over.AutoRun && over.GetRegWin() != null && over.GetRegWin().Key == rw.Key)
         {
           return over;
         }
