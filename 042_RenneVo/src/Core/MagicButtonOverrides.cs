@@ -164,7 +164,8 @@ namespace RenneVo.Core
 
 		public string GetButtonToolTip()
 		{
-			var action = CommanderServiceManager.Current.ActionManager.GetAction(ActionKey);
+			var action = this.GetAction();
+			if (action == null) return AssetManager.Current.ProductSuiteCmdShortName;
 			return AssetManager.Current.ProductSuiteCmdShortName + " : " + action.Caption;
 		}
 
