@@ -104,11 +104,12 @@ namespace RenneVo.Core
 			get
 			{
 
-				if (BoundToMapping.IsActionOverride)
+				if (BoundToMapping != null && BoundToMapping.IsActionOverride)
 					return true;
 
+				Snippet s = GetSnippet();
 				return !IsBoundToSnippet
-				       || GetSnippet().IsAlive();
+				       || (s != null && s.IsAlive());
 			}
 		}
 
@@ -236,7 +237,8 @@ namespace RenneVo.Core
 				return null;
 
 			string data;
-			if (ExtractorPastor.Extract(out data))
+			IExtractPastable ep = ExtractorPastor;
+			if (ep != null && ep.Extract(out data))
 				return data;
 			return "";
 		}
@@ -390,7 +392,10 @@ namespace RenneVo.Core
 			get
 			{
 				if (IsBoundToSnippet)
-					return GetSnippet().IsExtractAllowed;
+				{
+					Snippet s = GetSnippet();
+					return s != null && s.IsExtractAllowed;
+				}
 				if (IsBoundToConstant)
 					return true;
 				return false;
@@ -415,7 +420,10 @@ namespace RenneVo.Core
 			get
 			{
 				if (IsBoundToSnippet)
-					return GetSnippet().IsPasteAllowed;
+				{
+					Snippet s = GetSnippet();
+					return s != null && s.IsPasteAllowed;
+				}
 				return false;
 			}
 		}
