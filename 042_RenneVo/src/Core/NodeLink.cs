@@ -228,7 +228,7 @@ namespace RenneVo.Core
 				for (int i=0;i<matches.Count;i++)
 				{
 					if (matches[i].Index == m.Index)
-						return ScrapeAndFindText(m.Value,i);
+						return ScrapeAndFindText(m.Value,i,offsetRect,redraw);
 				}
 				return Rectangle.Empty;
 			}
@@ -778,7 +778,9 @@ namespace RenneVo.Core
 			if (n == -1)
 				return (axisID == "Child");
 			// Reads the axisID.Length characters just before the last ':'. If the colon sits
-			// closer to the start than that length, Substring throws.
+			// closer to the start than that length, the axis cannot match.
+			if (n < axisID.Length)
+				return false;
 			return (path.Substring(n-axisID.Length,axisID.Length) == axisID);
 		}
 
@@ -1803,20 +1805,20 @@ namespace RenneVo.Core
 				throw new Exception("Pixel offset and alt location failed");
 
 			List<string> p = new List<string>();
-			// Each coordinate is written only when the caller's corner value is non-zero, yet the
-			// value written is the centre. The Location regex needs x, y, w and h all present, so
-			// a zero corner or size leaves the offset unparsed.
-			if (x != 0)
+			// Each coordinate is written only when the centre value written is non-zero. The
+			// Location regex needs x, y, w and h all present, so a zero centre or size leaves the
+			// offset unparsed.
+			if (xc != 0)
 				p.Add("x='"+xc+"'");
-			if (y != 0)
+			if (yc != 0)
 				p.Add("y='"+yc+"'");
 			if (width != 0)
 				p.Add("w='"+width+"'");
 			if (height != 0)
 				p.Add("h='"+height+"'");
-			if (dpix != 96)
+			if (dpix != 96 || dpiy != 96)
 				p.Add("dpix='"+dpix+"'");
-			if (dpiy != 96)
+			if (dpix != 96 || dpiy != 96)
 				p.Add("dpiy='"+dpiy+"'");
 			if (!require_same_process)
 				p.Add("sameProcess='0'");
@@ -1825,7 +1827,7 @@ namespace RenneVo.Core
 			pathRet += "/:PixelOffsetAndAltLocation(" + string.Join(",", p.ToArray()) + ")";
             return new NodeLink(acc, this, pathRet, FindItHost);
 		}
-		private static readonly Regex _pixelOffsetAndAltLocationRegex = new Regex(@"(?i)PixelOffsetAndAltLocation\(\s*(x|X)\s*=\s*'([0123456789+-]*)'\s*,\s*(y|Y)\s*=\s*'([0123456789+-]*)'\s*,\s*w\s*=\s*'([0123456789+-]*)'\s*,\s*h\s*=\s*'([0123456789+-]*)'\s*(,\s*dpiX\s*=\s*'([0123456789+-]*)',\s*dpiY\s*=\s*'([0123456789+-]*)')?\)$", RegexOptions.IgnoreCase);
+		private static readonly Regex _pixelOffsetAndAltLocationRegex = new Regex(@"(?i)PixelOffsetAndAltLocation\(\s*(x|X)\s*=\s*'([0123456789+-]*)'\s*,\s*(y|Y)\s*=\s*'([0123456789+-]*)'\s*,\s*w\s*=\s*'([0123456789+-]*)'\s*,\s*h\s*=\s*'([0123456789+-]*)'\s*(,\s*dpiX\s*=\s*'([0123456789+-]*)',\s*dpiY\s*=\s*'([0123456789+-]*)')?(?:\s*,\s*sameProcess\s*=\s*'0')?\)$", RegexOptions.IgnoreCase);
 
 		/// <summary>
 		/// Unlike the other navigation methods, this resolves through the path evaluator and
