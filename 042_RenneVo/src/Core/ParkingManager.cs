@@ -58,7 +58,9 @@ namespace RenneVo.Core
 		{
 			_parkingComponent.Stop();
 			// Notify all requestors of user break
-			foreach (ParkingRequestor requestor in _requestList)
+			ParkingRequestor[] brokenRequestors = _requestList.ToArray();
+			_requestList.Clear();
+			foreach (ParkingRequestor requestor in brokenRequestors)
 			{
 				requestor.RaiseUserBreak();
 			}
