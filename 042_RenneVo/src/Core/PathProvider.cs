@@ -110,9 +110,8 @@ namespace RenneVo.Core
 
         public static string RemoveAnchorFromPath(string path)
         {
-            // The pattern is greedy, so everything from the first '(' to the last ')' anywhere in
-            // the path is removed, not only the leading anchor.
-            return Regex.Replace(path, @"\(.*\)", "");
+            // Only the leading anchor, up to its first ')', is removed. The rest of the path is kept.
+            return Regex.Replace(path, @"^\(.*?\)", "");
         }
 
         public virtual String RoleForDisplay
