@@ -35,8 +35,17 @@ namespace RenneVo.Core
 
         private static void PlayStart(Object sender, DoWorkEventArgs e)
         {
-            while (_playQueue.Count > 0)
-                _playQueue.Dequeue().PlaySync();
+            while (true)
+            {
+                SoundPlayer sp;
+                lock (_synch)
+                {
+                    if (_playQueue.Count == 0)
+                        return;
+                    sp = _playQueue.Dequeue();
+                }
+                sp.PlaySync();
+            }
         }
 
         /// <summary>
@@ -45,8 +54,11 @@ namespace RenneVo.Core
         /// </summary>
         private static void PlayCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (_playQueue.Count > 0)
-                _worker.RunWorkerAsync();
+            lock (_synch)
+            {
+                if (_playQueue.Count > 0 && !_worker.IsBusy)
+                    _worker.RunWorkerAsync();
+            }
         }
 
     }
