@@ -140,7 +140,8 @@ namespace RenneVo.Core
                     this.editBoxName.Text = adjustedID;
                 }
                 // Runs after any rewrite, so the prototype gets the suffixed ID.
-                this.SelectedRegWinPrototype.RegWinID = this.editBoxName.Text;
+                if (this.SelectedRegWinPrototype != null)
+                    this.SelectedRegWinPrototype.RegWinID = this.editBoxName.Text;
             }
             else
             {
@@ -150,11 +151,11 @@ namespace RenneVo.Core
 		}
 
 		/// <summary>
-		/// OK is enabled only for a valid name. The designer starts it disabled.
+		/// OK is enabled only for a valid name and a selected template. The designer starts it disabled.
 		/// </summary>
 		private void SetEnabledState()
 		{
-			this.btnOK.Enabled = IsNameValid(this.editBoxName.Text);
+			this.btnOK.Enabled = IsNameValid(this.editBoxName.Text) && this.SelectedRegWinPrototype != null;
 		}
 
 
@@ -172,6 +173,7 @@ namespace RenneVo.Core
 
 			// set the default name every time...
 			editBoxName.Text = f.DefaultName;
+			SetEnabledState();
 
 			// check for the deprecated loose template Msg..
 			if (!String.IsNullOrEmpty(f.Appspace.TemplateMessageURL))
