@@ -361,6 +361,8 @@ namespace RenneVo.Core
             // Blocking execution keeps ExecuteAfterSleep from reaching Revive until the action has
             // finished, so the sleep state covers the whole run.
             ex.Blocking = true;//because we set regwinfinder waiting for reg win screen previously
+            try
+            {
             if (Shortcut.GetMapping() != null)
             {
                 if (Action.StartByButtonOnMappingFound != null)
@@ -375,9 +377,12 @@ namespace RenneVo.Core
                 else
                     ae.ExecuteByRegWin(Action, ex, Shortcut.BoundToRegWin);
             }
-            // Revive always follows the chosen Execute call; if that call throws, Revive is
-            // skipped and the sleep state is left as it was.
+            }
+            finally
+            {
+            // Revive always follows the chosen Execute call, even if that call throws.
             CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
+            }
         }
     }
 
