@@ -47,7 +47,7 @@ namespace RenneVo.Core
                     }
                     // A null result or a hook-install failure is treated as a lost service
                     // connection, so it goes through the restart path.
-                    if (res == null || (res.Message.ToLower().Contains("failed in installing hook")))
+                    if (res == null || (res.Message != null && res.Message.ToLower().Contains("failed in installing hook")))
                     {
                         //This happens when the ServiceClient.dll gets faulty
                         //Esentially we need to KILL the service if that condition happens...
