@@ -61,6 +61,8 @@ namespace RenneVo.Core
 
             if ((onRight ? Animate.ShowDialogRight(dlg, offset) : Animate.ShowDialogLeft(dlg, offset)) != DialogResult.OK) return null;
 
+            if (parameters == null) return parameters;
+
             // merge results
 
             foreach (ScriptParameter param in parameters)
