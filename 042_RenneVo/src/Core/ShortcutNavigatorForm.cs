@@ -52,8 +52,15 @@ namespace RenneVo.Core
                 return 0;
             }
 
-            Rectangle r1 = e1.GetNodeLink().Location;
-            Rectangle r2 = e2.GetNodeLink().Location;
+            NodeLink n1 = e1.GetNodeLink();
+            NodeLink n2 = e2.GetNodeLink();
+            if( n1 == null || n2 == null )
+            {
+                return ( n1 == null ? 0 : 1 ) - ( n2 == null ? 0 : 1 );
+            }
+
+            Rectangle r1 = n1.Location;
+            Rectangle r2 = n2.Location;
 
             // items lower on the screen sort after higher ones.
             if( r1.Y > r2.Y )
