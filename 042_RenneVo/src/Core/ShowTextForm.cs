@@ -111,13 +111,15 @@ public class ShowTextForm : Form
             {
                 empty = new Size((int)Math.Round(sizeF.Width + 1f, 0), (int)Math.Round(sizeF.Height + 1f, 0));
                 empty.Height = (int)Math.Round(empty.Height * 1.0, 0);
+                empty.Width = Math.Max(empty.Width, minimumSize.Width);
+                empty.Height = Math.Max(empty.Height, minimumSize.Height);
                 break;
             }
         }
 
         // The fallback also covers text that never reaches a ratio below 0.5, even at 800. The
-        // screen limit (working area minus 60) and the minimum size apply only on this path. A
-        // size accepted by the loop is used as measured.
+        // screen limit (working area minus 60) applies only on this path. The minimum size applies
+        // to a size accepted by the loop as well.
         if (empty == Size.Empty)
         {
             empty = new Size((int)sizeF.Width, (int)sizeF.Height);
@@ -250,7 +252,9 @@ public class ShowTextForm : Form
         }
 
         // This is the text of the chosen link. It is null when the form closed through Abort.
-        return showTextForm.ButtonSelected;
+        string buttonSelected = showTextForm.ButtonSelected;
+        showTextForm.Dispose();
+        return buttonSelected;
     }
 
     public PromptButton Button1
@@ -436,11 +440,17 @@ public class ShowTextForm : Form
     }
 
     /// <summary>
-    /// Enter selects Button1 from the definition, so Button1 must be non-null whenever Enter can
-    /// reach the form. KeyPreview lets the form see the key before child controls do.
+    /// Enter selects Button1 from the definition and does nothing when Button1 is null.
+    /// KeyPreview lets the form see the key before child controls do.
     /// </summary>
     private void Continue()
     {
+        if (_std.Button1 == null)
+        {
+            return;
+        }
+
+        timerRW.Stop();
         base.DialogResult = DialogResult.OK;
         ButtonSelected = _std.Button1.Text;
         Close();
@@ -481,6 +491,7 @@ public class ShowTextForm : Form
 
     public void Abort()
     {
+        timerRW.Stop();
         base.DialogResult = DialogResult.Abort;
         Close();
         Application.DoEvents();
