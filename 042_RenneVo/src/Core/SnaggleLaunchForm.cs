@@ -59,21 +59,23 @@ namespace RenneVo.Core
 
 		public static SnaggleOperation PromptForSnaggleOperation( SnaggleInfo[] infos )
 		{
-			SnaggleLaunchForm f = new SnaggleLaunchForm();
-			NowShowing = f;
-			f.Icon = AssetManager.Current.Provider.GetSkinningIcon( "SnaggleIcon" );
-			f.Infos = infos;
-			f.AutoGo = GetAutoGo();
-			f.Init();
-			DialogResult dr = Animate.ShowDialogRight( f, 20 );
-			NowShowing = null;
-			if ( dr == DialogResult.Cancel )
+			using ( SnaggleLaunchForm f = new SnaggleLaunchForm() )
 			{
-				return null;
-			}
-			else
-			{
-				return f.SelectedOperation;
+				NowShowing = f;
+				f.Icon = AssetManager.Current.Provider.GetSkinningIcon( "SnaggleIcon" );
+				f.Infos = infos;
+				f.AutoGo = GetAutoGo();
+				f.Init();
+				DialogResult dr = Animate.ShowDialogRight( f, 20 );
+				NowShowing = null;
+				if ( dr == DialogResult.Cancel )
+				{
+					return null;
+				}
+				else
+				{
+					return f.SelectedOperation;
+				}
 			}
 		}
 
