@@ -98,8 +98,14 @@ namespace RenneVo.Core
             parms.HideActionWindow = action.HideActionWindow;
             parms.SkipActionSounds = action.SkipActionSounds;
             parms.Blocking = true;
-            engine.ExecuteBySnaggle(action, parms, SelectedOperation);
-            CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
+            try
+            {
+                engine.ExecuteBySnaggle(action, parms, SelectedOperation);
+            }
+            finally
+            {
+                CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
+            }
         }
 
         /// <summary>
