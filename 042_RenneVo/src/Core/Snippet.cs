@@ -83,12 +83,17 @@ namespace RenneVo.Core
         return false;
       }
 
-      // Unlike Extract and Paste, this runs for complex snippets too, and GetScreenLink returns
-      // null for them, so Confirm always fails on a complex snippet.
-      ScreenLink link1 = GetScreenLink(out resultMessage);
-      if (link1 == null)
+      // As in Extract and Paste, a complex snippet has no screen link and passes null to the
+      // connector.
+      ScreenLink link1 = null;
+      resultMessage = "";
+      if (!IsComplex)
       {
-        return false;
+        link1 = GetScreenLink(out resultMessage);
+        if (link1 == null)
+        {
+          return false;
+        }
       }
 
       if (Connector.Runtime == null)
