@@ -28,7 +28,7 @@ namespace RenneVo.Core.StringTransformer
 			}
 		}
 
-		public bool CanMoveDown => CurrentIndex < Count - 1;
+		public bool CanMoveDown => CurrentIndex >= 0 && CurrentIndex < Count - 1;
 
 		public void MoveDown()
 		{
@@ -101,9 +101,10 @@ namespace RenneVo.Core.StringTransformer
 		public void Replace(Transformer transformer)
 		{
 			var oldIndex = CurrentIndex;
+			if (oldIndex < 0) return;
 			RemoveAt(oldIndex);
 
-			var newIndex = oldIndex == Count ? oldIndex : oldIndex - 1;
+			var newIndex = oldIndex;
 			if (newIndex < 0) newIndex = 0;
 			CurrentIndex = newIndex;
 			Insert(newIndex, transformer);
