@@ -47,7 +47,8 @@ namespace RenneVo.Core.StringTransformer
 
         public override string Perform(string data)
         {
-            return TransformerSubstringDelimiter.StringLocator.FindSubstring(data.ToString(), StartCopyingAt.Occurrence, StartCopyingAt.DelimiterUnencoded, StartCopyingAt.DelimiterActualLength, StartCopyingAt.IncludeDelimiter, EndCopyingAt.Occurrence, EndCopyingAt.DelimiterUnencoded, EndCopyingAt.DelimiterActualLength, EndCopyingAt.IncludeDelimiter);
+            string result = TransformerSubstringDelimiter.StringLocator.FindSubstring(data.ToString(), StartCopyingAt.Occurrence, StartCopyingAt.DelimiterUnencoded, StartCopyingAt.DelimiterActualLength, StartCopyingAt.IncludeDelimiter, EndCopyingAt.Occurrence, EndCopyingAt.DelimiterUnencoded, EndCopyingAt.DelimiterActualLength, EndCopyingAt.IncludeDelimiter);
+            return _trim ? result.Trim() : result;
         }
 
         [Browsable(true), Description("The starting point of the Substring as defined by a delimiter.")]
@@ -150,9 +151,9 @@ public enum Style
                     return string.Empty;
                 }
                 endPoint += startPoint;
-                // The length drops one because FindDelimiter reports an end point one past the
+                // The length adds one because FindDelimiter reports an end point at the
                 // last character to keep.
-                return data.Substring(startPoint, (endPoint - startPoint) - 1);
+                return data.Substring(startPoint, (endPoint - startPoint) + 1);
             }
 
             public static int FindDelimiter(Style style, string data, int occurrence, string delimiterUnencoded, int delimiterActualLength, bool includeDelimiter)
@@ -199,8 +200,7 @@ public enum Style
                 }
                 index = matches[at].Index;
                 // For a start locator the offset either points at the delimiter or just past it;
-                // for an end locator it is set so that FindSubstring's minus one lands on the last
-                // kept character.
+                // for an end locator it is set to the last kept character.
                 if (includeDelimiter)
                 {
                     if (style == StringLocator.Style.Start)
@@ -265,10 +265,10 @@ public enum Style
                 {
                     string regExPattern;
                     regExPattern = Delimiter;
-                    // Tokens in braces are collapsed to one character each, since each stands for
-                    // one matched character. The pattern is greedy, so "{A}x{9}" collapses from
-                    // the first brace to the last and counts as 1, not 3.
-                    regExPattern = Regex.Replace(regExPattern, @"\{.*\}", "$");
+                    // Anchor tokens match no character and count as 0; other tokens in braces are
+                    // collapsed to one character each, since each stands for one matched character.
+                    regExPattern = Regex.Replace(regExPattern, @"\{(start|end)\}", "");
+                    regExPattern = Regex.Replace(regExPattern, @"\{[^}]*\}", "$");
                     return regExPattern.Length;
                 }
             }
