@@ -65,6 +65,18 @@ namespace RenneVo.Core.StringTransformer
             {
                 // Right-to-left counts position 0 from the end: for "ABCDEFG" with start 1 and
                 // length 2, start becomes 7 - 1 - 2 = 4, giving "EF".
+                if (length == 0)
+                {
+                    try
+                    {
+                        return data.Substring(0, data.Length - start);
+                    }
+                    catch
+                    {
+                        return string.Empty;
+                    }
+                }
+
                 start = data.Length - start - length;
             }
 
