@@ -1025,7 +1025,11 @@ namespace RenneVo.Core
 
                 Win32Window.BitBlt(hdcDest, 0, 0, s.Width, s.Height, hdcSrc, xOffset, yOffset, Win32Window.SRCCOPY);
 
+                Win32Window.ReleaseDC(hWnd, hdcSrc);
+
                 g.ReleaseHdc(hdcDest);
+
+                g.Dispose();
 
                 return bitmap;
             }
