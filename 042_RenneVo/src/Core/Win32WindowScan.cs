@@ -102,7 +102,7 @@ namespace RenneVo.Core
 
             _wins.Clear();
 
-			EnumWindows(new EnumWindowsProc(Callback), 0);
+			EnumWindows(new EnumWindowsProc(Callback), 1);
 
             Win32WindowCollection wins = new Win32WindowCollection(_wins.Capacity);
 
