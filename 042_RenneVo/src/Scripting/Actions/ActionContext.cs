@@ -1007,7 +1007,14 @@ public class ActionContext
 
         // Waits at most 4 seconds for the program to become idle so that MainWindowHandle has a
         // chance to be set.
-        proc.WaitForInputIdle(4000);
+        try
+        {
+            proc.WaitForInputIdle(4000);
+        }
+        catch (InvalidOperationException)
+        {
+            // The process has no graphical interface, so there is no idle state to wait for.
+        }
         // Falls back to the process handle when no main window has appeared yet.
         var win = new Win32Window(proc.MainWindowHandle != IntPtr.Zero ? proc.MainWindowHandle : proc.Handle);
       
