@@ -20,6 +20,10 @@ namespace RenneVo.Scripting.Actions
         {
             // Closing is attempted gracefully first; Kill runs if there is no main window or the
             // close message could not be sent.
+            if (_process.HasExited)
+            {
+                return;
+            }
             if (!_process.CloseMainWindow())
             {
                 _process.Kill();
