@@ -125,11 +125,12 @@ namespace RenneVo.Scripting.Actions
             if (start < 0 || length < 0) { throw new Exception("TextParsingDefinition requires a non-negative values for start and length"); }
             foreach (TextPart p in _parts)
             {
-                // An existing part with the same caption is updated, yet a new part with that
-                // caption is still added afterwards.
+                // An existing part with the same caption is updated, and no new part with that
+                // caption is added.
                 if (p.Caption == caption)
                 {
                     this.Update(caption, start, length);
+                    return;
                 }
             }
             TextPart part = new TextPart(caption, start, length, validator, this);
