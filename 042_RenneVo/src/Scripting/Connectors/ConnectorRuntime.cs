@@ -390,16 +390,21 @@ namespace RenneVo.Scripting.Connectors
 		public void ExecuteMacro(ScreenLink targetScreenLink, string macro)
 		{
 			// Guards against re-entry. SetFocus calls ExecuteMacro, so a macro that reaches this
-			// method again is silently skipped. If engine.Execute throws, the flag is never reset,
-			// and every later macro on this instance is skipped.
+			// method again is silently skipped. The flag is reset even if engine.Execute throws.
 			if (_isRunningMacro) return;
 			_isRunningMacro = true;
 
-			NodeLink node = targetScreenLink.GetNodeLink();
+			try
+			{
+				NodeLink node = targetScreenLink.GetNodeLink();
 
-			MacroEngine engine = new MacroEngine();
-			engine.Execute(macro, _regWin, node);
-			_isRunningMacro = false;
+				MacroEngine engine = new MacroEngine();
+				engine.Execute(macro, _regWin, node);
+			}
+			finally
+			{
+				_isRunningMacro = false;
+			}
 		}
 
 		public string ClipboardExtractWAPI(ScreenLink screenLink)
@@ -916,9 +921,9 @@ namespace RenneVo.Scripting.Connectors
 				}
 			}, timeoutInSeconds * 1000, 250);
 
-			// A captured error overrides the outcome even if the wait ended early. For example, an
-			// error in one poll followed by a success in a later poll still throws.
-			if (exc != null)
+			// A captured error is thrown only when no window was found. For example, an error in
+			// one poll followed by a success in a later poll returns the found ID.
+			if (exc != null && !found)
 				throw exc;
 
 			if (!found)
