@@ -80,8 +80,8 @@ namespace RenneVo.PackageEditor.MSI
 
         private string GetPropertyValue(string PropertyName)
         {
-            // A missing property makes ExecuteScalar return null, so ToString throws.
-            string value = this._database.ExecuteScalar("SELECT `Value` FROM `Property` WHERE `Property`.`Property` = ?", new Record(PropertyName)).ToString();
+            // A missing property makes ExecuteScalar return null, which reads as an empty value.
+            string value = Convert.ToString(this._database.ExecuteScalar("SELECT `Value` FROM `Property` WHERE `Property`.`Property` = ?", new Record(PropertyName)));
             this.LogInfo("Property {0} = {1}", PropertyName, value);
             return value;
         }
