@@ -335,7 +335,7 @@ namespace RenneVo.PackageEditor.MSI
 
             // The Cabinet value starts with "#", which tells Windows Installer the cabinet is
             // stored in the package's _Streams table under that name.
-            this._database.Execute("INSERT INTO `Media` (`DiskId`,`LastSequence`,`DiskPrompt`,`Cabinet`,`VolumeLabel`,`Source`) VALUES ({0}, '{1}', '{2}', '{3}', '{4}', '{5}')",
+            this._database.Execute("INSERT INTO `Media` (`DiskId`,`LastSequence`,`DiskPrompt`,`Cabinet`,`VolumeLabel`,`Source`) VALUES ({0}, {1}, '{2}', '{3}', '{4}', '{5}')",
                 diskID, lastSequence, diskID.ToString(), String.Format("#Data{0}.cab", diskID), String.Format("DISK{0}", diskID), String.Empty);
 
             using (View mediaView = this._database.OpenView("Select * FROM `_Streams`"))
