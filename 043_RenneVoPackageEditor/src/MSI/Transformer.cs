@@ -24,8 +24,8 @@ namespace RenneVo.PackageEditor.MSI
 
         #region " Constructor "
         /// <summary>
-        /// Opens the package in Direct mode, so changes go straight into the file with no separate
-        /// commit.
+        /// Opens the package in Direct mode; changes are committed to the file when the
+        /// transformer is disposed.
         /// </summary>
         public Transformer(string DatabaseFilePath, ILogger Logger)
         {
@@ -57,6 +57,7 @@ namespace RenneVo.PackageEditor.MSI
             this._actions.Dispose();
             this._properties.Dispose();
 
+            this._database.Commit();
             this._database.Close();
             this._database.Dispose();
 
