@@ -377,6 +377,7 @@ namespace RenneVo.ActionEditor
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
+				ActionAsset newAsset;
 				
 				if (url == null)
 				{
@@ -390,7 +391,7 @@ namespace RenneVo.ActionEditor
 							return;
 						}
 						url = asset.URL;
-						CurrentAsset = asset;
+						newAsset = asset;
 					}
 					catch (Exception e)
 					{
@@ -403,7 +404,7 @@ namespace RenneVo.ActionEditor
 				{
 					try
 					{
-						CurrentAsset = AssetManager.Current.GetActionAsset(url);
+						newAsset = AssetManager.Current.GetActionAsset(url);
 					}
 					catch (Exception e)
 					{
@@ -416,15 +417,16 @@ namespace RenneVo.ActionEditor
 				}
 				// Compiling before the password prompt means an invalid action fails here,
 				// reaching the outer catch, which shows only the inner exception's message.
-				CurrentAsset.Action.Compile();
-				if (CurrentAsset.Action.Runtime != null && !string.IsNullOrEmpty(CurrentAsset.Action.Runtime.PasswordForEdit))
+				newAsset.Action.Compile();
+				if (newAsset.Action.Runtime != null && !string.IsNullOrEmpty(newAsset.Action.Runtime.PasswordForEdit))
 				{
-					if (!PromptForPassword(CurrentAsset.Action.Runtime.PasswordForEdit))
+					if (!PromptForPassword(newAsset.Action.Runtime.PasswordForEdit))
 					{
 						this.Cursor = Cursors.Default;
 						return;
 					}
 				}
+				CurrentAsset = newAsset;
 				CurrentAction = CurrentAsset.Action;
 				this.Cursor = Cursors.Default;
 			}
