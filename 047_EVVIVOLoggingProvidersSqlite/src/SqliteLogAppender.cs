@@ -73,7 +73,10 @@ namespace EVVIVO.Logging.Providers.Sqlite
             // but never written.
             _writeTask = Task.Factory.StartNew(() =>
             {
-                Thread.CurrentThread.Name = "Logging Thread";
+                if (Thread.CurrentThread.Name == null)
+                {
+                    Thread.CurrentThread.Name = "Logging Thread";
+                }
                 try
                 {
                     using (var conn = new SQLiteConnection(_connectionString, true))
