@@ -23,9 +23,11 @@ namespace DRAROLIO.Communication.Pipeline.NetCoreWebSocket
             string[] cookies = strHeader.Split(';');
             foreach(string c in cookies)
             {
-                // A part without '=' gives -1 here and Substring then throws; an empty part, as
-                // from a trailing ';', does the same.
+                // A part without '=' gives -1 here and is skipped; an empty part, as from a
+                // trailing ';', is skipped the same way.
                 int indexEquals = c.IndexOf('=');
+                if (indexEquals < 0)
+                    continue;
                 var cookie = new Cookie();
                 cookie.Name = c.Substring(0, indexEquals).Trim();
                 cookie.Value = c.Substring(indexEquals + 1).Trim();
