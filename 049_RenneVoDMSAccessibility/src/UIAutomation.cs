@@ -19,6 +19,7 @@ namespace RenneVo.DMS.Accessibility
         private List<AutomationElementWrapper> _processedElements = new List<AutomationElementWrapper>();
         private SortedDictionary<int, SortedDictionary<int, AutomationElementInfo>> _mapStrings = new SortedDictionary<int, SortedDictionary<int, AutomationElementInfo>>();
         private List<ControlType> _controlTypes = new List<ControlType>();
+        private readonly object _scanLock = new object();
 
         public UIAutomation()
         {
@@ -85,20 +86,23 @@ namespace RenneVo.DMS.Accessibility
         {
             // The filter is stored in a field because TraverseTree reads it. Type names that do
             // not convert are dropped, and if none convert, no filtering is applied.
-            _controlTypes.Clear();
-            if (controlTypes != null && controlTypes.Any())
+            lock (_scanLock)
             {
-                foreach (var item in controlTypes)
+                _controlTypes.Clear();
+                if (controlTypes != null && controlTypes.Any())
                 {
-                    ControlType controlType = Utility.StringToAccessibilityControlType(item);
-                    if (controlType != null)
+                    foreach (var item in controlTypes)
                     {
-                        _controlTypes.Add(controlType);
+                        ControlType controlType = Utility.StringToAccessibilityControlType(item);
+                        if (controlType != null)
+                        {
+                            _controlTypes.Add(controlType);
+                        }
                     }
                 }
-            }
 
-            return DoRecognize(screenCoord);
+                return DoRecognize(screenCoord);
+            }
         }
 
         private TextResult DoRecognize(Rectangle screenCoord)
@@ -122,42 +126,55 @@ namespace RenneVo.DMS.Accessibility
             int forwardBackY = 1;
             int currentWidth = 0;
 
-            //start scanning screen looking for interesting windows from left to right in a grid
-            int xx = searchAreaOffsetX;
-            do
+            lock (_scanLock)
             {
-                currentWidth = 0;
-                int yy = searchAreaOffsetY;
-                do
+                try
                 {
-                    var el = this.ElementFromPoint(xx, yy);
-                    if (el == null)
+                    //start scanning screen looking for interesting windows from left to right in a grid
+                    int xx = searchAreaOffsetX;
+                    do
                     {
-                        yy += stepSize * forwardBackY;
-                        continue;
-                    }
+                        currentWidth = 0;
+                        int yy = searchAreaOffsetY;
+                        do
+                        {
+                            var el = this.ElementFromPoint(xx, yy);
+                            if (el == null)
+                            {
+                                yy += stepSize * forwardBackY;
+                                continue;
+                            }
 
-                    AutomationElementWrapper containerElement = new AutomationElementWrapper(el);
+                            AutomationElementWrapper containerElement = new AutomationElementWrapper(el);
 
-                    TraverseTree(bounding, containerElement);
-                    //get the next scan point from the bottom of our current container
-                    var location = containerElement.Location;
-                    if (currentWidth == 0)
-                    {
-                        currentWidth = location.Width;
-                    }
-                    // The column advances by the narrowest container found in this column, so no
-                    // narrower element to the right is stepped over.
-                    currentWidth = currentWidth < location.Width ? currentWidth : location.Width;
-                    // The next probe goes one pixel below the container just traversed. A
-                    // container with zero height still advances by one, so the loop ends.
-                    yy += (location.Height + 1) * forwardBackY;
-                } while (yy < screenCoord.Bottom);
-                //move to the next column
-                xx += (currentWidth + 1) * forwardBackX;
-            } while (xx < screenCoord.Right);
+                            TraverseTree(bounding, containerElement);
+                            //get the next scan point from the bottom of our current container
+                            var location = containerElement.Location;
+                            if (currentWidth == 0)
+                            {
+                                currentWidth = location.Width;
+                            }
+                            // The column advances by the narrowest container found in this column, so no
+                            // narrower element to the right is stepped over.
+                            currentWidth = currentWidth < location.Width ? currentWidth : location.Width;
+                            // The next probe goes one pixel below the container just traversed. A
+                            // container with zero height still advances by one, so the loop ends.
+                            yy = Math.Max(yy, location.Bottom) + forwardBackY;
+                        } while (yy < screenCoord.Bottom);
+                        //move to the next column
+                        xx += (currentWidth + 1) * forwardBackX;
+                    } while (xx < screenCoord.Right);
 
-            return AnalyzeResult(topWindow);
+                    return AnalyzeResult(topWindow);
+                }
+                catch
+                {
+                    _mapStrings.Clear();
+                    _processedElements.Clear();
+                    _controlTypes.Clear();
+                    throw;
+                }
+            }
         }
 
         private void TraverseTree(Rectangle screenCoord, AutomationElementWrapper containerElement)
@@ -171,7 +188,7 @@ namespace RenneVo.DMS.Accessibility
                 AutomationElementWrapper element = candidates.Dequeue();
 
                 // An element reached from several scan points is processed once. The list is
-                // shared across the whole scan and cleared only in AnalyzeResult.
+                // shared across the whole scan and cleared in AnalyzeResult or when a scan fails.
                 if (_processedElements.FirstOrDefault(p => p.Element == element.Element) == null)
                 {
                     _processedElements.Add(element);
@@ -492,8 +509,8 @@ namespace RenneVo.DMS.Accessibility
             }
 
             // All scan state is reset here, which makes each recognition independent. Because the
-            // fields are shared, concurrent calls on one instance, for example through the Async
-            // methods, would interfere with each other.
+            // fields are shared, calls on one instance, for example through the Async methods,
+            // run one at a time under a lock.
             _mapStrings.Clear();
             _processedElements.Clear();
             _controlTypes.Clear();
