@@ -66,6 +66,8 @@ namespace RenneVo.Common
         [DllImport("gdiplus.dll")]
         public static extern int GdipCreateRegion(out IntPtr region);
         [DllImport("gdiplus.dll")]
+        private static extern int GdipDeleteRegion(IntPtr region);
+        [DllImport("gdiplus.dll")]
         public static extern int GdipCreateMatrix(ref IntPtr matrix);
 
         /// <summary>
@@ -306,6 +308,7 @@ namespace RenneVo.Common
                         // affects the result.
                         GdipGetRegionBounds(r, gr, ref rec);
                         regions.Add(rec);
+                        GdipDeleteRegion(r);
                     }
                 }
             }
