@@ -52,12 +52,17 @@ namespace RenneVo.Common
                 nps.Close();
                 nps = null;                
                 // After each message a new server stream is created to accept the next client; if
-                // anything earlier in the callback throws, the catch skips this step and listening
-                // stops.
+                // anything earlier in the callback throws, the catch reports it and starts listening
+                // again.
                 nps = new NamedPipeServerStream(_pipeName, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                 nps.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), nps);
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+                ((NamedPipeServerStream)iar.AsyncState).Close();
+                Listen(_pipeName);
+            }
         }
     }
 }
