@@ -63,7 +63,25 @@ namespace RenneVo.SCARCommon
         public int BlobMaxHeight { get; set; }
         public double ZoomFactor { get; set; }
         public string TrainingFiles { get; set; }
+        /// <summary>
+        /// Travels through TessVarsSerialized, so saved data replaces the constructor's defaults
+        /// instead of being appended to them.
+        /// </summary>
+        [XmlIgnore()]
         public List<TessVar> TessVars { get; set; }
+        [XmlArray("TessVars")]
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public TessVar[] TessVarsSerialized
+        {
+            get
+            {
+                return TessVars.ToArray();
+            }
+            set
+            {
+                TessVars = new List<TessVar>(value);
+            }
+        }
         public string WordList { get; set; }
         public string PatternList { get; set; }
         public List<RecheckParameter> RecheckParas { get; set; }
