@@ -65,10 +65,12 @@ namespace RenneVo.SCARCommon
             try
             {
                 // Failures are swallowed, so a missing subkey or closed key leaves no trace. The
-                // cached keys stay set after the delete and close, so later property reads reuse a
-                // deleted or closed handle.
+                // cached keys are cleared after the delete and close, so later property reads
+                // open or create them again.
                 CurrentUser.DeleteSubKeyTree("SCAR Service");
                 CurrentUser.Close();
+                _currentUserDataFolder = null;
+                _currentUser = null;
             }
             catch (Exception)
             {
