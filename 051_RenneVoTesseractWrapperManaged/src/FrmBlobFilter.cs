@@ -105,9 +105,12 @@ namespace RenneVo.TesseractWrapper.Managed
         {
             // The preview works on a copy, leaving _capturedImage unchanged so Test can be
             // repeated with other limits.
+            int maxWidth, maxHeight;
+            if (!int.TryParse(this.txtMaxWidth.Text, out maxWidth) || !int.TryParse(this.txtMaxHeight.Text, out maxHeight))
+                return;
             _processImage = new Bitmap(_capturedImage);
             
-            _processImage = ImageProcessor.RemoveBigBlobs(_processImage, Convert.ToInt32(this.txtMaxWidth.Text), Convert.ToInt32(this.txtMaxHeight.Text));
+            _processImage = ImageProcessor.RemoveBigBlobs(_processImage, maxWidth, maxHeight);
             
             picScreenShot.Image = _processImage;
             picScreenShot.Invalidate();
