@@ -47,6 +47,7 @@ namespace RenneVo.TesseractWrapper.Managed
 
         void Apply()
         {
+            if (_capturedImage == null) { return; }
             if (_processImage != null) { _processImage.Dispose(); }
 
             // The filter gets a fresh copy, never _capturedImage itself, so picking and Refresh
@@ -195,6 +196,7 @@ namespace RenneVo.TesseractWrapper.Managed
         {
             _scaleX = 1;
             _scaleY = 1;
+            if (_capturedImage == null) { return; }
             picScreenShot.Width = _capturedImage.Width;
             picScreenShot.Height = _capturedImage.Height;
             picScreenShot.Image = _capturedImage;
