@@ -247,7 +247,7 @@ namespace RenneVo.TesseractWrapper.Managed
         {
             ColorImageQuantizer ciq = new ColorImageQuantizer(new MedianCutQuantizer());
             ciq.CalculatePalette(image, 8);
-            Bitmap bmp = ciq.ReduceColors(image, 16);
+            Bitmap bmp = ciq.ReduceColors(image, 8);
             SaveDebugImage(bmp, "ConvertTo8bpp");
             return ScaleImage(bmp, 1);
         }
