@@ -200,8 +200,8 @@ namespace RenneVo.TesseractWrapper.Managed
                     // Channels are stored in BGR order, so blue is at byte 0 and red at byte 2;
                     // any alpha byte is left untouched.
                     blue = *ptr;
-                    green = *(ptr + 1);
-                    red = *(ptr + 2);
+                    green = pixelSize == 1 ? blue : *(ptr + 1);
+                    red = pixelSize == 1 ? blue : *(ptr + 2);
 
                     // A pixel is painted unless some range matches it; with an empty range list
                     // every pixel gets the fill colour.
@@ -219,16 +219,14 @@ namespace RenneVo.TesseractWrapper.Managed
                     }
 
                     if(didChange){ // not in range - turn on
-                        ptr[2] = this.fillR;
-                        ptr[1] = this.fillG;
+                        if (pixelSize > 1) { ptr[2] = this.fillR; ptr[1] = this.fillG; }
                         ptr[0] = this.fillB;
                     }
                     else { // toggle the other way
                         // Matching pixels get the inverse of the fill colour, so the result has
                         // two colours. Example: a fill of (255,255,255) gives matches (0,0,0). The
                         // subtraction stays in 0..255, so Convert.ToByte cannot overflow.
-                        ptr[2] = Convert.ToByte(255 - this.fillR);
-                        ptr[1] = Convert.ToByte(255 - this.fillG);
+                        if (pixelSize > 1) { ptr[2] = Convert.ToByte(255 - this.fillR); ptr[1] = Convert.ToByte(255 - this.fillG); }
                         ptr[0] = Convert.ToByte(255 - this.fillB);
                     }
 
@@ -273,8 +271,8 @@ namespace RenneVo.TesseractWrapper.Managed
                 for (int x = startX; x < stopX; x++)
                 {   // get the pixel color values at the current pointer
                     blue = *ptr;
-                    green = *(ptr + 1);
-                    red = *(ptr + 2);
+                    green = pixelSize == 1 ? blue : *(ptr + 1);
+                    red = pixelSize == 1 ? blue : *(ptr + 2);
 
                     // A pixel is painted unless it exactly matches a listed colour; an empty list
                     // paints everything. Alpha in the listed colours is ignored.
@@ -292,8 +290,7 @@ namespace RenneVo.TesseractWrapper.Managed
                     // Unlike the range mode, matching pixels keep their original colour.
                     if (didChange)
                     {
-                        ptr[2] = this.fillR;
-                        ptr[1] = this.fillG;
+                        if (pixelSize > 1) { ptr[2] = this.fillR; ptr[1] = this.fillG; }
                         ptr[0] = this.fillB;
                     }
 
