@@ -535,6 +535,11 @@ namespace RenneVo.TesseractWrapper.Managed
                 if (_image == null || !Equals(_location, screenCoord))
                 {
                     img = ImageProcessor.CaptureScreen(screenCoord, false);
+                    if (_image != null)
+                    {
+                        _image.Dispose();
+                        _image = null;
+                    }
                     _location = screenCoord;
                 }
                 else
@@ -728,10 +733,10 @@ namespace RenneVo.TesseractWrapper.Managed
                         _ocrResult.Image = ImageProcessor.ScaleImage(backupImage, _configuration.ZoomFactor);
                         if (moveBlobList != null)
                             moveBlobList.Clear();
-                        if (img != null)
+                        if (img != null && img != _image)
                         {
-                            // When no preprocessing ran, img may be the cached _image, so
-                            // disposing it here invalidates the bitmap held by SetBitmap.
+                            // When no preprocessing ran, img may be the cached _image, which is
+                            // kept so the bitmap held by SetBitmap stays valid.
                             img.Dispose();
                         }
                         if (pix != null)
@@ -755,7 +760,7 @@ namespace RenneVo.TesseractWrapper.Managed
                         _ocrResult.Image = ImageProcessor.ScaleImage(backupImage, _configuration.ZoomFactor);
                         if (moveBlobList != null)
                             moveBlobList.Clear();
-                        if (img != null)
+                        if (img != null && img != _image)
                         {
                             img.Dispose();
                         }
@@ -771,7 +776,7 @@ namespace RenneVo.TesseractWrapper.Managed
                 {
                     if (moveBlobList != null)
                         moveBlobList.Clear();
-                    if (img != null)
+                    if (img != null && img != _image)
                     {
                         img.Dispose();
                     }
@@ -892,8 +897,8 @@ namespace RenneVo.TesseractWrapper.Managed
                                                     var rcValue = Recognize(backupLocation, tessVariables, null, true, preprocessVersion);
                                                     _configuration.ZoomFactor = zoomFactor;
                                                     // Recognize can return null when the engine gives no
-                                                    // output, and in that case reading Value throws.
-                                                    if (!string.IsNullOrEmpty(rcValue.Value))
+                                                    // output, and that case is skipped.
+                                                    if (rcValue != null && !string.IsNullOrEmpty(rcValue.Value))
                                                     {                                                        
                                                         // The search starts at k, which assumes each
                                                         // character's text offset is at least its char
@@ -1047,14 +1052,14 @@ namespace RenneVo.TesseractWrapper.Managed
                         {
                             WordBlock block = new WordBlock();
                             block.Text = xmlBlocksNode[i]["Value"].InnerText;
-                            block.Confidence = (float)Convert.ToDouble(xmlBlocksNode[i]["Confidence"].InnerText);
+                            block.Confidence = (float)Convert.ToDouble(xmlBlocksNode[i]["Confidence"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                             block.Location = XmlToRECT(xmlBlocksNode[i]["Location"]);
                             var blockChars = xmlBlocksNode[i]["Characters"].SelectNodes("Character");
                             block.Chars = new Character[blockChars.Count];
                             for (int j = 0; j < blockChars.Count; j++)
                             {
                                 block.Chars[j].Char = blockChars[j]["Char"].InnerText;
-                                block.Chars[j].Confidence = (float)Convert.ToDouble(blockChars[j]["Confidence"].InnerText);
+                                block.Chars[j].Confidence = (float)Convert.ToDouble(blockChars[j]["Confidence"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                 block.Chars[j].Location = XmlToRECT(blockChars[j]["Location"]);
                             }
 
