@@ -176,10 +176,17 @@ namespace RenneVo.DMS.Service.Plugins.Accessibility
                     Subscriber sub = kvp.Key;
                     IEventNotificationCallback callback = kvp.Value;
                     // Only open channels are called. The one-way callback avoids waiting for a
-                    // client reply, but a send that throws still leaves the loop.
+                    // client reply; a send that throws marks the subscriber for removal.
                     if (((ICommunicationObject)callback).State == CommunicationState.Opened)
                     {
-                        callback.OnSendLog(e.Type, e.Message);
+                        try
+                        {
+                            callback.OnSendLog(e.Type, e.Message);
+                        }
+                        catch (Exception)
+                        {
+                            tobeDeleted.Add(sub);
+                        }
                     }
                     else
                     {
