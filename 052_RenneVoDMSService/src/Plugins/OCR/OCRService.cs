@@ -46,6 +46,11 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 		/// OnSendLog prunes channels that are no longer open; every access is under _subcriberLock.
 		/// </summary>
 		private readonly Dictionary<Subscriber, IEventNotificationCallback>	_subscribers = new Dictionary<Subscriber, IEventNotificationCallback>();
+		/// <summary>
+		/// Engine that began each pending BeginRecognizeWithSCARInfo operation, keyed by its
+		/// IAsyncResult; EndRecognizeWithSCARInfo takes the entry out.
+		/// </summary>
+		private readonly Dictionary<IAsyncResult, TesseractOCR> _pendingEngines = new Dictionary<IAsyncResult, TesseractOCR>();
 
 		#endregion
 
@@ -558,7 +563,7 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 			// If not smooth off
 			if (screenSnap == null || string.IsNullOrEmpty(screenSnap.GUID))
 			{
-				OCRResult result =ScreenCaptureAndRecognize(screenCoordinate, info);
+				OCRResult result =ScreenCaptureAndRecognize(screenCoord, info);
 				if(result != null)
 				{
 					return result;
@@ -756,6 +761,12 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 				// Recheck can revise it.
 				RenneVo.TesseractWrapper.Managed.OCRResult result = ConvertToTessOCRResult(ocrResult);
 				PreprocessVersion ppVersion = PreprocessVersion.Version2;
+				_tessOCR = CacheManager.GetInstance().GetTesseractOCR(info.TrainingFiles, info.WordList, info.PatternList, info.TessVars);
+				if (_tessOCR == null)
+				{
+					LogHelper.Logger.TraceError("Error: tesseract instance is null");
+					return null;
+				}
 				result = _tessOCR.Recheck(bmp,
 										new Rectangle(
 											0,
@@ -952,16 +963,38 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 			}
 
 
-			return _tessOCR.BeginRecognize(screenCoord,
+			TesseractOCR tessOCR = _tessOCR;
+			AsyncCallback engineCallback = null;
+			if (callback != null)
+				engineCallback = a =>
+				{
+					lock (_pendingEngines)
+						_pendingEngines[a] = tessOCR;
+					callback(a);
+				};
+
+			IAsyncResult ar = tessOCR.BeginRecognize(screenCoord,
 				tessVars.ToArray(),
 				info.ExcludeZones.ToArray(),
-				callback,
+				engineCallback,
 				state);
+			if (callback == null && ar != null)
+				lock (_pendingEngines)
+					_pendingEngines[ar] = tessOCR;
+			return ar;
 		}
 
 		public OCRResult EndRecognizeWithSCARInfo(IAsyncResult ar)
 		{
-			RenneVo.TesseractWrapper.Managed.OCRResult o_result = _tessOCR.EndRecognize(ar);
+			TesseractOCR tessOCR;
+			lock (_pendingEngines)
+			{
+				if (_pendingEngines.TryGetValue(ar, out tessOCR))
+					_pendingEngines.Remove(ar);
+				else
+					tessOCR = _tessOCR;
+			}
+			RenneVo.TesseractWrapper.Managed.OCRResult o_result = tessOCR.EndRecognize(ar);
 			return ConvertResult(o_result);
 		}
 
