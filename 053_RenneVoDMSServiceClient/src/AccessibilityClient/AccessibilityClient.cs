@@ -66,9 +66,10 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
             {
                 if (CreateServiceClient())
                 {
-                    // Repeats Ping with no limit and no delay while it throws
-                    // CommunicationException; a TimeoutException leaves the loop and reaches the
+                    // Repeats Ping with a delay while it throws CommunicationException, up to
+                    // MAX_TRY_TIME retries; the last failure or a TimeoutException reaches the
                     // outer catch.
+                    int pingCount = 0;
                     while (true)
                     {
                         try
@@ -79,6 +80,11 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                         catch (CommunicationException e)
                         {
                             Console.WriteLine(e.Message);
+                            if (++pingCount > MAX_TRY_TIME)
+                            {
+                                throw;
+                            }
+                            Thread.Sleep(2000);
                         }
                     }
 
@@ -126,6 +132,10 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                         if (_client != null)
                         {
                             _client.Ping();
+                        }
+                        else
+                        {
+                            Instance.ReConnectClient();
                         }
                     }
                     else
@@ -436,8 +446,8 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
         }
 
         /// <summary>
-        /// If CloseService throws, the abort and thread stop are skipped, and _client stays set;
-        /// the error is only printed.
+        /// If CloseService throws, the error is printed and the channel is still aborted and the
+        /// ping thread stopped.
         /// </summary>
         public void Close()
         {
@@ -448,14 +458,14 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     try
                     {
                         _client.CloseService();
-                        _client.Abort();
-                        _client = null;
-                        _threadPing.Abort();
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e.Message);
                     }
+                    _client.Abort();
+                    _client = null;
+                    _threadPing.Abort();
                 }
             }
         }
