@@ -89,11 +89,14 @@ namespace RenneVo.DMS.ServiceClient.Forms
             lblColorReduce.Text = trackBarColorReduce.Value.ToString();
 
             OCRInfo.ReduceColorTo = trackBarColorReduce.Value;
-            
+            bool useColorFilter = OCRInfo.UseColorFilter;
+            OCRInfo.UseColorFilter = false;
             ReduceColor();
             // Palette size changes the image's colors, so the selector list is re-read.
             Color[] availables = Utility.GetAvailableColors(_originImage);
+            OCRInfo.UseColorFilter = useColorFilter;
             colorSelector1.AvailableColors = availables;
+            ReduceColor();
 
             
         }
