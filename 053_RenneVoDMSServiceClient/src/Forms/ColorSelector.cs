@@ -222,7 +222,7 @@ namespace RenneVo.DMS.ServiceClient.Forms
         /// </summary>
         private void ColorSelector_Paint(object sender, PaintEventArgs e)
         {
-            Graphics graphics = this.CreateGraphics();
+            Graphics graphics = e.Graphics;
             foreach (ColorItem colorItem in _colorItems)
             {
                 if (colorItem.Page == CurrentPage)
@@ -230,7 +230,8 @@ namespace RenneVo.DMS.ServiceClient.Forms
                     Color lineColor = GetLineColor(colorItem.Color);
                     Color itemColor = GetItemColor(colorItem.Color);
 
-                    graphics.FillRectangle(new SolidBrush(itemColor),
+                    using (SolidBrush itemBrush = new SolidBrush(itemColor))
+                    graphics.FillRectangle(itemBrush,
                         colorItem.X,
                         colorItem.Y,
                         colorItem.Width,
@@ -238,10 +239,13 @@ namespace RenneVo.DMS.ServiceClient.Forms
 
                     if (!colorItem.Selected)
                     {
-                        graphics.DrawLine(new Pen(new SolidBrush(lineColor), 2f),
+                        using (Pen linePen = new Pen(lineColor, 2f))
+                        {
+                        graphics.DrawLine(linePen,
                             colorItem.X + 3, colorItem.Y + 3, colorItem.X + colorItem.Width - 3, colorItem.Y + colorItem.Height - 3);
-                        graphics.DrawLine(new Pen(new SolidBrush(lineColor), 2f),
+                        graphics.DrawLine(linePen,
                             colorItem.X + colorItem.Width - 3, colorItem.Y + 3, colorItem.X + 3, colorItem.Y + colorItem.Height - 3);
+                        }
                     }
                 }
             }
@@ -335,7 +339,7 @@ namespace RenneVo.DMS.ServiceClient.Forms
             ColorItem cb = GetItemUnderPoint(b.X, b.Y);
 
             //above or below...
-            if (cb == null) cb = (b.Y < this.Location.Y) ? _colorItems[0] : _colorItems[_colorItems.Count - 1];
+            if (cb == null) cb = (b.Y < 0) ? _colorItems.Find(i => i.Page == CurrentPage) : _colorItems.FindLast(i => i.Page == CurrentPage);
 
             // Swaps the ends so a drag toward earlier items covers the same range as a forward
             // one.
@@ -350,7 +354,7 @@ namespace RenneVo.DMS.ServiceClient.Forms
             {
                 if (colorItem.Index >= ca.Index && colorItem.Index <= cb.Index)
                 {
-                    if (!_tempSelections.Contains(colorItem))
+                    if (!_tempSelections.Contains(colorItem) && colorItem.Selected != (_selectionType == SelectionTypes.Selecting))
                     {
                         colorItem.Selected = (_selectionType == SelectionTypes.Selecting);
                         _tempSelections.Add(colorItem);
@@ -411,7 +415,6 @@ namespace RenneVo.DMS.ServiceClient.Forms
         internal void UpdateColors(Color[] newColors)
         {
             List<Color> list = new List<Color>(newColors);
-            _colorItems.Clear();
             List<Color> initialList = new List<Color>();//initial colors...
             foreach (ColorItem colorItem in _colorItems)
             {
