@@ -110,7 +110,8 @@ namespace RenneVo.DMS.ServiceClient.Forms
         {
             // The form edits the object returned by Clone, not scarInfo. On any result but OK that
             // object is dropped and null is returned.
-            var form = new SCAREditorForm();
+            using (var form = new SCAREditorForm())
+            {
             form.Init((OCRInfo)scarInfo.Clone(), positionHandler);
 
 
@@ -121,6 +122,7 @@ namespace RenneVo.DMS.ServiceClient.Forms
             }
 
             return form.OCRInfo;
+            }
         }
 
         /// <summary>
@@ -1115,7 +1117,7 @@ namespace RenneVo.DMS.ServiceClient.Forms
                 // Each match is one line holding '='. For "a=1\r\nb=2" this adds (a, 1) and (b,
                 // 2). A line without '=', or with nothing after it, adds nothing. A name given on
                 // two lines is added twice.
-                foreach (Match match in Regex.Matches(textBoxAdvancedVars.Text, @"(.{1,})\s{0,}=s{0,}(.{1,})s{0,}(\r\n|$)"))
+                foreach (Match match in Regex.Matches(textBoxAdvancedVars.Text, @"(.{1,}?)\s{0,}=[ \t]{0,}(.{1,}?)\s{0,}(\r\n|$)"))
                 {
                     OCRInfo.TessVars.Add(new TessVar{ Name = match.Groups[1].Value, Value = match.Groups[2].Value});
                 }
