@@ -104,6 +104,10 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         {
                             // wait till accept new connection
                             Console.WriteLine(ce.Message);
+                            if (!ReConnectClient())
+                            {
+                                return;
+                            }
                         }
                     }
                     // A background thread does not keep the process alive at exit.
@@ -136,7 +140,10 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
         {
             try
             {
-                Close();
+                if (_instance == this)
+                {
+                    Close();
+                }
             }
             catch (TimeoutException te)
             {
@@ -1370,12 +1377,20 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     // Goes through Instance because this method is static and has no reference of
                     // its own. If UnInit has cleared the singleton, this access builds a new
                     // client.
-                    Instance.ReConnectClient();
+                    var inst = Instance;
+                    lock (inst)
+                    {
+                        inst.ReConnectClient();
+                    }
                 }
                 catch (TimeoutException te)
                 {
                     Console.WriteLine(te.Message);
-                    Instance.ReConnectClient();
+                    var inst = Instance;
+                    lock (inst)
+                    {
+                        inst.ReConnectClient();
+                    }
                 }
             }
         }
