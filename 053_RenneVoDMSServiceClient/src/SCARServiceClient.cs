@@ -94,10 +94,10 @@ namespace RenneVo.DMS.ServiceClient
                         else if (item.Value == TEXTSCRAPE)
                         {
                             var result = TextScrape(info.ScreenCoordinate, info.TextScrapeInfo);
-                            // Unlike the OCR and Accessibility branches, this accepts any non-null
-                            // TextResult, even with an empty Value or Success false, and still
-                            // stops trying further methods.
-                            if (result != null && result.TextResult != null)
+                            // Like the OCR and Accessibility branches, this only stops trying
+                            // further methods once the TextResult yields non-empty text.
+                            if (result != null && result.TextResult != null
+                                    && !string.IsNullOrEmpty(result.TextResult.Value))
                             {
                                 screc.TextScrapeResult = result;
                                 screc.Value = result.TextResult.Value;
@@ -506,13 +506,13 @@ namespace RenneVo.DMS.ServiceClient
         /// <summary>
         /// Acquire or set the RecognizeType.
         /// </summary>
-        [XmlElement("RecognizeType", IsNullable = true)]
+        [XmlElement("RecognizeType")]
         public RecognizeType RecognizeType { get; set; }
 
         /// <summary>
         /// Acquire or set the RedrawWindowType.
         /// </summary>
-        [XmlElement("RedrawWindowType", IsNullable = true)]
+        [XmlElement("RedrawWindowType")]
         public RedrawWindowType RedrawWindowType { get; set; }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace RenneVo.DMS.ServiceClient
         /// <summary>
         /// Acquire or set the RecognizeType.
         /// </summary>
-        [XmlElement("RecognizeType", IsNullable = true)]
+        [XmlElement("RecognizeType")]
         public RecognizeType RecognizeType { get; set; }
 
         /// <summary>
