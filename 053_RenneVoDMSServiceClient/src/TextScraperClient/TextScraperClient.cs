@@ -68,9 +68,10 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
             {
                 if (CreateServiceClient())
                 {
-                    // Blocks until the service answers a ping. A CommunicationException repeats
-                    // the ping with no limit or pause, while a TimeoutException leaves the loop
-                    // for the catch below, which drops _client.
+                    // Blocks until the service answers a ping. A CommunicationException reconnects
+                    // and repeats the ping up to MAX_TRY_TIME times, while a TimeoutException leaves
+                    // the loop for the catch below, which drops _client.
+                    int pingTry = 0;
                     while (true)
                     {
                         try
@@ -81,6 +82,8 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
                         catch (CommunicationException ex)
                         {
                             Console.WriteLine(ex.Message);
+                            if (++pingTry > MAX_TRY_TIME) { throw; }
+                            if (!ReConnectClient()) { return; }
                         }
                     }
 
@@ -293,6 +296,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         // Makes the ping thread skip its next ping, since this call already uses
                         // the channel.
                         IsNeedToPing = false;
@@ -356,6 +360,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         textResult = _client.ScrapeAndFindRegex(screenCoordinate, targetRegex);
                         return textResult;
@@ -407,6 +412,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         textResult = _client.ScrapeAndFindText(screenCoordinate, searchText);
                         return textResult;
@@ -458,6 +464,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.SetConfiguration(redrawType);
                         return;
@@ -510,6 +517,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.Subscribe(subID);
                     }
@@ -544,6 +552,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.UnSubscribe(subID);
                     }
@@ -577,6 +586,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.EnableLog(types);
                     }
@@ -609,6 +619,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.DisableLog(types);
                     }
