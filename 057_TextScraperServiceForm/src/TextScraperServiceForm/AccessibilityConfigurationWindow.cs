@@ -88,8 +88,8 @@ namespace TextScraperServiceForm
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void _btnSave_Click(object sender, RoutedEventArgs e)
         {
-            // Any failure in the dialog, in serializing or in writing the file is swallowed, so a
-            // failed save gives the user no message.
+            // Any failure in the dialog, in serializing or in writing the file is shown to the
+            // user as a message.
             try
             {
                 System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
@@ -97,14 +97,18 @@ namespace TextScraperServiceForm
                 dialog.CheckPathExists = true;
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    // The XML comes from the list of control scrapes, not from Text, so unparsed
-                    // edits made in text mode are not saved.
+                    // The XML comes from the list of control scrapes; in text mode Text is parsed
+                    // into that list first, so edits made in text mode are saved.
+                    if (_vm.TextMode && !_vm.LoadConfiguration())
+                        return;
                     String xml = _vm.AccessibilityConfiguration.Serialize();
                     System.IO.File.WriteAllText(dialog.FileName, xml);
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
@@ -250,8 +254,7 @@ namespace TextScraperServiceForm
                     this.RaisePropertyChanged("TextModeVisibility");
 
                     this._text = this.AccessibilityConfiguration.Serialize();
-                    // Text has no change notification of its own, so it is raised here after
-                    // writing the field directly.
+                    // Text is raised here because the field is written directly.
                     this.RaisePropertyChanged("Text");
                     return;
                 }
@@ -323,9 +326,8 @@ namespace TextScraperServiceForm
         public String Text
         {
             get { return _text; }
-            // Setting Text raises no change notification; the bound editor is refreshed only where
-            // Text is raised explicitly.
-            set { _text = value; }
+            // Setting Text raises a change notification so the bound editor is refreshed.
+            set { _text = value; this.RaisePropertyChanged("Text"); }
         }
 
         /// <summary>
