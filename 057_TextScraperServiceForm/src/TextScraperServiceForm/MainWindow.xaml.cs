@@ -173,6 +173,7 @@ namespace TextScraperServiceForm
             {
                 LogData logData = new LogData { Message = e.Message, Type = e.Type };
                 _vm.LogCollection.Add(logData);
+                KeepInSnapshot(logData);
             }));
         }
 
@@ -318,7 +319,15 @@ namespace TextScraperServiceForm
 
         private void Scrape()
         {
-            _waitThread = new Thread(WaitThread);
+            Thread previousThread = _waitThread;
+            _waitThread = new Thread(() =>
+            {
+                // A new run waits for the previous one, so the shared result lists serve one run at a time.
+                if (previousThread != null)
+                    previousThread.Join();
+                previousThread = null;
+                WaitThread();
+            });
             _waitThread.Start();
         }
 
@@ -370,10 +379,10 @@ namespace TextScraperServiceForm
                     // still complete.
                     if(_originalLogData == null)
                         _originalLogData = _vm.LogCollection.ToArray();
-                    // After a clear during filtering, the list is refilled from the snapshot
-                    // before it is filtered again.
-                    if (_vm.LogCollection.Count == 0 && _originalLogData != null && _originalLogData.Count() > 0)
+                    // The list is refilled from the snapshot before it is filtered again.
+                    if (_originalLogData != null && _originalLogData.Count() > 0)
                     {
+                        _vm.LogCollection.Clear();
                         foreach (var logData in _originalLogData)
                             _vm.LogCollection.Add(logData);
                     }
@@ -555,12 +564,22 @@ namespace TextScraperServiceForm
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => { Application.Current.Shutdown(); }));
         }
 
+        /// <summary>
+        /// While a filter is active, a new line is also added to the snapshot so it is not lost.
+        /// </summary>
+        private void KeepInSnapshot(LogData logData)
+        {
+            if (_originalLogData != null)
+                _originalLogData = _originalLogData.Concat(new[] { logData }).ToArray();
+        }
+
         private void Trace(string message, MessageType messageType)
         {
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => 
             { 
                 LogData logData = new LogData { Message = message, Type = messageType };
                 _vm.LogCollection.Add(logData);
+                KeepInSnapshot(logData);
             }));
         }
 
@@ -582,7 +601,7 @@ namespace TextScraperServiceForm
                 =>
             {
                 // Read once per run, so changing the box during a run has no effect on it.
-                numOfThread = Convert.ToInt32(_tbxTime.Text);
+                int.TryParse(_tbxTime.Text, out numOfThread);
                 isRecognize = _radioRecognize.IsChecked.Value;
                 isSearchRegex = _radioSearchRegex.IsChecked.Value;
                 isSearchText = _radioSearchText.IsChecked.Value;
@@ -665,6 +684,7 @@ namespace TextScraperServiceForm
                             {
                                 LogData logData = new LogData { Message = textResult.Message, Type = MessageType.Error };
                                 _vm.LogCollection.Add(logData);
+                                KeepInSnapshot(logData);
                             }));
                         }
                         else
