@@ -23,6 +23,7 @@ namespace RenneVo.Core
                 // A new model gets the fixed ID "MyXModel", which Save passes to the provider.
                 _xmodel = new XModel();
                 _xmodel.ID = "MyXModel";
+                _newXModelXML = Serializers.XModelSerializer.SerializeToString(_xmodel);
             }
             else
             {
@@ -30,6 +31,8 @@ namespace RenneVo.Core
                 _xmodel.URL = this.URL;
             }
         }
+
+        private string _newXModelXML;
 
         public XModel XModel
         {
@@ -84,7 +87,8 @@ namespace RenneVo.Core
 
         public bool IsDirty()
         {
-            if (String.IsNullOrEmpty(this.XML)) return false;
+            if (String.IsNullOrEmpty(this.XML))
+                return (Serializers.XModelSerializer.SerializeToString(this.XModel) != this._newXModelXML);
             return (Serializers.XModelSerializer.SerializeToString(this.XModel) != this.XML);
         }
     }
