@@ -56,6 +56,22 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void RenamingASnippetLeavesBindingsToOtherSnippetsAloneAndRenamingTheAppspaceMovesThem()
+        {
+            Appspace appspace = CreateAppspace();
+            RegWin regWin = appspace.RegWins["Main"];
+            regWin.Snippets.Add(new Snippet { ID = "NameFirst", Path = "(Root)//Edit[Name='First']" });
+            BindingSnippet binding = new BindingSnippet(regWin.Snippets["NameFirst"].Key);
+            regWin.GetMappingByID("Person").GetMappingElementByID("Name").Binding = binding;
+
+            regWin.Snippets["Name"].ID = "FullName";
+            Assert.Equal("http://example.test/appspaces/Crm/Main/NameFirst", binding.Key);
+
+            appspace.ID = "Crm2";
+            Assert.Equal("http://example.test/appspaces/Crm2/Main/NameFirst", binding.Key);
+        }
+
+        [Fact]
         public void AnItemBoundToOneWindowCannotBeAddedToAnother()
         {
             Appspace appspace = CreateAppspace();
