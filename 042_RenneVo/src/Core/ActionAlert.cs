@@ -75,6 +75,8 @@ namespace RenneVo.Core
             // Blocking keeps Revive below from running before the action has finished.
             parameters.Blocking = true;
 
+            try
+            {
             if (_mapping != null)
             {
                 if (Action.StartByMapping != null)
@@ -89,7 +91,11 @@ namespace RenneVo.Core
                 else
                     engine.ExecuteByRegWin(Action, parameters, _regWin);
             }
+            }
+            finally
+            {
             CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
+            }
         }
 
         /// <summary>
