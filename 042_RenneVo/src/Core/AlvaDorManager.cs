@@ -479,6 +479,8 @@ namespace RenneVo.Core
             //(cannot run if no action configured)
             Action act = CommanderServiceManager.Current.ActionManager.GetAction(_actionKey);
 
+            try
+            {
             if (act != null)
             {
                 //set parameter value with API key
@@ -495,8 +497,12 @@ namespace RenneVo.Core
                 actionExecutionParameters.Blocking = true;
                 actionEngine.ExecuteByAlvaDorButton(act, actionExecutionParameters, _rawPayload);
             }
+            }
+            finally
+            {
             //revive COMMANDER
             CommanderServiceManager.Current.SleepManager.Revive(null, SleepingStateManager.ReloadTypes.None);
+            }
         }
         public class AlvaDorButtonPayload
         {
