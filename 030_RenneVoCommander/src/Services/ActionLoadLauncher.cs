@@ -59,6 +59,8 @@ namespace RenneVo.Commander.Services
             
             // Cloud takes precedence over alvador. Only the command-line path receives the
             // parameters.
+            try
+            {
             if (_isCloud)
             {
                 engine.ExecuteByCloud(_action, p);   
@@ -71,8 +73,11 @@ namespace RenneVo.Commander.Services
             {
                 engine.ExecuteByCommandLine(_action, p, _commandLineParameters);
             }
-            
+            }
+            finally
+            {
             CommanderServiceManager.Current.SleepManager.Revive();
+            }
         }
 
         private void OnActionEndHandler(object sender, System.EventArgs e)
