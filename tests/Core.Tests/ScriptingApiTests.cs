@@ -170,5 +170,46 @@ namespace Core.Tests
             var password = new EditItemPassword("Password", "", "abc", true, 6);
             Assert.True(password.IsError);
         }
+
+        [Fact]
+        public void SubstringTransformersCopyTheWholeSpanTheyName()
+        {
+            var between = new TransformerSubstringDelimiter();
+            between.StartCopyingAt.Delimiter = ":";
+            between.EndCopyingAt.Delimiter = ";";
+            Assert.Equal("John", between.Perform("Name: John ; Age: 42"));
+
+            var toEnd = new TransformerSubstringDelimiter();
+            toEnd.StartCopyingAt.Delimiter = "=";
+            toEnd.EndCopyingAt.Delimiter = "{end}";
+            Assert.Equal("42", toEnd.Perform("id=42"));
+
+            var fromRight = new TransformerSubstringPosition { Direction = TransformerSubstringPosition.DirectionEnum.RightToLeft, StartPosition = 0, Length = 0 };
+            Assert.Equal("ABCDEFG", fromRight.Perform("ABCDEFG"));
+        }
+
+        [Fact]
+        public void ReplacingAPipelineStepKeepsItsPlace()
+        {
+            var pipeline = new Pipeline();
+            pipeline.Add(new TransformerStrip { Chars = "$" });
+            pipeline.Add(new TransformerStrip { Chars = "," });
+            pipeline.Add(new TransformerReplace { Target = " ", ReplaceWith = "" });
+            pipeline.CurrentIndex = 1;
+
+            var replacement = new TransformerStrip { Chars = "." };
+            pipeline.Replace(replacement);
+            Assert.Same(replacement, pipeline[1]);
+            Assert.Equal(3, pipeline.Count);
+        }
+
+        [Fact]
+        public void ATextPartAddedAgainTakesItsNewPlace()
+        {
+            var definition = new TextParsingDefinition("John Smith");
+            definition.Add("Name", 0, 4, null);
+            definition.Add("Name", 5, 5, null);
+            Assert.Equal("Smith", definition.GetValue("Name"));
+        }
     }
 }
