@@ -301,11 +301,10 @@ namespace EVVIVO.OpenAPI.SDK
 
             var _stream = await _response.GetStreamAsync();
 
-            // The file name is whatever follows the first '=' in Content-Disposition. For
-            // "attachment; filename=scan.pdf" this yields "scan.pdf"; a header with a second '='
-            // (such as a filename* part) is cut at that second '=', and quotes around the name are
-            // kept as they are.
-            var _fileName = _response.Headers.FirstOrDefault("Content-Disposition").Split('=')[1];
+            // The file name is parsed from Content-Disposition, preferring filename*, with quotes
+            // removed; it is null when the header is missing or has no file name.
+            var _disposition = _response.ResponseMessage.Content.Headers.ContentDisposition;
+            var _fileName = (_disposition?.FileNameStar ?? _disposition?.FileName)?.Trim('"');
 
             return new EVVIVO.OpenAPI.SDK.KLFileResponse(_fileName, _stream);
         }
