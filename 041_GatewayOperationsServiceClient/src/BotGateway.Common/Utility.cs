@@ -39,6 +39,8 @@ namespace BotGateway.Common
             var p = Process.Start(processStartInfo);
             if (isCommandLine)
             {
+                p.BeginOutputReadLine();
+                p.BeginErrorReadLine();
                 return p.WaitForExit(60 * 1000);
             }
 
