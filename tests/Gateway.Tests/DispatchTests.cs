@@ -120,10 +120,13 @@ namespace Gateway.Tests
         [Fact]
         public async Task AHostServiceFailureReturnsToTheBotAsAnError()
         {
-            // The host's bot list does not hold this id, so its maintenance lookup throws there.
+            // The host's bot list does not hold this id, so its maintenance lookup fails there.
             var services = ConnectionService.BotGatewayHostClientServices.Services;
-            var error = await Assert.ThrowsAnyAsync<Exception>(() => services.BotManagementService.GetMaintenanceModeAsync(Guid.NewGuid()));
-            Assert.Contains("NullReferenceException", error.Message);
+            var result = await services.BotManagementService.GetMaintenanceModeAsync(Guid.NewGuid());
+            Assert.False(result.Success);
+            // The host holds no stream of this id, so its read throws there.
+            var error = await Assert.ThrowsAnyAsync<Exception>(() => services.StreamService.GetRemoteStreamBytesAsync(Guid.NewGuid(), 0, 4));
+            Assert.Contains("Could not find stream", error.Message);
         }
 
         [Fact]
