@@ -104,7 +104,7 @@ namespace BlockToolbox.Tests
                 new Dictionary<string, string> { { "Vendor", "ACME Corp" } }).GetAwaiter().GetResult();
 
             Assert.True(response.Success, response.Message);
-            Assert.Equal(new[] { "V1_BatchAPI/LockBatch", "V1_BatchAPI/UpsertDocumentMetadata", "V1_BatchAPI/CommitBatch" },
+            Assert.Equal(new[] { "V1_BatchAPI/LockBatch", "V1_BatchAPI/UpsertDocumentMetadata", "V1_BatchAPI/CommitBatch", "V1_BatchAPI/UnlockBatch" },
                 _server.Calls.Skip(8).Select(c => c.Split(' ')[0]));
             var metadata = _server.Batches[uploaded.BatchId].Documents.Single().Metadata["Index"];
             Assert.Equal("ACME Corp", metadata["Vendor"]);
