@@ -110,5 +110,31 @@ namespace BlockToolbox.Tests
             Assert.Equal("ACME Corp", metadata["Vendor"]);
             Assert.Equal("4711", metadata["InvoiceNo"]);
         }
+
+        [Fact]
+        public void UploadBatchOfMultipleDocuments_gives_each_document_its_own_file_and_metadata()
+        {
+            var second = Path.Combine(Path.GetTempPath(), "invoice-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllText(second, "%PDF-1.4 invoice 4712");
+            try
+            {
+                var documents = new List<DocumentForUpload>
+                {
+                    new DocumentForUpload { DocumentFile = new DocumentFile { FilePath = _file }, DocMetadata = new Dictionary<string, string> { { "InvoiceNo", "4711" } } },
+                    new DocumentForUpload { DocumentFile = new DocumentFile { FilePath = second }, DocMetadata = new Dictionary<string, string> { { "InvoiceNo", "4712" } } }
+                };
+                var response = new KLAPI(_url, ApiKey).UploadBatchOfMultipleDocuments(documents, "Invoices").GetAwaiter().GetResult();
+
+                Assert.True(response.Success, response.Message);
+                var stored = _server.Batches[response.Data.BatchId].Documents;
+                Assert.Equal(response.Data.DocumentIds, stored.Select(d => d.Id));
+                Assert.Equal(new[] { Path.GetFileName(_file), Path.GetFileName(second) }, stored.Select(d => Assert.Single(d.Files).FileName));
+                Assert.Equal(new[] { "4711", "4712" }, stored.Select(d => d.Metadata["Index"]["InvoiceNo"]));
+            }
+            finally
+            {
+                File.Delete(second);
+            }
+        }
     }
 }
