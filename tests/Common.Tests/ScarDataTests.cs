@@ -83,6 +83,24 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void OcrSettingsWithTheSpaceHintRemovedLoadWithoutIt()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "scartest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            RenneVo.SCARCommon.Utility.DataFolder = Path.Combine(root, "data");
+            var info = new OCRInfo { SpaceHint = null, WhiteList = "0123456789" };
+            var serializer = new XmlSerializer(typeof(OCRInfo), new[] { typeof(OCRInfo), typeof(TessVar), typeof(ScreenSnap) });
+            var writer = new StringWriter();
+            serializer.Serialize(writer, info);
+
+            var back = (OCRInfo)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.Null(back.SpaceHint);
+            Assert.Equal(new[] { OCRInfo.VAR_WHITELIST }, back.TessVars.Select(v => v.Name).ToArray());
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void RecheckParametersCrossTheServiceBoundary()
         {
             var parameters = new[] { new RecheckParameter { Type = RecheckType.ConfidenceLevelUnder, Value = "60", ExtraValue = "?" } };
