@@ -297,6 +297,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         // Set before the call: a call in progress shows the channel is in use, so
                         // the next ping round is skipped.
                         IsNeedToPing = false;
@@ -330,6 +331,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.ScrapeTextWithControlTypes(screenCoordinate, controlTypes);
                     }
@@ -361,6 +363,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.ScrapeAndFindRegex(screenCoordinate, targetRegex);
                     }
@@ -392,6 +395,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.ScrapeAndFindText(screenCoordinate, searchText);
                     }
@@ -427,6 +431,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.SetAccessibilityConfiguration(config);
                         break;
@@ -484,6 +489,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.Subscribe(subID);
                     }
@@ -513,6 +519,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.UnSubscribe(subID);
                     }
@@ -542,6 +549,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.EnableLog(types);
                     }
@@ -571,6 +579,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                     count++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.DisableLog(types);
                     }
