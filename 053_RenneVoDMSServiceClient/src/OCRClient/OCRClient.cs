@@ -241,6 +241,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             // Marks the link as in use so the ping thread skips its next ping.
                             // Every forwarding method does this before its call.
                             IsNeedToPing = false;
@@ -280,6 +281,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.EndLocate(ar);
                     }
@@ -316,6 +318,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.BeginRecognize(screenCoord, callback, state);
                         }
@@ -351,6 +354,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.EndRecognize(ar);
                     }
@@ -387,6 +391,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.ScreenSnap(screenCoordinate, timeOut, SmoothOffBeforeCapture);
                         }
@@ -420,6 +425,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.LocateRegEx(screenCoordinate, screenSnap, info, targetRegex);
                     }
@@ -456,6 +462,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.Recheck(screenSnap, location, ocrResult, parameters, info);
                         }
@@ -492,6 +499,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.RecognizeForOCRResult(screenCoordinate, screenSnap, info);
                         }
@@ -528,6 +536,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.RecognizeText(screenCoordinate, screenSnap, info);
                         }
@@ -564,6 +573,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             _client.ClearImageFromCache(screenSnap);
                             return;
@@ -600,6 +610,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.ScreenCapture(screenCoordinate, screenSnap, info);
                         }
@@ -637,6 +648,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             // The proxy takes the out parameter first, unlike this method's own
                             // signature.
@@ -674,6 +686,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.ScreenCaptureAndRecognize(screenCoordinate, info);
                         }
@@ -709,6 +722,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.BeginRecognizeWithSCARInfo(screenCoordinate, info, callback, state);
                         }
@@ -743,6 +757,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.EndRecognizeWithSCARInfo(ar);
                     }
@@ -779,6 +794,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return;
                         }
@@ -814,6 +830,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             _client.SetSmoothTextManually(isSetManually);
                             return;
@@ -850,6 +867,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             _client.SetSmoothText(isOn);
                             return;
@@ -886,6 +904,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                         tryTime++;
                         try
                         {
+                            if (_client == null) { break; }
                             IsNeedToPing = false;
                             return _client.GetTrainingFiles();
                         }
@@ -1008,6 +1027,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.GetServiceStatus();
                     }
@@ -1048,6 +1068,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.Subscribe(subID);
                     }
@@ -1082,6 +1103,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.UnSubscribe(subID);
                     }
@@ -1122,6 +1144,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.EnableLog(types);
                     }
@@ -1155,6 +1178,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         _client.DisableLog(types);
                     }
@@ -1214,6 +1238,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.ReduceColor(screenSnap, info);
                     }
@@ -1251,6 +1276,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.GetSourceImage(screenSnap, info);
                     }
@@ -1288,6 +1314,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.GetOriginalImage(screencoordinate, screenSnap, info);
                     }
@@ -1324,6 +1351,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                     tryTime++;
                     try
                     {
+                        if (_client == null) { break; }
                         IsNeedToPing = false;
                         return _client.GetZoomFactor(screenSnap, info);
                     }
