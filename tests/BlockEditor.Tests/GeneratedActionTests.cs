@@ -113,6 +113,22 @@ namespace BlockEditor.Tests
         }
 
         [Fact]
+        public void A_number_is_written_the_same_under_a_comma_decimal_culture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var p = new BlockConfigParam { Name = "Pause", Type = BlockConfigType.NUMBER, Value = "2.5" };
+                Assert.Equal("2.5", BlockUtility.BuildParameterString(new[] { p }));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void A_KLAPI_upload_block_runs_against_the_api_and_keeps_the_batch_id()
         {
             Installation.Run(typeof(GeneratedActionTests).FullName + "." + nameof(UploadBlockRun));

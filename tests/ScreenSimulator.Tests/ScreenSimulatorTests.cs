@@ -169,6 +169,18 @@ namespace ScreenSimulator.Tests
 		}
 
 		[Fact]
+		public void ScreenWithAnEmptyImageOpensAgainAfterSaving()
+		{
+			string path = Path.Combine(_dir, "Empty.ScreenSim");
+			new SimScreen { TitlebarText = "Empty", ScreenImage = new ScreenImage() }.SerializeToFile(path);
+
+			SimScreen opened = SimScreen.DeserializeFromFile(path);
+
+			Assert.Equal("Empty", opened.TitlebarText);
+			Assert.Null(opened.ScreenImage.Image);
+		}
+
+		[Fact]
 		public void ColorsUnderAFieldComeMostFrequentFirst()
 		{
 			Bitmap bmp = new Bitmap(10, 2);
