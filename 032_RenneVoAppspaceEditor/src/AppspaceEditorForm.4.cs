@@ -1257,9 +1257,8 @@ namespace RenneVo.AppspaceEditor
 
         /// <summary>
         /// This returns true when the caller should abort. If the user chooses Yes, the operation
-        /// is aborted when the save fails. If neither save command is enabled, the switch falls out
-        /// and returns false, so the operation proceeds unsaved. Cancel and closing the dialog both
-        /// abort. The default button is Cancel.
+        /// is aborted when the save fails. The save command is chosen from the current asset, as the
+        /// File menu's popup does. Cancel and closing the dialog both abort. The default button is Cancel.
         /// </summary>
         public bool DirtyCheckCancellation()
         {
@@ -1268,11 +1267,10 @@ namespace RenneVo.AppspaceEditor
                 switch (MessageBox.Show(this, "This appspace has been modified.  Do you want to save it?", "Save appspace modifications", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3))
                 {
                     case DialogResult.Yes:
-                        if (CommandFileSave.IsEnabled)
+                        if (!CurrentAsset.ReadOnly)
                             return !FileSave();
-                        else if (CommandFileSaveAs.IsEnabled)
+                        else
                             return !FileSaveAs();
-                        break;
                     case DialogResult.No:
                         return false;
                     case DialogResult.Cancel:
