@@ -32,7 +32,7 @@ namespace EVVIVO.OpenAPI.SDK
         public async Task<KLOpenAPI_DataResponseCatalogDTOCollection> GetCatalogs()
         {
             // Error handling matches the other wrappers: a Flurl error gives back the parsed error
-            // body as the result, and a failure with no response body may raise its own exception.
+            // body as the result, and a failure with no response is passed on to the caller.
             try
             {
                 // The endpoint takes no parameters, so a POST with null content is sent.
@@ -42,7 +42,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostAsync(null)
                     .ReceiveJson<KLOpenAPI_DataResponseCatalogDTOCollection>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseCatalogDTOCollection>();
                 return content;
@@ -67,7 +67,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<KLOpenAPI_DataResponseCatalogIdentityBaseDTOCollection>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseCatalogIdentityBaseDTOCollection>();
                 return content;
@@ -91,7 +91,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<KLOpenAPI_DataResponseCatalogIdentityUserDTOCollection>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseCatalogIdentityUserDTOCollection>();
                 return content;
@@ -117,7 +117,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<KLOpenAPI_DataResponseCatalogSyncDTO>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseCatalogSyncDTO>();
                 return content;
