@@ -39,10 +39,10 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
-           // A FlurlHttpException can come from an error status, a timeout or a failed connection.
-           // The error body is read as the same DTO type as a success, so the server's error reply
+           // A FlurlHttpException from a timeout or a failed connection has no reply and is passed on.
+           // On an error status the body is read as the same DTO type as a success, so the server's error reply
            // reaches the caller in the normal return value. Any exception that is not a
            // FlurlHttpException, including one raised while reading this body, still propagates.
            // Every method below uses this same pattern.
@@ -59,7 +59,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -74,7 +74,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -93,7 +93,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<V1_ProcessingAPI_RemoveWorkItem_Result>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<V1_ProcessingAPI_RemoveWorkItem_Result>();
         }
@@ -108,7 +108,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -128,7 +128,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -147,7 +147,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostAsync()
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTOList>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTOList>();
         }
@@ -166,7 +166,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostAsync()
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemMonitorDataDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemMonitorDataDTO>();
         }
@@ -185,7 +185,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -200,7 +200,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -215,7 +215,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -230,7 +230,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -249,7 +249,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseWorkItemDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseWorkItemDTO>();
         }
@@ -268,7 +268,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostJsonAsync(body)
                 .ReceiveJson<KLOpenAPI_DataResponseProcessDTO>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseProcessDTO>();
         }
@@ -286,7 +286,7 @@ public class KLOpenAPI_V1_ProcessingAPI
                 .PostAsync()
                 .ReceiveJson<KLOpenAPI_DataResponseProcessDTOList>();
         }
-        catch (FlurlHttpException exception)
+        catch (FlurlHttpException exception) when (exception.Call?.Response != null)
         {
            return await exception.GetResponseJsonAsync<KLOpenAPI_DataResponseProcessDTOList>();
         }
