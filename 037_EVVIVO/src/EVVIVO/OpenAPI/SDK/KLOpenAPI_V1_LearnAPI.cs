@@ -52,7 +52,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<KLOpenAPI_DataResponseLearnFingerprintInformation>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseLearnFingerprintInformation>();
                 return content;
@@ -77,7 +77,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostAsync(null)
                     .ReceiveJson<KLOpenAPI_DataResponseLearnFingerprintInformationList>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseLearnFingerprintInformationList>();
                 return content;
@@ -178,7 +178,7 @@ namespace EVVIVO.OpenAPI.SDK
                     })
                     .ReceiveJson<KLOpenAPI_DataResponseLearnFingerprintInformation>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseLearnFingerprintInformation>();
                 return content;
@@ -208,7 +208,7 @@ namespace EVVIVO.OpenAPI.SDK
                     })
                     .ReceiveJson<KLOpenAPI_DataResponseLearnFingerprintInformation>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseLearnFingerprintInformation>();
                 return content;
@@ -234,7 +234,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<V1_LearnAPI_DeleteFingerprint_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_DeleteFingerprint_Result>();
                 return content;
@@ -264,7 +264,7 @@ namespace EVVIVO.OpenAPI.SDK
                     })
                     .ReceiveJson<V1_LearnAPI_AddTrainingFile_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_AddTrainingFile_Result>();
                 return content;
@@ -288,7 +288,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<V1_LearnAPI_RemoveTrainingFiles_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_RemoveTrainingFiles_Result>();
                 return content;
@@ -312,7 +312,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<V1_LearnAPI_SetTags_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_SetTags_Result>();
                 return content;
@@ -336,7 +336,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostJsonAsync(body)
                     .ReceiveJson<V1_LearnAPI_ChangeFingerprintContentType_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_ChangeFingerprintContentType_Result>();
                 return content;
@@ -361,7 +361,7 @@ namespace EVVIVO.OpenAPI.SDK
                     .PostAsync(null)
                     .ReceiveJson<V1_LearnAPI_SyncFingerprintsForProcessing_Result>();
             }
-            catch (FlurlHttpException ex)
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             {
                 var content = await ex.GetResponseJsonAsync<V1_LearnAPI_SyncFingerprintsForProcessing_Result>();
                 return content;
