@@ -50,13 +50,12 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseRepositoryConnectorDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetDestinations").WithHeader("TempIdentityToken",_apiToken).PostAsync().ReceiveJson<KLOpenAPI_DataResponseRepositoryConnectorDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
-                // Only FlurlHttpException is caught. That covers non-success status codes and
-                // transport failures. When the reply body is empty or is not this result type, as
-                // after a timeout or a proxy error page, deserialising here throws again, or the
-                // method returns null without throwing. Every other method in this class handles
-                // errors the same way.
+                // Only a FlurlHttpException with a reply is caught: a timeout or a failed connection
+                // is passed on to the caller. When the reply body is not this result type, as on a
+                // proxy error page, deserialising here throws again. Every other method in this
+                // class handles errors the same way.
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseRepositoryConnectorDTOCollection>();
                 return data;
             }
@@ -72,7 +71,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseRepositoryConnectorDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetSources").WithHeader("TempIdentityToken",_apiToken).PostAsync().ReceiveJson<KLOpenAPI_DataResponseRepositoryConnectorDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseRepositoryConnectorDTOCollection>();
                 return data;
@@ -89,7 +88,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetContentTypes").WithHeader("TempIdentityToken",_apiToken).PostAsync().ReceiveJson<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return data;
@@ -109,7 +108,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetContentTypesByDestination").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return data;
@@ -127,7 +126,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/AddContentType").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTO>();
                 return data;
@@ -145,7 +144,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeDisplayName").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTO>();
                 return data;
@@ -163,7 +162,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeVisible").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTO>();
                 return data;
@@ -181,7 +180,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/AddContentTypeField").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -199,7 +198,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldStyle").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -217,7 +216,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldLabel").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -235,7 +234,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldEnabled").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -253,7 +252,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldVisible").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -273,7 +272,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldSequence").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -291,7 +290,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldStyleConfiguration").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeFieldDefinitionDTO>();
                 return data;
@@ -309,7 +308,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseConfiguredBehaviorDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/AddContentTypeFieldBehavior").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return data;
@@ -329,7 +328,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseConfiguredBehaviorDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldBehaviorSequence").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return data;
@@ -347,7 +346,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseConfiguredBehaviorDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SetContentTypeFieldBehaviorConfiguration").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseConfiguredBehaviorDTO>();
                 return data;
@@ -367,7 +366,7 @@ namespace EVVIVO.OpenAPI.SDK
                 V1_RepositoryAPI_GetIdentitiesWithAccessToContentType_Result result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetIdentitiesWithAccessToContentType").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<V1_RepositoryAPI_GetIdentitiesWithAccessToContentType_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_GetIdentitiesWithAccessToContentType_Result>();
                 return data;
@@ -387,7 +386,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseContentTypeDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetContentTypesAccessibleByIdentity").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseContentTypeDTOCollection>();
                 return data;
@@ -407,7 +406,7 @@ namespace EVVIVO.OpenAPI.SDK
                 V1_RepositoryAPI_AddContentTypePermissionForUser_Result result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/AddContentTypePermissionForUser").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<V1_RepositoryAPI_AddContentTypePermissionForUser_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_AddContentTypePermissionForUser_Result>();
                 return data;
@@ -425,7 +424,7 @@ namespace EVVIVO.OpenAPI.SDK
                 V1_RepositoryAPI_RemoveContentTypePermissionForUser_Result result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/RemoveContentTypePermissionForUser").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<V1_RepositoryAPI_RemoveContentTypePermissionForUser_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_RemoveContentTypePermissionForUser_Result>();
                 return data;
@@ -452,7 +451,7 @@ namespace EVVIVO.OpenAPI.SDK
                 }).ReceiveJson<V1_RepositoryAPI_UploadDocument_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_UploadDocument_Result>();
                 return data;
@@ -507,7 +506,7 @@ namespace EVVIVO.OpenAPI.SDK
                 V1_RepositoryAPI_SendDocumentToRecycleBin_Result result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/SendDocumentToRecycleBin").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<V1_RepositoryAPI_SendDocumentToRecycleBin_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_SendDocumentToRecycleBin_Result>();
                 return data;
@@ -525,7 +524,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseMetadataItemDTO result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetMetadata").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseMetadataItemDTO>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseMetadataItemDTO>();
                 return data;
@@ -546,7 +545,7 @@ namespace EVVIVO.OpenAPI.SDK
                 V1_RepositoryAPI_UpsertDocumentMetadata_Result result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/UpsertDocumentMetadata").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<V1_RepositoryAPI_UpsertDocumentMetadata_Result>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<V1_RepositoryAPI_UpsertDocumentMetadata_Result>();
                 return data;
@@ -564,7 +563,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseSavedSearchDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/GetSavedSearches").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseSavedSearchDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseSavedSearchDTOCollection>();
                 return data;
@@ -584,7 +583,7 @@ namespace EVVIVO.OpenAPI.SDK
                 KLOpenAPI_DataResponseSavedSearchResultDTOCollection result = await _baseUrl.AppendPathSegment("/api/V1_RepositoryAPI/RunSavedSearch").WithHeader("TempIdentityToken",_apiToken).PostJsonAsync( body).ReceiveJson<KLOpenAPI_DataResponseSavedSearchResultDTOCollection>();
                 return result;
             }
-            catch (FlurlHttpException ex) 
+            catch (FlurlHttpException ex) when (ex.Call?.Response != null)
             { 
                 var data=await ex.GetResponseJsonAsync<KLOpenAPI_DataResponseSavedSearchResultDTOCollection>();
                 return data;
