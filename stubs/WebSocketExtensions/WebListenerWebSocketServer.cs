@@ -107,8 +107,7 @@ namespace WebSocketExtensions
                 string description = "Bad Request";
                 if (!behavior.OnValidateContext(context, ref status, ref description))
                 {
-                    // Only three-digit statuses can go on the wire; 2401 is sent as 401.
-                    await _writeStatus(stream, status > 999 ? status % 1000 : status, description).ConfigureAwait(false);
+                    await _writeStatus(stream, status, description).ConfigureAwait(false);
                     tcp.Close();
                     return;
                 }
