@@ -1453,20 +1453,19 @@ parse_function_call() {
             // return false for a missing (null) value, a negated test matches nodes that lack the
             // attribute.
             bool not = token_match("!");
-            bool equal = false;
-            // The variable names are swapped relative to their meaning. "=" builds an exact
-            // ordinal string comparison, and "~" builds a .NET regular expression, where an
-            // unanchored pattern matches anywhere in the value.
-            bool regex = token_match("=");
-            if (!regex) {
-              equal = token_match("~");
+            bool regex = false;
+            // "=" builds an exact ordinal string comparison, and "~" builds a .NET regular
+            // expression, where an unanchored pattern matches anywhere in the value.
+            bool exact = token_match("=");
+            if (!exact) {
+              regex = token_match("~");
             }
-            if (regex || equal) {
+            if (exact || regex) {
               consume_whitespace();
               string value = parse_string_value();
               PredicateDelegate generator;
               IBinaryOperator<string> comparator;
-              if (regex) {
+              if (exact) {
                 comparator = new BinaryOp_StringEquality(value);
               } else {
                 comparator = new BinaryOp_StringRegex(value);
