@@ -91,7 +91,7 @@ public class ShowTextForm : Form
         }
 
         Font font = new Font(c.Font.FontFamily, c.Font.Size);
-        Size empty = Size.Empty;
+        Size fittedSize = Size.Empty;
         SizeF sizeF = SizeF.Empty;
         // Tries widths from 200 to 800 in steps of 10 and keeps the first measured size whose
         // height/width ratio is at least 0.33 and below 0.5. For example, a width of 400 that
@@ -99,20 +99,20 @@ public class ShowTextForm : Form
         for (int i = 200; i <= 800; i += 10)
         {
             sizeF = c.CreateGraphics().MeasureString(text, font, i);
-            double num = sizeF.Height / sizeF.Width;
+            double ratio = sizeF.Height / sizeF.Width;
             // A ratio below 0.33 means the text is already wide and flat. The loop stops and the
             // size stays empty, so the fallback below uses this last measurement.
-            if (num < 0.33)
+            if (ratio < 0.33)
             {
                 break;
             }
 
-            if (!(num >= 0.5))
+            if (!(ratio >= 0.5))
             {
-                empty = new Size((int)Math.Round(sizeF.Width + 1f, 0), (int)Math.Round(sizeF.Height + 1f, 0));
-                empty.Height = (int)Math.Round(empty.Height * 1.0, 0);
-                empty.Width = Math.Max(empty.Width, minimumSize.Width);
-                empty.Height = Math.Max(empty.Height, minimumSize.Height);
+                fittedSize = new Size((int)Math.Round(sizeF.Width + 1f, 0), (int)Math.Round(sizeF.Height + 1f, 0));
+                fittedSize.Height = (int)Math.Round(fittedSize.Height * 1.0, 0);
+                fittedSize.Width = Math.Max(fittedSize.Width, minimumSize.Width);
+                fittedSize.Height = Math.Max(fittedSize.Height, minimumSize.Height);
                 break;
             }
         }
@@ -120,35 +120,35 @@ public class ShowTextForm : Form
         // The fallback also covers text that never reaches a ratio below 0.5, even at 800. The
         // screen limit (working area minus 60) applies only on this path. The minimum size applies
         // to a size accepted by the loop as well.
-        if (empty == Size.Empty)
+        if (fittedSize == Size.Empty)
         {
-            empty = new Size((int)sizeF.Width, (int)sizeF.Height);
-            empty.Height = (int)Math.Round(empty.Height * 1.0, 0);
-            if (empty.Width > Screen.PrimaryScreen.WorkingArea.Size.Width - 60)
+            fittedSize = new Size((int)sizeF.Width, (int)sizeF.Height);
+            fittedSize.Height = (int)Math.Round(fittedSize.Height * 1.0, 0);
+            if (fittedSize.Width > Screen.PrimaryScreen.WorkingArea.Size.Width - 60)
             {
-                empty.Width = Screen.PrimaryScreen.WorkingArea.Size.Width - 60;
+                fittedSize.Width = Screen.PrimaryScreen.WorkingArea.Size.Width - 60;
             }
 
-            if (empty.Height > Screen.PrimaryScreen.WorkingArea.Size.Height - 60)
+            if (fittedSize.Height > Screen.PrimaryScreen.WorkingArea.Size.Height - 60)
             {
-                empty.Height = Screen.PrimaryScreen.WorkingArea.Size.Height - 60;
+                fittedSize.Height = Screen.PrimaryScreen.WorkingArea.Size.Height - 60;
             }
 
-            if (empty.Width < minimumSize.Width)
+            if (fittedSize.Width < minimumSize.Width)
             {
-                empty.Width = minimumSize.Width;
+                fittedSize.Width = minimumSize.Width;
             }
 
-            if (empty.Height < minimumSize.Height)
+            if (fittedSize.Height < minimumSize.Height)
             {
-                empty.Height = minimumSize.Height;
+                fittedSize.Height = minimumSize.Height;
             }
         }
 
         // Keeps the space around the control fixed and changes only the control's share. For a
         // 337x248 form with a 311x135 control, the margin is 26x113, so 401x151 text gives a
         // 427x264 form.
-        Size size = new Size(form.Width - c.Width + empty.Width, form.Height - c.Height + empty.Height);
+        Size size = new Size(form.Width - c.Width + fittedSize.Width, form.Height - c.Height + fittedSize.Height);
         form.Size = size;
     }
 
@@ -160,30 +160,30 @@ public class ShowTextForm : Form
     private int CalcMinWidth(ShowTextDefinition std)
     {
         Graphics graphics = linkLabelTextButton1.CreateGraphics();
-        int num = 20;
+        int buttonsWidth = 20;
         if (std.Button1 != null && !string.IsNullOrEmpty(std.Button1.Text))
         {
-            SizeF sizeF = graphics.MeasureString(std.Button1.Text, linkLabelTextButton1.Font);
-            num += (int)Math.Round(sizeF.Width);
+            SizeF button1Size = graphics.MeasureString(std.Button1.Text, linkLabelTextButton1.Font);
+            buttonsWidth += (int)Math.Round(button1Size.Width);
         }
 
         if (std.Button2 != null && !string.IsNullOrEmpty(std.Button2.Text))
         {
-            SizeF sizeF2 = graphics.MeasureString(std.Button2.Text, linkLabelTextButton2.Font);
-            num += (int)Math.Round(sizeF2.Width) + panelSeparator2.Width;
+            SizeF button2Size = graphics.MeasureString(std.Button2.Text, linkLabelTextButton2.Font);
+            buttonsWidth += (int)Math.Round(button2Size.Width) + panelSeparator2.Width;
         }
 
         if (std.Button3 != null && !string.IsNullOrEmpty(std.Button3.Text))
         {
-            SizeF sizeF3 = graphics.MeasureString(std.Button3.Text, linkLabelTextButton3.Font);
-            num += (int)Math.Round(sizeF3.Width) + panelSeparator3.Width;
+            SizeF button3Size = graphics.MeasureString(std.Button3.Text, linkLabelTextButton3.Font);
+            buttonsWidth += (int)Math.Round(button3Size.Width) + panelSeparator3.Width;
         }
 
         graphics = lblTitlebar.CreateGraphics();
-        SizeF sizeF4 = graphics.MeasureString(std.Heading, lblTitlebar.Font);
-        int num2 = (int)Math.Round(sizeF4.Width) + 10;
-        num2 = Math.Min(num2, 500);
-        return Math.Max(80, Math.Max(num, num2));
+        SizeF headingSize = graphics.MeasureString(std.Heading, lblTitlebar.Font);
+        int headingWidth = (int)Math.Round(headingSize.Width) + 10;
+        headingWidth = Math.Min(headingWidth, 500);
+        return Math.Max(80, Math.Max(buttonsWidth, headingWidth));
     }
 
     public static string PromptUser(ActionContext context, ShowTextDefinition showTextDefinition)
@@ -619,9 +619,9 @@ public class ShowTextForm : Form
                     continue;
                 }
 
-                bool flag = promptButton.Condition(Context);
-                linkLabel.Enabled = flag;
-                if (flag && !_wasAvailable)
+                bool available = promptButton.Condition(Context);
+                linkLabel.Enabled = available;
+                if (available && !_wasAvailable)
                 {
                     SoundManager.Current.PlayOK(false);
                     if (promptButton.AutoSelect)
@@ -633,7 +633,7 @@ public class ShowTextForm : Form
                     }
                 }
 
-                _wasAvailable = flag;
+                _wasAvailable = available;
             }
             catch (Exception ex)
             {
