@@ -73,18 +73,18 @@ namespace RenneVo.Core.Hilighting {
                 if (target == null) {
                     result = null;
                 } else {
-                    int num = 0;
+                    int climbs = 0;
                     // Climbs at most 50 parents to reach the topmost element below the desktop
-                    // window. If the loop ends with num at 50, the result is null and the list
+                    // window. If the loop ends with climbs at 50, the result is null and the list
                     // stays empty.
-                    while (num++ < 50) {
+                    while (climbs++ < 50) {
                         IAccessibleObject accessibleObject = target.NavigateParent();
                         if (accessibleObject == null || NodeLink.IsDesktopWindow(accessibleObject)) {
                             break;
                         }
                         target = accessibleObject;
                     }
-                    if (num >= 50) {
+                    if (climbs >= 50) {
                         result = null;
                     } else {
                         List<IAccessibleObject> list = new List<IAccessibleObject>();
@@ -122,32 +122,32 @@ namespace RenneVo.Core.Hilighting {
             if (surroundingAccs == null) {
                 return;
             }
-            List<AccHolder> list = new List<AccHolder>();
-            List<AccHolder> list2 = new List<AccHolder>();
-            List<AccHolder> list3 = new List<AccHolder>();
-            List<AccHolder> list4 = new List<AccHolder>();
-            List<AccHolder> list5 = new List<AccHolder>();
+            List<AccHolder> withTextRole = new List<AccHolder>();
+            List<AccHolder> withValue = new List<AccHolder>();
+            List<AccHolder> withName = new List<AccHolder>();
+            List<AccHolder> withDescription = new List<AccHolder>();
+            List<AccHolder> others = new List<AccHolder>();
             foreach (IAccessibleObject accessibleObject in surroundingAccs) {
                 // Each element goes into exactly one bucket. Text, combo box, link and button
                 // roles are listed first, then elements that have a value, a name, a description,
                 // and finally the rest.
                 if (accessibleObject.accRole == AccessibleRole.Text || accessibleObject.accRole == AccessibleRole.StaticText || accessibleObject.accRole == AccessibleRole.ComboBox || accessibleObject.accRole == AccessibleRole.Link || accessibleObject.accRole == AccessibleRole.PushButton) {
-                    list.Add(new AccHolder(accessibleObject));
+                    withTextRole.Add(new AccHolder(accessibleObject));
                 } else if (!string.IsNullOrEmpty(accessibleObject.accValue)) {
-                    list2.Add(new AccHolder(accessibleObject));
+                    withValue.Add(new AccHolder(accessibleObject));
                 } else if (!string.IsNullOrEmpty(accessibleObject.accName)) {
-                    list3.Add(new AccHolder(accessibleObject));
+                    withName.Add(new AccHolder(accessibleObject));
                 } else if (!string.IsNullOrEmpty(accessibleObject.accDescription)) {
-                    list4.Add(new AccHolder(accessibleObject));
+                    withDescription.Add(new AccHolder(accessibleObject));
                 } else {
-                    list5.Add(new AccHolder(accessibleObject));
+                    others.Add(new AccHolder(accessibleObject));
                 }
             }
-            this.listBox1.Items.AddRange(list.ToArray());
-            this.listBox1.Items.AddRange(list2.ToArray());
-            this.listBox1.Items.AddRange(list3.ToArray());
-            this.listBox1.Items.AddRange(list4.ToArray());
-            this.listBox1.Items.AddRange(list5.ToArray());
+            this.listBox1.Items.AddRange(withTextRole.ToArray());
+            this.listBox1.Items.AddRange(withValue.ToArray());
+            this.listBox1.Items.AddRange(withName.ToArray());
+            this.listBox1.Items.AddRange(withDescription.ToArray());
+            this.listBox1.Items.AddRange(others.ToArray());
             if (this.listBox1.Items.Count > 0) {
                 // Setting the index raises SelectedIndexChanged, so the first item is highlighted
                 // and becomes SelectedAcc.
@@ -192,18 +192,18 @@ namespace RenneVo.Core.Hilighting {
                 return;
             }
             IAccessibleObject acc = ((AccHolder)this.listBox1.Items[this.listBox1.SelectedIndex]).Acc;
-            int num = 0;
+            int labelIndex = 0;
             this.lblText1.Text = "";
             this.lblText2.Text = "";
             this.lblText3.Text = "";
             if (!string.IsNullOrEmpty(acc.accName)) {
-                this.GetTextLabel(ref num).Text = acc.accName;
+                this.GetTextLabel(ref labelIndex).Text = acc.accName;
             }
             if (!string.IsNullOrEmpty(acc.accValue)) {
-                this.GetTextLabel(ref num).Text = acc.accValue;
+                this.GetTextLabel(ref labelIndex).Text = acc.accValue;
             }
             if (!string.IsNullOrEmpty(acc.accDescription)) {
-                this.GetTextLabel(ref num).Text = acc.accDescription;
+                this.GetTextLabel(ref labelIndex).Text = acc.accDescription;
             }
             this.lblState.Text = (string.IsNullOrEmpty(acc.accState.ToString()) ? "-" : acc.accState.ToString());
             if (acc.accLocation.HasValue) {
