@@ -73,8 +73,8 @@ namespace RenneVo.Core
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(
                 Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
 
-            System.Drawing.Graphics gr3 = System.Drawing.Graphics.FromImage(bitmap);
-            gr3.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y, 0, 0, bitmap.Size,
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
+            graphics.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y, 0, 0, bitmap.Size,
                 System.Drawing.CopyPixelOperation.SourceCopy);
 
             this.BackgroundImage = bitmap;

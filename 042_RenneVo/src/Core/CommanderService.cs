@@ -328,10 +328,10 @@ namespace RenneVo.Core
             List<RegWin> list = new List<RegWin>();
             foreach(string regWinKey in this.GetAvailableRegWinKeys())
             {
-                RegWin rw23 = this.AppspaceManager.Appspaces.GetRegWinByKey(regWinKey);
-                if (rw23 != null)
+                RegWin regWin = this.AppspaceManager.Appspaces.GetRegWinByKey(regWinKey);
+                if (regWin != null)
                 {
-                    list.Add(rw23);
+                    list.Add(regWin);
                 }
             }
             return list.ToArray();

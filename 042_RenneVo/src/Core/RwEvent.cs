@@ -271,8 +271,8 @@ namespace RenneVo.Core
                 CommanderServiceManager.Current.ActionManager.GetRegisteredActionForRegWin(BoundToRegWin, true) :
                 CommanderServiceManager.Current.ActionManager.GetRegisteredActionForMapping(GetMapping(), true);
 
-            ActionLauncherByShortcut lnchr = new ActionLauncherByShortcut(act, this);
-            lnchr.Launch();
+            ActionLauncherByShortcut launcher = new ActionLauncherByShortcut(act, this);
+            launcher.Launch();
         }
         /// <summary>
         /// Unlike CanFire and Fire, this catches exceptions from the lookup and returns null

@@ -69,9 +69,9 @@ namespace RenneVo.Core
 
             List<System.Windows.Forms.Form> toBeClosedForms = new List<System.Windows.Forms.Form>();
             //We are not going to close the CommanderStatus form since it is handled when we call forms.Hide.
-            foreach (System.Windows.Forms.Form farf in System.Windows.Forms.Application.OpenForms)
+            foreach (System.Windows.Forms.Form openForm in System.Windows.Forms.Application.OpenForms)
             {
-                if (farf != _sleepTarget.Form) toBeClosedForms.Add(farf);
+                if (openForm != _sleepTarget.Form) toBeClosedForms.Add(openForm);
             }
             RuntimeLog("Sleep 6");
 
