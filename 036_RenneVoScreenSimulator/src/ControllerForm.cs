@@ -437,8 +437,8 @@ namespace RenneVo.ScreenSimulator
             {
                 // forceSave skips the prompt and behaves as if Yes were chosen. The prompt's
                 // default button is Cancel.
-                DialogResult savask = forceSave ? DialogResult.Yes : MessageBox.Show(this, "This ScreenSim has been modified.  Do you want to save it?", "Save ScreenSim modifications", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
-                switch (savask)
+                DialogResult saveAnswer = forceSave ? DialogResult.Yes : MessageBox.Show(this, "This ScreenSim has been modified.  Do you want to save it?", "Save ScreenSim modifications", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
+                switch (saveAnswer)
                 {
                     case DialogResult.Yes:
                         if (this.CommandSave.IsEnabled) return !this.FileSave();
