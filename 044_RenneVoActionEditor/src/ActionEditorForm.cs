@@ -650,8 +650,8 @@ namespace RenneVo.ActionEditor
 	    private void AddNewtonsoftAsOtherReferenceIfNeeded()
 	    {
 	        if (!CurrentAction.Code.Contains("IStartByAlvaDor")) return;
-	        const string startUpIkj = @"OtherScriptRefs\newtonsoft.json.dll";
-	        var fileRef = Path.Combine(Application.StartupPath, startUpIkj);
+	        const string newtonsoftRelativePath = @"OtherScriptRefs\newtonsoft.json.dll";
+	        var fileRef = Path.Combine(Application.StartupPath, newtonsoftRelativePath);
 	        var dllName = Path.GetFileName(fileRef);
 	        var list = new List<string>(CurrentAction.OtherReferences);
 	        foreach (var otherRef in list)
