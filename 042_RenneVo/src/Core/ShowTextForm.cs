@@ -587,7 +587,7 @@ public class ShowTextForm : Form
             ReleaseCapture();
             // Sends WM_NCLBUTTONDOWN with HT_CAPTION after releasing capture, so Windows drags the
             // borderless form as if its caption were pressed.
-            SendMessage(base.Handle, 161, 2, 0);
+            SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
         }
     }
 
