@@ -127,7 +127,7 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
         /// The starting position (offset from 0) from which to begin copying.
         /// </summary>
         [DescriptionAttribute(@"The starting position (offset from 0) from which to begin copying.")]
-        [DefaultValueAttribute((int)0)]
+        [DefaultValueAttribute(0)]
         [BrowsableAttribute(true)]
         public int StartPosition
         {
