@@ -141,18 +141,15 @@ namespace RenneVo.Core
 
 		public virtual int Add(NodeLink value)
 		{
-			int num;
 			if (_count == _array.Length)
 			{
 				EnsureCapacity(_count + 1);
 			}
 			_version++;
-			NodeLink[] nodeLinks = _array;
-			int num1 = _count;
-			num = num1;
-			_count = num1 + 1;
-			nodeLinks[num] = value;
-			return num;
+			int index = _count;
+			_count = index + 1;
+			_array[index] = value;
+			return index;
 		}
 
 		int System.Collections.IList.Add(object value)
@@ -178,8 +175,7 @@ namespace RenneVo.Core
 				}
 				this._version++;
 				Array.Copy(collection.InnerArray, 0, this._array, this._count, collection.Count);
-				NodeLinkCollection nodeLinkCollection = this;
-				nodeLinkCollection._count = nodeLinkCollection._count + collection.Count;
+				this._count = this._count + collection.Count;
 				return;
 			}
 		}
@@ -201,9 +197,8 @@ namespace RenneVo.Core
 					this.EnsureCapacity(this._count + array.Length);
 				}
 				this._version++;
-				Array.Copy(array, 0, this._array, this._count, (int)array.Length);
-				NodeLinkCollection nodeLinkCollection = this;
-				nodeLinkCollection._count = nodeLinkCollection._count + (int)array.Length;
+				Array.Copy(array, 0, this._array, this._count, array.Length);
+				this._count = this._count + array.Length;
 				return;
 			}
 		}
@@ -305,8 +300,7 @@ namespace RenneVo.Core
 					Array.Copy(this._array, index, this._array, index + 1, this._count - index);
 				}
 				this._array[index] = value;
-				NodeLinkCollection nodeLinkCollection = this;
-				nodeLinkCollection._count = nodeLinkCollection._count + 1;
+				this._count = this._count + 1;
 				return;
 			}
 		}
@@ -343,11 +337,8 @@ namespace RenneVo.Core
 		{
 			this.ValidateIndex(index);
 			this._version++;
-			NodeLinkCollection nodeLinkCollection = this;
-			int num = nodeLinkCollection._count - 1;
-			int num1 = num;
-			nodeLinkCollection._count = num;
-			if (index < num1)
+			this._count = this._count - 1;
+			if (index < this._count)
 			{
 				Array.Copy(this._array, index + 1, this._array, index, this._count - index);
 			}
@@ -600,11 +591,8 @@ namespace RenneVo.Core
 			public bool MoveNext()
 			{
 				this._collection.CheckEnumVersion(this._version);
-				NodeLinkCollection.Enumerator enumerator = this;
-				int num = enumerator._index + 1;
-				int num1 = num;
-				enumerator._index = num;
-				return num1 < this._collection.Count;
+				this._index = this._index + 1;
+				return this._index < this._collection.Count;
 			}
 
 			public void Reset()
