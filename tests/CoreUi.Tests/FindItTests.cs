@@ -78,28 +78,8 @@ namespace CoreUi.Tests
                     runtime.Find(area, form.Handle);
                 }
                 Assert.Equal(new Rectangle(area.X + 50, area.Y + 40, 12, 10), runtime.Selected.OuterMatchScreenLocation);
-            }
-        }
 
-        [Fact]
-        public void AFindItFoundAgainWithinItsCacheSpanKeepsItsMatches()
-        {
-            FindItPackage package = new FindItPackage { UseAdvancedSnapshotMode = true };
-            package.Targets.Add(new FindItTarget { Image = Target(Color.Yellow, Color.Blue) });
-            FindItRuntime runtime = new FindItRuntime(package, null);
-            using (Form form = new Form { BackColor = Color.White, FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(30, 700, 200, 100) })
-            {
-                form.Controls.Add(new PictureBox { Image = package.Targets[0].Image, Bounds = new Rectangle(50, 40, 12, 10) });
-                form.Show();
-                Rectangle area = form.RectangleToScreen(form.ClientRectangle);
-                for (DateTime end = DateTime.Now.AddSeconds(10); runtime.Selected == null && DateTime.Now < end; Thread.Sleep(300))
-                {
-                    Application.DoEvents();
-                    runtime.Find(area, form.Handle);
-                }
-                Assert.Single(runtime.Matches);
-
-                // At once again: the find answered from the one-second cache
+                // Found again at once, from the one-second cache: the matches stay.
                 runtime.Find(area, form.Handle);
                 Assert.Single(runtime.Matches);
                 Assert.Same(runtime.Matches[0], runtime.Selected);
