@@ -798,9 +798,10 @@ namespace RenneVo.Core
 
 			int startOfFile = cmdline.IndexOf(".exe", StringComparison.CurrentCultureIgnoreCase);
 			// The +5 skips ".exe" and the character after it, which is normally the closing quote
-			// of the executable path. Whatever remains is treated as one file path. When ".exe" is
-			// absent, IndexOf returns -1 and the substring starts at index 4.
-			cmdline = cmdline.Substring(startOfFile + 5);
+			// of the executable path. Whatever remains is treated as one file path; an unquoted path
+			// with no argument leaves nothing. When ".exe" is absent, IndexOf returns -1 and the
+			// substring starts at index 4.
+			cmdline = cmdline.Substring(Math.Min(startOfFile + 5, cmdline.Length));
 			cmdline = cmdline.Trim();
 
 			// Null is returned for no argument or for a path that does not exist.
