@@ -340,6 +340,9 @@ namespace CoreUi.Tests
 
             Assert.True(monitor.Join(TimeSpan.FromSeconds(10)));
             Assert.False(thread.IsAlive);
+            // The ended run no longer takes the connectors' log entries (a static event, which would keep the engine).
+            var log = (Delegate)typeof(RenneVo.Scripting.Connectors.ConnectorRuntime).GetField("LogEntryAdded", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.DoesNotContain(engine, log?.GetInvocationList().Select(d => d.Target) ?? new object[0]);
             Assert.Empty(Application.OpenForms.Cast<Form>().Except(new[] { main, engine.ActionEngineForm }));
             // The engine window closes with its Close, and the main form, which the engine window's ShowDialog disabled, is
             // enabled again.

@@ -605,8 +605,8 @@ namespace RenneVo.Core
             finally
             {
                 DisposeThreadForms();
+                ConnectorRuntime.LogEntryAdded -= ConnectorRuntime_LogEntryAdded;
             }
-            ConnectorRuntime.LogEntryAdded -= ConnectorRuntime_LogEntryAdded;
         }
 
         private void ConnectorRuntime_LogEntryAdded(object sender, ConnectorRuntime.LogEntryAddedEventArgs args)
