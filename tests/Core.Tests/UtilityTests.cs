@@ -25,5 +25,14 @@ namespace Core.Tests
             }
             finally { File.Delete(file); }
         }
+
+        [Fact]
+        public void AWildcardURIMatchesItsOtherCharactersAsWritten()
+        {
+            Assert.True(Utility.CompareURI(@"http://crm/Orders.aspx?id=7", "HTTP://crm/orders.aspx?id=*", true));
+            Assert.True(Utility.CompareURI("CRM/Main [2]/Total+Tax", "crm/*[2]/Total+Tax", true));
+            Assert.False(Utility.CompareURI("CRM/Main 2/TotalTax", "crm/*[2]/Total+Tax", true));
+            Assert.True(Utility.CompareURI("CRM/Main (old)", "CRM/* (old)", true));
+        }
     }
 }

@@ -690,8 +690,8 @@ namespace RenneVo.Core
 				{
 					uri1 = uri1.Replace(@"\", "/");
 					uri2 = uri2.Replace(@"\", "/");
-					uri2 = uri2.Replace(".", @"\.");
-					uri2 = uri2.Replace("*", ".*"); // This replacement must be last because it would conflict with previous the "*" wildcard character
+					uri2 = System.Text.RegularExpressions.Regex.Escape(uri2);
+					uri2 = uri2.Replace(@"\*", ".*"); // Every other character stays literal; the "*" wildcard matches any run of characters
 
 					// The pattern is anchored at both ends so that the whole URI must match. The
 					// (?i) flag keeps the match case-insensitive, like the plain comparison below.
