@@ -1,4 +1,5 @@
 using RenneVo.Core;
+using RenneVo.Scripting.Connectors;
 using Xunit;
 
 namespace Core.Tests
@@ -35,6 +36,13 @@ namespace Core.Tests
             notAConnector.Code = "namespace Test { public class Other { } }";
             Assert.False(notAConnector.Compile(out errors));
             Assert.Equal("RXC5002", errors[0].ErrorNumber);
+        }
+
+        [Fact]
+        public void APasteConfirmationComparesWhatItsNameKeeps()
+        {
+            Assert.True(ConnectorRuntime.ConfirmIgnoreCaseLetterDigitOnly("ab-12 c", "AB12C"));
+            Assert.False(ConnectorRuntime.ConfirmIgnoreCaseLetterDigitOnly("ab-12 c", "AB13C"));
         }
     }
 }

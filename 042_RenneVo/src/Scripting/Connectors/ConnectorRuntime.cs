@@ -708,16 +708,16 @@ namespace RenneVo.Scripting.Connectors
 		}
 
 		/// <summary>
-		/// Drops everything except letters and digits from both sides and then compares exactly.
-		/// For example, "12-34 A" and "1234A" match. Despite the name, case is not ignored here. A
-		/// null argument throws in ParseLetterOrDigit.
+		/// Drops everything except letters and digits from both sides and then compares ignoring
+		/// case. For example, "12-34 a" and "1234A" match. A null argument throws in
+		/// ParseLetterOrDigit.
 		/// </summary>
 		public static bool ConfirmIgnoreCaseLetterDigitOnly(string pasteData, string readbackData)
 		{
 			pasteData = ParseLetterOrDigit(pasteData);
 			readbackData = ParseLetterOrDigit(readbackData);
 
-			return ConfirmExact(pasteData, readbackData);
+			return ConfirmIgnoreCase(pasteData, readbackData);
 		}
 
 		private static string ParseLetterOrDigit(string s)
