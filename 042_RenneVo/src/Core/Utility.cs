@@ -172,13 +172,13 @@ namespace RenneVo.Core
 			if (IntPtr.Size == 8) //Environment.Is64BitProcess
 			{
 				var path = new System.Text.StringBuilder(2048);
-				SHGetSpecialFolderPath(IntPtr.Zero, path, CSIDL_SYSTEM, false);
+				SHGetSpecialFolderPath(IntPtr.Zero, path, CSIDL_SYSTEMX86, false);
 				return path.ToString();
 			}
 			else
 			{
 				var path = new System.Text.StringBuilder(2048);
-				SHGetSpecialFolderPath(IntPtr.Zero, path, CSIDL_SYSTEMX86, false);
+				SHGetSpecialFolderPath(IntPtr.Zero, path, CSIDL_SYSTEM, false);
 				return path.ToString();
 			}
 		}
