@@ -48,9 +48,9 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 		/// </summary>
 		public override string Extract()
 		{
-			// Reads Value straight from the node link without building a screen link; the
-			// generated code reads the same attribute through screenLink.
-			return Manager.NodeLink.Value;
+			// Each call builds a fresh screen link against the registered window, as the generated
+			// code reads Value through screenLink.
+			return Manager.NodeLink.CreateScreenLink(Manager.RegWin).Value;
 		}
 		
 		/// <summary>
