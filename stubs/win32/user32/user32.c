@@ -199,6 +199,16 @@ int ToAsciiEx(unsigned int virtualKey, unsigned int scanCode, const unsigned cha
   return 1;
 }
 
+/* LorveNor.UI.Input: the desktop mouse hook (MtMouseGlobalHook, WH_MOUSE_LL). X passes no other program's input
+   through a hook: the hook is answered with a handle of its type and never called; removing it succeeds. */
+int SetWindowsHookEx(int idHook, void *proc, void *module, int threadId) {
+  return idHook;
+}
+
+int UnhookWindowsHookEx(int hook) {
+  return 1;
+}
+
 /* RenneVo.Commander: the desktop's handle, which the screen DPI is read through (Graphics.FromHwnd). This desktop
    has no window of its own; the null handle stands for the screen. */
 void *GetDesktopWindow(void) {
