@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LorveNor.UI.Input;
@@ -111,6 +112,42 @@ namespace UIInput.Tests
             Assert.Equal("{A}", down.GetText(MtInputTextTypes.Command));
             Assert.Equal('a', typed);
             Assert.Equal("a", box.Text);
+        }
+
+        /// <summary>
+        /// Whether the window of a global hook's own thread is open (or closed, as asked) within 5 seconds.
+        /// </summary>
+        private static bool HookWindowOpen(bool open)
+        {
+            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+                if (Application.OpenForms.Cast<Form>().ToArray().Any(f => f.Text == "MtMouseGlobalHook") == open)
+                    return true;
+            return false;
+        }
+
+        [Fact]
+        public void MultithreadedGlobalHookRaisesItsEventsOnTheQueueThreadEachTimeItIsInstalled()
+        {
+            var hook = new MtMouseGlobalHook();
+            hook.MultiThreaded = true;
+            hook.MultiThreaded = true;
+            var raised = new System.Threading.AutoResetEvent(false);
+            System.Threading.Thread handlerThread = null;
+            hook.MouseDown += (h, e) => { handlerThread = System.Threading.Thread.CurrentThread; raised.Set(); };
+            var down = new MtMouseEventArgs(MtMouseEventTypes.Down, MouseButtons.Left, MouseButtons.Left, 1, 0,
+                Point.Empty, MtKeyModifiers.None, DateTime.Now);
+
+            for (int round = 0; round < 2; round++)
+            {
+                hook.Install();
+                Assert.True(HookWindowOpen(true));
+                hook.MultiThreaded = true;
+                hook.RaiseEvent(down);
+                Assert.True(raised.WaitOne(2000));
+                Assert.NotSame(System.Threading.Thread.CurrentThread, handlerThread);
+                hook.Uninstall();
+                Assert.True(HookWindowOpen(false));
+            }
         }
     }
 }
