@@ -40,10 +40,8 @@ namespace RenneVo.DMS.ServiceHost
                 if (serviceMetadataBehavior == null)
                 {
                     serviceMetadataBehavior = new ServiceMetadataBehavior();
+                    _selfHost.Description.Behaviors.Add(serviceMetadataBehavior);
                 }
-                // Add runs even when Find returned an existing behavior, and adding the same
-                // behavior type twice throws.
-                _selfHost.Description.Behaviors.Add(serviceMetadataBehavior); 
                 ServiceDebugBehavior debug = _selfHost.Description.Behaviors.Find<ServiceDebugBehavior>();
                 if (debug == null)
                 {

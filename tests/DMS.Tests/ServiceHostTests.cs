@@ -65,6 +65,27 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void HostWhoseConfigurationDefinesAMetadataBehaviorOpensItsServices()
+        {
+            string hostPath = Path.Combine(TestFolder, "RenneVo.DMS.ServiceHost.exe");
+            string config = hostPath + ".config", shipped = File.ReadAllText(config);
+            File.WriteAllText(config, shipped.Replace("</configuration>", "<system.serviceModel>" +
+                "<services><service name=\"RenneVo.DMS.Service.Plugins.OCR.OCRService\" behaviorConfiguration=\"meta\" /></services>" +
+                "<behaviors><serviceBehaviors><behavior name=\"meta\"><serviceMetadata /></behavior></serviceBehaviors></behaviors>" +
+                "</system.serviceModel></configuration>"));
+            try
+            {
+                Process.Start(new ProcessStartInfo("mono", "\"" + hostPath + "\"") { UseShellExecute = false });
+                Assert.True(SpinWait.SpinUntil(() => IsListening("RenneVo.DMS.OCRService0\\0"), 10000), "the OCR service host listens");
+            }
+            finally
+            {
+                File.WriteAllText(config, shipped);
+                KillHostsStartedFromTests();
+            }
+        }
+
+        [Fact]
         public void ClientStartsTheHostAndReportsFailureWhenItCannotConnect()
         {
             string hostPath = Path.Combine(TestFolder, "RenneVo.DMS.ServiceHost.exe");
