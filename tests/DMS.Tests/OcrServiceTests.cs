@@ -95,5 +95,17 @@ namespace DMS.Tests
             Assert.True(Region.Contains(hit), hit.ToString());
             Assert.InRange(hit.X, Region.X + 60, Region.X + 110);
         }
+
+        [Fact]
+        public void AsyncLocateAndRecognizeWorkAsTheFirstCallOfTheService()
+        {
+            // Another service's call leaves the default engine holding the rendered line at Region.
+            ScreenSnap snap = CacheManager.GetInstance().AddBitmap(Render("Invoice 12345 Total"), Region, TimeSpan.FromMinutes(1), null);
+            new OCRService().LocateRegEx(Region, snap, new OCRInfo(), @"\d+");
+            var service = new OCRService();
+            Assert.Contains("Invoice 12345 Total", service.EndRecognize(service.BeginRecognize(Region, null, null)).Value);
+            service = new OCRService();
+            Assert.Single(service.EndLocate(service.BeginLocate(Region, @"\d+", null, null)));
+        }
     }
 }

@@ -227,8 +227,13 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 		#region Async LocateRegEx
 		public IAsyncResult BeginLocate(Rectangle screenCoord, string targetRegex, AsyncCallback callback, object state)
 		{
-			// Relies on _tessOCR having been set by an earlier call; before that, the field is
-			// null.
+			// Uses the instance an earlier call stored in _tessOCR; before any such call, the
+			// cached engine for a default OCRInfo.
+			if (_tessOCR == null)
+			{
+				OCRInfo info = new OCRInfo();
+				_tessOCR = CacheManager.GetInstance().GetTesseractOCR(info.TrainingFiles, info.WordList, info.PatternList, info.TessVars);
+			}
 			return _tessOCR.BeginLocate(screenCoord, targetRegex, callback, state);
 		}
 
@@ -243,7 +248,13 @@ namespace RenneVo.DMS.Service.Plugins.OCR
 		public IAsyncResult BeginRecognize(Rectangle screenCoord, AsyncCallback callback, object state)
 		{
 			// Passes null variables and exclude zones, so only the instance's current
-			// configuration applies.
+			// configuration applies. Before any other recognition call, the engine for a default
+			// OCRInfo is used, as in BeginLocate.
+			if (_tessOCR == null)
+			{
+				OCRInfo info = new OCRInfo();
+				_tessOCR = CacheManager.GetInstance().GetTesseractOCR(info.TrainingFiles, info.WordList, info.PatternList, info.TessVars);
+			}
 			return _tessOCR.BeginRecognize(screenCoord, null, null, callback, state);
 		}
 
