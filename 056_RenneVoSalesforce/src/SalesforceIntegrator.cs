@@ -276,10 +276,15 @@ namespace RenneVo.Salesforce
         {
 
             // Assets without a recordId are not sent to delete, but the cache is reloaded either
-            // way.
+            // way. A refused delete throws its first error message and the cache is not reloaded.
             if (_asset.recordId != null)
             {
                 SFDC.DeleteResult result = SFDCServices.delete(new string[] { _asset.recordId })[0];
+                if (!result.success)
+                {
+                    //set the error msg
+                    throw new SalesforceIntegratorException(result.errors[0].message.ToString());
+                }
             }
             //refresh the results
             InitAssets();

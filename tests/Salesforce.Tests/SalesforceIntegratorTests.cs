@@ -158,7 +158,7 @@ namespace Salesforce.Tests
         }
 
         [Fact]
-        public void Update_OfARecordGoneFromTheServerIsReported()
+        public void UpdateAndDelete_OfARecordGoneFromTheServerAreReported()
         {
             var integrator = Admin();
             integrator.InitAssets();
@@ -166,6 +166,8 @@ namespace Salesforce.Tests
             _server.Store["RenneVo__Asset__c"].RemoveAll(r => r["Id"] == "a01");
 
             var e = Assert.Throws<SalesforceIntegratorException>(() => integrator.UpdateAsset(asset));
+            Assert.Equal("entity is deleted", e.Message);
+            e = Assert.Throws<SalesforceIntegratorException>(() => integrator.DeleteAsset(asset));
             Assert.Equal("entity is deleted", e.Message);
         }
     }

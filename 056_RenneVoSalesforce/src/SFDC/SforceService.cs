@@ -122,6 +122,9 @@ namespace RenneVo.Salesforce.SFDC
     [XmlType(Namespace = "urn:enterprise.soap.sforce.com")]
     public class DeleteResult
     {
+        [XmlElement("errors")]
+        public Error[] errors { get; set; }
+        public bool success { get; set; }
     }
 
     [Serializable]
