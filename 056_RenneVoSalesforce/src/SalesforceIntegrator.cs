@@ -91,7 +91,7 @@ namespace RenneVo.Salesforce
             // The id is escaped so a quote in it cannot end the string literal early.
             SOQLQuery = "SELECT Id,name,RenneVo__Package__c,RenneVo__Package__r.name,RenneVo__RenneVo_Assets__c from RenneVo__PackageAsset__c where RenneVo__Package__c='" + EscapeSoql(packageID) + "' ";
 
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
 
             if (queryResult.records != null)
             {
@@ -121,7 +121,7 @@ namespace RenneVo.Salesforce
             {
                 throw new SalesforceIntegratorException("The Given Pageage Id Doesnt Have The Asset");
             }
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
             if (queryResult.records != null)
             {
                 for (int i = 0; i < queryResult.records.Length; i++)
@@ -173,6 +173,21 @@ namespace RenneVo.Salesforce
             return value.Replace("\\", "\\\\").Replace("'", "\\'");
         }
 
+        /// <summary>
+        /// Runs the query and fetches its further batches with queryMore, so the result holds every
+        /// record and not only the server's first batch.
+        /// </summary>
+        private QueryResult QueryAll(string soql)
+        {
+            QueryResult result = SFDCServices.query(soql);
+            for (QueryResult batch = result; !batch.done; )
+            {
+                batch = SFDCServices.queryMore(batch.queryLocator);
+                result.records = result.records.Concat(batch.records).ToArray();
+            }
+            return result;
+        }
+
 
         #endregion
 
@@ -187,7 +202,7 @@ namespace RenneVo.Salesforce
         public void InitAssets()
         {
             SOQLQuery = "Select id,RenneVo__RX_Key__c,Name,LastModifiedBy.Name, RenneVo__Description__c,RenneVo__Type__c,LastModifiedDate,LastModifiedById,RenneVo__XML__c from RenneVo__Asset__c";
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
             if (queryResult != null)
             {
                 //Load all assets

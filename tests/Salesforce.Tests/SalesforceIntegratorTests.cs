@@ -106,6 +106,22 @@ namespace Salesforce.Tests
         }
 
         [Fact]
+        public void LargeResults_AreReadFromEveryBatch()
+        {
+            for (int i = 0; i < 600; i++)
+            {
+                _server.Store["RenneVo__Asset__c"].Add(Row("Id=b" + i, "Name=Flow" + i, "RenneVo__RX_Key__c=sf://Flow" + i + ".xmodel",
+                    "RenneVo__Type__c=XModel", "RenneVo__isCopy__c=true", "LastModifiedById=005A"));
+                _server.Store["RenneVo__PackageAsset__c"].Add(Row("Id=pb" + i, "RenneVo__Package__c=p01", "RenneVo__RenneVo_Assets__c=b" + i));
+            }
+            var integrator = Admin();
+            integrator.InitAssets();
+
+            Assert.Equal(600, integrator.GetGlobalAssets(AssetTypes.XModel).Length);
+            Assert.Equal(601, integrator.GetPackageAssets("p01").Count);
+        }
+
+        [Fact]
         public void GlobalAssets_AreRefusedToNonAdministrators()
         {
             var integrator = new SalesforceIntegrator();

@@ -1,5 +1,5 @@
-// The part of the enterprise API proxy that the integrator calls: the service with its login, query, create,
-// update and delete operations, their header and result types, and the sObject types the other proxy files
+// The part of the enterprise API proxy that the integrator calls: the service with its login, query, queryMore,
+// create, update and delete operations, their header and result types, and the sObject types the other proxy files
 // name. Written from the callers in this folder; only the members they use.
 using System;
 using System.CodeDom.Compiler;
@@ -44,6 +44,15 @@ namespace RenneVo.Salesforce.SFDC
         public QueryResult query(string queryString)
         {
             object[] results = this.Invoke("query", new object[] { queryString });
+            return (QueryResult)results[0];
+        }
+
+        [SoapHeader("SessionHeaderValue")]
+        [SoapDocumentMethod("", RequestNamespace = "urn:enterprise.soap.sforce.com", ResponseNamespace = "urn:enterprise.soap.sforce.com", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [return: XmlElement("result")]
+        public QueryResult queryMore(string queryLocator)
+        {
+            object[] results = this.Invoke("queryMore", new object[] { queryLocator });
             return (QueryResult)results[0];
         }
 
@@ -105,6 +114,9 @@ namespace RenneVo.Salesforce.SFDC
     [XmlType(Namespace = "urn:enterprise.soap.sforce.com")]
     public class QueryResult
     {
+        public bool done { get; set; }
+        [XmlElement(IsNullable = true)]
+        public string queryLocator { get; set; }
         [XmlElement("records")]
         public sObject[] records { get; set; }
     }

@@ -2,9 +2,9 @@
 // loopback prefix, the SOAP 1.1 calls the 056 integrator makes: login (user, password + security token, checked
 // against the store's User records), and, with the session id of a login and at the server URL that login handed
 // back, query (SELECT fields FROM object [WHERE f = 'v' AND f IN ('a','b')] [LIMIT n], with parent fields such as
-// LastModifiedBy.Name or X__r.Name), create, update and delete. Records live in the in-memory store it is given; a
-// write stamps LastModifiedById/LastModifiedDate. Errors come back as SOAP faults, and as errors[] of a result for a
-// single record that cannot be saved.
+// LastModifiedBy.Name or X__r.Name) in batches of 500 records, queryMore for the next batch, create, update and
+// delete. Records live in the in-memory store it is given; a write stamps LastModifiedById/LastModifiedDate. Errors
+// come back as SOAP faults, and as errors[] of a result for a single record that cannot be saved.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +34,9 @@ namespace SalesforceServer
         private readonly string _prefix;
         private readonly string _orgPath = "/services/Soap/c/33.0/00D" + Guid.NewGuid().ToString("N").Substring(0, 12);
         private readonly Dictionary<string, string> _sessions = new Dictionary<string, string>();
+        /// <summary>Query results whose later batches are still to be fetched, by the cursor part of their locator.</summary>
+        private readonly Dictionary<string, List<XElement>> _cursors = new Dictionary<string, List<XElement>>();
+        private const int BatchSize = 500;
         private readonly object _lock = new object();
         private int _nextId;
 
@@ -124,6 +127,8 @@ namespace SalesforceServer
             {
                 case "query":
                     return new[] { Query((string)call.Element(Api + "queryString")) };
+                case "queryMore":
+                    return new[] { QueryMore((string)call.Element(Api + "queryLocator")) };
                 case "create":
                     return call.Elements(Api + "sObjects").Select(o => Save(o, userId, true)).ToList();
                 case "update":
@@ -191,11 +196,27 @@ namespace SalesforceServer
 
             var fields = m.Groups["fields"].Value.Split(',').Select(f => f.Trim()).ToList();
             var records = rows.Select(r => Record(obj, r, fields)).ToList();
+            return Batch(Guid.NewGuid().ToString("N"), records, 0);
+        }
+
+        /// <summary>The batch of records from the given index; a locator "cursor-next index" names the batch after it.</summary>
+        private XElement Batch(string cursor, List<XElement> records, int from)
+        {
+            bool done = records.Count <= from + BatchSize;
+            if (done) _cursors.Remove(cursor); else _cursors[cursor] = records;
             return new XElement(Api + "result",
-                new XElement(Api + "done", "true"),
-                new XElement(Api + "queryLocator", new XAttribute(Xsi + "nil", "true")),
-                records,
+                new XElement(Api + "done", done ? "true" : "false"),
+                done ? new XElement(Api + "queryLocator", new XAttribute(Xsi + "nil", "true")) : new XElement(Api + "queryLocator", cursor + "-" + (from + BatchSize)),
+                records.Skip(from).Take(BatchSize),
                 new XElement(Api + "size", records.Count));
+        }
+
+        private XElement QueryMore(string locator)
+        {
+            int dash = locator == null ? -1 : locator.LastIndexOf('-');
+            if (dash < 0 || !_cursors.TryGetValue(locator.Substring(0, dash), out var records))
+                throw new Fault("INVALID_QUERY_LOCATOR", "invalid query locator");
+            return Batch(locator.Substring(0, dash), records, int.Parse(locator.Substring(dash + 1)));
         }
 
         /// <summary>A record with the selected fields; "Parent.Field" reads the record that ParentId (or Parent__c
