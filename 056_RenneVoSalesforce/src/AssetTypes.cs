@@ -7,6 +7,7 @@ namespace RenneVo.Salesforce
     {
         Action,
         Appspace,
-        XModel
+        XModel,
+        Block
     }
 }

@@ -136,13 +136,15 @@ namespace RenneVo.Salesforce
 
 
                     // The match is exact and case-sensitive. If the stored text matches none of
-                    // the three names, Type keeps its default value.
+                    // the four names, Type keeps its default value.
                     if (AssetTypes.Action.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.Action;
                     if (AssetTypes.Appspace.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.Appspace;
                     if (AssetTypes.XModel.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.XModel;
+                    if (AssetTypes.Block.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
+                        _asset.Type = AssetTypes.Block;
 
                     _asset.ModifiedDate = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedDate.ToString();
                     _asset.ModifiedBy = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedBy.Name;
@@ -226,6 +228,8 @@ namespace RenneVo.Salesforce
                             _asset.Type = AssetTypes.Appspace;
                         if (AssetTypes.XModel.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                             _asset.Type = AssetTypes.XModel;
+                        if (AssetTypes.Block.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
+                            _asset.Type = AssetTypes.Block;
 
                         _asset.ModifiedDate = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedDate.ToString();
                         _asset.ModifiedBy = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedBy.Name;

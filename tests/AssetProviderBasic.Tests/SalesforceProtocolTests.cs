@@ -45,6 +45,12 @@ namespace AssetProviderBasic.Tests
                 asset.URL = "sf://New.appspace";
                 asset.XML = "<Appspace/>";
                 Assert.True(provider.AppspaceProvider.Save(asset, "New"));
+                IAsset block = provider.BlockProvider.New();
+                block.URL = "sf://Flow.block";
+                Assert.True(provider.BlockProvider.Save(block, "Flow"));
+                // The provider runs from its copy in OEM; this assembly's copy of the protocol logs in by itself.
+                new RenneVo.AssetProviderBasic.ProtocolProvider.SFProtocol().Init(null, null);
+                Assert.Equal("sf://Flow.block", Assert.Single(RenneVo.AssetProviderBasic.ProtocolProvider.SFProtocol.GetAssets(RenneVo.AssetProviderBasic.AssetType.Block)).RxKey);
                 Console.WriteLine("JOB DONE");
                 return 0;
             }
@@ -98,6 +104,7 @@ namespace AssetProviderBasic.Tests
                     Assert.True(child.ExitCode == 0 && output.Contains("JOB DONE"), output);
                 }
                 Assert.Contains(store["RenneVo__Asset__c"], r => r["RenneVo__RX_Key__c"] == "sf://New.appspace" && r["RenneVo__Type__c"] == "Appspace" && r["RenneVo__XML__c"] == "<Appspace/>");
+                Assert.Contains(store["RenneVo__Asset__c"], r => r["RenneVo__RX_Key__c"] == "sf://Flow.block" && r["RenneVo__Type__c"] == "Block");
             }
         }
     }

@@ -103,8 +103,6 @@ namespace RenneVo.AssetProviderBasic.ProtocolProvider
 
         public void CreateFile(IAsset asset)
         {
-            // Block passes GetAssetType but has no case in Convert, so creating a block throws
-            // there.
             var sfa = new RenneVo.Salesforce.Asset {
                 ID = asset.Name,
                 ModifiedDate = DateTime.Now.ToShortDateString(),
@@ -224,14 +222,15 @@ namespace RenneVo.AssetProviderBasic.ProtocolProvider
         }
 
         /// <summary>
-        /// Only Action, Appspace and XModel map across; Block and Config throw, which also breaks
-        /// GetRegistered and GetAssets for those types.
+        /// Action, Appspace, XModel and Block map across; Config throws, which also breaks
+        /// GetRegistered and GetAssets for that type.
         /// </summary>
         private static AssetTypes Convert(AssetType type)
         {
             if (type == AssetType.Action) return AssetTypes.Action;
             if (type == AssetType.Appspace) return AssetTypes.Appspace;
             if (type == AssetType.XModel) return AssetTypes.XModel;
+            if (type == AssetType.Block) return AssetTypes.Block;
             throw new Exception("WTF");
         }
     }
