@@ -195,8 +195,8 @@ namespace BotGateway.Services
         }
 
         /// <summary>
-        /// Sends the stored RecorderInformation, not the info argument. A timeout reconnects and
-        /// retries; a communication failure reconnects once and returns false.
+        /// Sends the info argument. A timeout reconnects and retries; a communication failure
+        /// reconnects once and returns false.
         /// </summary>
         public bool Initialize(RecorderInformation info)
         {
@@ -207,7 +207,7 @@ namespace BotGateway.Services
                 {
                     try
                     {
-                        result = _client.Initialize(RecorderInformation);
+                        result = _client.Initialize(info);
                         break;
                     }
                     catch (System.ServiceModel.CommunicationException)
