@@ -91,7 +91,7 @@ namespace RenneVo.Salesforce
             // The id is escaped so a quote in it cannot end the string literal early.
             SOQLQuery = "SELECT Id,name,RenneVo__Package__c,RenneVo__Package__r.name,RenneVo__RenneVo_Assets__c from RenneVo__PackageAsset__c where RenneVo__Package__c='" + EscapeSoql(packageID) + "' ";
 
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
 
             if (queryResult.records != null)
             {
@@ -121,7 +121,7 @@ namespace RenneVo.Salesforce
             {
                 throw new SalesforceIntegratorException("The Given Pageage Id Doesnt Have The Asset");
             }
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
             if (queryResult.records != null)
             {
                 for (int i = 0; i < queryResult.records.Length; i++)
@@ -136,13 +136,15 @@ namespace RenneVo.Salesforce
 
 
                     // The match is exact and case-sensitive. If the stored text matches none of
-                    // the three names, Type keeps its default value.
+                    // the four names, Type keeps its default value.
                     if (AssetTypes.Action.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.Action;
                     if (AssetTypes.Appspace.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.Appspace;
                     if (AssetTypes.XModel.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                         _asset.Type = AssetTypes.XModel;
+                    if (AssetTypes.Block.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
+                        _asset.Type = AssetTypes.Block;
 
                     _asset.ModifiedDate = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedDate.ToString();
                     _asset.ModifiedBy = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedBy.Name;
@@ -173,6 +175,21 @@ namespace RenneVo.Salesforce
             return value.Replace("\\", "\\\\").Replace("'", "\\'");
         }
 
+        /// <summary>
+        /// Runs the query and fetches its further batches with queryMore, so the result holds every
+        /// record and not only the server's first batch.
+        /// </summary>
+        private QueryResult QueryAll(string soql)
+        {
+            QueryResult result = SFDCServices.query(soql);
+            for (QueryResult batch = result; !batch.done; )
+            {
+                batch = SFDCServices.queryMore(batch.queryLocator);
+                result.records = result.records.Concat(batch.records).ToArray();
+            }
+            return result;
+        }
+
 
         #endregion
 
@@ -187,7 +204,7 @@ namespace RenneVo.Salesforce
         public void InitAssets()
         {
             SOQLQuery = "Select id,RenneVo__RX_Key__c,Name,LastModifiedBy.Name, RenneVo__Description__c,RenneVo__Type__c,LastModifiedDate,LastModifiedById,RenneVo__XML__c from RenneVo__Asset__c";
-            queryResult = SFDCServices.query(SOQLQuery);
+            queryResult = QueryAll(SOQLQuery);
             if (queryResult != null)
             {
                 //Load all assets
@@ -211,6 +228,8 @@ namespace RenneVo.Salesforce
                             _asset.Type = AssetTypes.Appspace;
                         if (AssetTypes.XModel.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
                             _asset.Type = AssetTypes.XModel;
+                        if (AssetTypes.Block.ToString() == ((SFDC.RenneVo__Asset__c)queryResult.records[i]).RenneVo__Type__c)
+                            _asset.Type = AssetTypes.Block;
 
                         _asset.ModifiedDate = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedDate.ToString();
                         _asset.ModifiedBy = ((SFDC.RenneVo__Asset__c)queryResult.records[i]).LastModifiedBy.Name;
@@ -276,10 +295,15 @@ namespace RenneVo.Salesforce
         {
 
             // Assets without a recordId are not sent to delete, but the cache is reloaded either
-            // way.
+            // way. A refused delete throws its first error message and the cache is not reloaded.
             if (_asset.recordId != null)
             {
                 SFDC.DeleteResult result = SFDCServices.delete(new string[] { _asset.recordId })[0];
+                if (!result.success)
+                {
+                    //set the error msg
+                    throw new SalesforceIntegratorException(result.errors[0].message.ToString());
+                }
             }
             //refresh the results
             InitAssets();
