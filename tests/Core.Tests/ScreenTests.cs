@@ -78,5 +78,12 @@ namespace Core.Tests
 
             Assert.True(hilighter.Closed);
         }
+
+        [Fact]
+        public void ADragControlWithNoQueryHandlerShowsItsOutlines()
+        {
+            using (var control = new HilighterDragControl())
+                Assert.False(control.OnQueryShow());
+        }
     }
 }

@@ -474,8 +474,8 @@ namespace RenneVo.Core.Hilighting
         // ReSharper disable once IdentifierTypo
         public bool OnQueryShow()
         {
-            // Returning true suppresses the outline. With no subscriber the result is true, so a
-            // handler must leave Cancel false for anything to be highlighted.
+            // Returning true suppresses the outline. With no subscriber the result is false, so
+            // every element is outlined; a handler suppresses one by setting Cancel.
             bool result;
             var e = new CancelEventArgs(false);
             if (this.TrackQueryShow != null)
@@ -485,7 +485,7 @@ namespace RenneVo.Core.Hilighting
             }
             else
             {
-                result = true;
+                result = false;
             }
             return result;
         }
@@ -499,7 +499,7 @@ namespace RenneVo.Core.Hilighting
         }
 
         /// <summary>
-        /// Unlike OnQueryShow, with no subscriber the drag is allowed. A handler blocks it by
+        /// As with OnQueryShow, with no subscriber the drag is allowed. A handler blocks it by
         /// setting Cancel.
         /// </summary>
         public bool OnConfirm()
