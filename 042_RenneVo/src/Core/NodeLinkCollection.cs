@@ -1275,18 +1275,30 @@ namespace RenneVo.Core
 
 			public override void AddRange(NodeLinkCollection collection)
 			{
+				int index = 0;
 				foreach (NodeLink nodeLink in collection)
 				{
 					this.CheckUnique(nodeLink);
+					// An earlier copy within the range itself is a duplicate too.
+					if (collection.IndexOf(nodeLink) < index++)
+					{
+						throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 				}
 				this._collection.AddRange(collection);
 			}
 
 			public override void AddRange(NodeLink[] array)
 			{
+				int index = 0;
 				foreach (NodeLink nodeLink in array)
 				{
 					this.CheckUnique(nodeLink);
+					// An earlier copy within the range itself is a duplicate too.
+					if (Array.IndexOf(array, nodeLink) < index++)
+					{
+						throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 				}
 				this._collection.AddRange(array);
 			}
