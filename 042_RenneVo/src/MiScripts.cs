@@ -645,10 +645,16 @@ namespace RenneVo
 
 				public override void AddRange(RenneVo.Core.Win32WindowCollection collection)
 				{
-					// Every incoming value is checked against the current contents before anything
-					// is added, so a rejected range leaves the list unchanged.
+					// Every incoming value is checked, against the current contents and the values
+					// ahead of it in the range, before anything is added, so a rejected range leaves
+					// the list unchanged.
+					int index = 0;
 					foreach (RenneVo.Core.Win32Window value in collection)
+					{
 						CheckUnique(value);
+						if (collection.IndexOf(value) < index++)
+							throw new System.NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 
 					_collection.AddRange(collection);
 
@@ -656,8 +662,13 @@ namespace RenneVo
 
 				public override void AddRange(RenneVo.Core.Win32Window[] array)
 				{
+					int index = 0;
 					foreach (RenneVo.Core.Win32Window value in array)
+					{
 						CheckUnique(value);
+						if (System.Array.IndexOf(array, value) < index++)
+							throw new System.NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 
 					_collection.AddRange(array);
 
