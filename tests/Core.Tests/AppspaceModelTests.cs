@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using RenneVo.ButtonLib;
 using RenneVo.Core;
@@ -99,6 +101,24 @@ namespace Core.Tests
             Assert.Same(clone, appspace.RegWins["Main_CLONE"]);
             Assert.Equal("http://example.test/appspaces/Crm/Main_CLONE/Name", clone.Snippets["Name"].Key);
             Assert.NotSame(main.Snippets["Name"], clone.Snippets["Name"]);
+        }
+
+        [Fact]
+        public void AUniqueListRefusesARangeThatHoldsAnItemTwice()
+        {
+            Appspace appspace = new Appspace();
+            RwEvent rwEvent = new RwEvent();
+            Win32Window window = new Win32Window(new IntPtr(7));
+            NodeLink link = (NodeLink)FormatterServices.GetUninitializedObject(typeof(NodeLink));   // no accessibility here to build one
+
+            Assert.Throws<NotSupportedException>(() => AppspaceCollection.Unique(new AppspaceCollection()).AddRange(new[] { appspace, appspace }));
+            Assert.Throws<NotSupportedException>(() => AppspaceCollection.Unique(new AppspaceCollection()).AddRange(new AppspaceCollection(new[] { appspace, appspace })));
+            Assert.Throws<NotSupportedException>(() => RwEventCollection.Unique(new RwEventCollection()).AddRange(new[] { rwEvent, rwEvent }));
+            Assert.Throws<NotSupportedException>(() => RwEventCollection.Unique(new RwEventCollection()).AddRange(new RwEventCollection(new[] { rwEvent, rwEvent })));
+            Assert.Throws<NotSupportedException>(() => Win32WindowCollection.Unique(new Win32WindowCollection()).AddRange(new[] { window, new Win32Window(window.hWnd) }));
+            Assert.Throws<NotSupportedException>(() => Win32WindowCollection.Unique(new Win32WindowCollection()).AddRange(new Win32WindowCollection(new[] { window, window })));
+            Assert.Throws<NotSupportedException>(() => NodeLinkCollection.Unique(new NodeLinkCollection()).AddRange(new[] { link, link }));
+            Assert.Throws<NotSupportedException>(() => NodeLinkCollection.Unique(new NodeLinkCollection()).AddRange(new NodeLinkCollection(new[] { link, link })));
         }
 
         [Fact]

@@ -844,20 +844,29 @@ namespace RenneVo.Core
 			public override void AddRange(AppspaceCollection collection)
 			{
 				// Every incoming item is checked before anything is added, so a duplicate rejects
-				// the whole batch. Duplicates within the batch itself are not compared with each
-				// other.
+				// the whole batch. An item that came earlier in the batch itself is a duplicate too.
+				int index = 0;
 				foreach (Appspace value in collection)
 				{
 					CheckUnique(value);
+					if (collection.IndexOf(value) < index++)
+					{
+						throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 				}
 				_collection.AddRange(collection);
 			}
 
 			public override void AddRange(Appspace[] array)
 			{
+				int index = 0;
 				foreach (Appspace value in array)
 				{
 					CheckUnique(value);
+					if (Array.IndexOf(array, value) < index++)
+					{
+						throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+					}
 				}
 				_collection.AddRange(array);
 			}

@@ -1159,22 +1159,31 @@ namespace RenneVo.Core
             }
 
             /// <summary>
-            /// All incoming items are checked against the current list before any are added, so a
-            /// failure adds nothing. Duplicates within the incoming items themselves are not
-            /// caught.
+            /// All incoming items are checked, against the current list and the items ahead of them,
+            /// before any are added, so a failure adds nothing.
             /// </summary>
             public override void AddRange(RwEventCollection collection)
             {
+                int index = 0;
                 foreach (RwEvent o in collection)
+                {
                     CheckUnique(o);
+                    if (collection.IndexOf(o) < index++)
+                        throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+                }
 
                 _collection.AddRange(collection);
             }
 
             public override void AddRange(RwEvent[] array)
             {
+                int index = 0;
                 foreach (RwEvent o in array)
+                {
                     CheckUnique(o);
+                    if (Array.IndexOf(array, o) < index++)
+                        throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+                }
 
                 _collection.AddRange(array);
             }
