@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -101,6 +102,26 @@ namespace Core.Tests
             Assert.Same(clone, appspace.RegWins["Main_CLONE"]);
             Assert.Equal("http://example.test/appspaces/Crm/Main_CLONE/Name", clone.Snippets["Name"].Key);
             Assert.NotSame(main.Snippets["Name"], clone.Snippets["Name"]);
+        }
+
+        [Fact]
+        public void ASnippetWithoutAConnectorSaysSoInsteadOfThrowing()
+        {
+            RegWin regWin = CreateAppspace().RegWins["Main"];
+            regWin.Window = new Win32Window(new IntPtr(1));   // found: no call reads the window before the connector
+            Snippet snippet = regWin.Snippets["Name"];
+            snippet.IsComplex = true;   // no screen link, so Confirm reaches the connector too
+            string data, message;
+            Dictionary<string, Dictionary<string, string>> output;
+
+            Assert.False(snippet.Extract(out data, out message));
+            Assert.Equal("Invalid connector or connector not compiled", message);
+            Assert.False(snippet.Confirm("x", out message));
+            Assert.Equal("Invalid connector or connector not compiled", message);
+            Assert.False(snippet.Connect(null, out output, out message));
+            Assert.Equal("Invalid connector or connector not compiled", message);
+            Assert.Equal(0, snippet.GetPasteTimeout());
+            Assert.False(snippet.IsExtractAllowed || snippet.IsPasteAllowed);
         }
 
         [Fact]

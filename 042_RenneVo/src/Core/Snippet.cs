@@ -46,7 +46,7 @@ namespace RenneVo.Core
       }
       else
       {
-        if (Connector.Runtime == null)
+        if ((Connector == null) || (Connector.Runtime == null))
         {
           return 0;
         }
@@ -96,7 +96,7 @@ namespace RenneVo.Core
         }
       }
 
-      if (Connector.Runtime == null)
+      if ((Connector == null) || (Connector.Runtime == null))
       {
         resultMessage = "Invalid connector or connector not compiled";
         return false;
@@ -298,8 +298,8 @@ namespace RenneVo.Core
       get
       {
         // The capability text must match one of these three strings exactly; any other value,
-        // including a different case, gives None. A null Connector throws here.
-        switch (Connector.Capability)
+        // including a different case or no connector, gives None.
+        switch (Connector == null ? null : Connector.Capability)
         {
           case "Extract":
             return AccessPrivilege.ExtractOnly;
@@ -511,7 +511,7 @@ namespace RenneVo.Core
       {
         // A runtime that reports no support overrides the capability string; with no runtime, the
         // capability string alone decides.
-        if (this.Connector.Runtime != null)
+        if (this.Connector != null && this.Connector.Runtime != null)
         {
           if (!this.Connector.Runtime.IsExtractSupported())
           {
@@ -537,7 +537,7 @@ namespace RenneVo.Core
     {
       get
       {
-        if (this.Connector.Runtime != null)
+        if (this.Connector != null && this.Connector.Runtime != null)
         {
           if (!this.Connector.Runtime.IsPasteSupported())
           {
@@ -562,7 +562,7 @@ namespace RenneVo.Core
     {
       get
       {
-        if (this.Connector.Runtime != null)
+        if (this.Connector != null && this.Connector.Runtime != null)
         {
           if (!this.Connector.Runtime.IsConnectSupported())
           {
@@ -646,7 +646,7 @@ namespace RenneVo.Core
         return false;
       }
 
-      if (Connector.Runtime == null)
+      if ((Connector == null) || (Connector.Runtime == null))
       {
         resultMessage = "Invalid connector or connector not compiled";
         return false;
@@ -777,7 +777,7 @@ namespace RenneVo.Core
         return false;
       }
 
-      if (Connector.Runtime == null)
+      if ((Connector == null) || (Connector.Runtime == null))
       {
         resultMessage = "Invalid connector or connector not compiled";
         return false;
