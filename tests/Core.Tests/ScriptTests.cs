@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using RenneVo.Core;
 using RenneVo.Scripting.Connectors;
 using Xunit;
@@ -43,6 +45,22 @@ namespace Core.Tests
         {
             Assert.True(ConnectorRuntime.ConfirmIgnoreCaseLetterDigitOnly("ab-12 c", "AB12C"));
             Assert.False(ConnectorRuntime.ConfirmIgnoreCaseLetterDigitOnly("ab-12 c", "AB13C"));
+        }
+
+        [Fact]
+        public void AConnectorThatCannotBeWrittenFailsItsSave()
+        {
+            // A description cut in the middle of an emoji: XML cannot hold its lone surrogate.
+            Connector connector = new Connector { ID = "Cut", Description = "Names \ud83d\ude00".Substring(0, 7) };
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.Throws<InvalidOperationException>(() => Connector.SerializeIntoFile(file, connector));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

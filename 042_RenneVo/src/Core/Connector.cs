@@ -197,8 +197,8 @@ namespace RenneVo.Core
         }
 
         /// <summary>
-        /// The file is opened, and truncated, before serialization starts. Serializer errors are
-        /// swallowed, so a failure can leave the file empty or partly written.
+        /// The file is opened, and truncated, before serialization starts. Serializer errors reach
+        /// the caller, as a failure can leave the file empty or partly written.
         /// </summary>
         public static void SerializeIntoFile(String fileName, Connector Connector)
         {
@@ -211,16 +211,13 @@ namespace RenneVo.Core
             }
             catch (Exception)
             {
-                return;
+                txw.Close();
+                throw;
             }
 
             try
             {
                 xs.Serialize(txw, Connector);
-            }
-            catch (Exception)
-            {
-                //ignore - bad connectors cause a barf that is ignored..saving a bad connector is ok...
             }
             finally
             {
