@@ -1488,18 +1488,28 @@ namespace RenneVo.AppspaceEditor.ConnectorWizard
 
             public override void AddRange(RadioGroupCollection collection)
             {
-                // Every item is checked before any is added, so a rejected range leaves the
-                // collection unchanged.
+                // Every item is checked, against the collection and the items ahead of it in the
+                // range, before any is added, so a rejected range leaves the collection unchanged.
+                int index = 0;
                 foreach (RadioGroupItem value in collection)
+                {
                     CheckUnique(value);
+                    if (collection.IndexOf(value) < index++)
+                        throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+                }
 
                 _collection.AddRange(collection);
             }
 
             public override void AddRange(RadioGroupItem[] array)
             {
+                int index = 0;
                 foreach (RadioGroupItem value in array)
+                {
                     CheckUnique(value);
+                    if (Array.IndexOf(array, value) < index++)
+                        throw new NotSupportedException("Unique collections cannot contain duplicate elements.");
+                }
 
                 _collection.AddRange(array);
             }
