@@ -219,6 +219,11 @@ namespace RenneVo.Core
             {
                 xs.Serialize(txw, Connector);
             }
+            catch (Exception)
+            {
+                // a bad connector's error reaches the caller; the file it leaves is not a saved connector
+                throw;
+            }
             finally
             {
                 txw.Close();
