@@ -34,5 +34,14 @@ namespace Core.Tests
             Assert.False(Utility.CompareURI("CRM/Main 2/TotalTax", "crm/*[2]/Total+Tax", true));
             Assert.True(Utility.CompareURI("CRM/Main (old)", "CRM/* (old)", true));
         }
+
+        [Fact]
+        public void AFilePatternMatchesTheWholeNameWithItsDotsAsWritten()
+        {
+            Assert.True(Utility.IsFilePatternMatch(@"C:\Out\report.txt", "*.txt", false));
+            Assert.False(Utility.IsFilePatternMatch("reportAtxt", "*.txt", false));
+            Assert.False(Utility.IsFilePatternMatch("report.txt.bak", "*.txt", false));
+            Assert.True(Utility.IsFilePatternMatch("a1.log", "a?.log", false));
+        }
     }
 }

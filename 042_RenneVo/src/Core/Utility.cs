@@ -1158,24 +1158,23 @@ namespace RenneVo.Core
 
             else
             {
-                //We need to escape the '.' in the file name, then remove the '/' and the '\\'.
+                //We need to remove the '/' and the '\\', then escape the '.' in the file name.
                 //All leftover '*' should match any characters at any length, so the resulting pattern should match back-slash, forward slash and numbers
                 //All leftover '?' will match only one character.
                 //No further escaping is neccisary.
                 string filePattern = pattern;
-                // The steps run in order: dots are escaped first. The next line then strips every
-                // backslash, including the ones just added, so a "." in the pattern ends up
-                // matching any character. For example, "*.txt" becomes ".{0,}.txt".
-                filePattern = filePattern.Replace(".", @"\.");
+                // The backslashes are stripped before the dots are escaped, so a "." matches only
+                // a dot. For example, "*.txt" becomes ".{0,}\.txt".
                 filePattern = filePattern.Replace(@"\", "");
                 filePattern = filePattern.Replace("/", "");
+                filePattern = filePattern.Replace(".", @"\.");
                 filePattern = filePattern.Replace("*", ".{0,}");
                 filePattern = filePattern.Replace("?", ".");
 
                 try
                 {
-                    // The pattern is not anchored, so it can match anywhere inside fileName.
-                    isMatch = System.Text.RegularExpressions.Regex.IsMatch(fileName, filePattern);
+                    // The pattern is anchored, so it must match the whole of fileName.
+                    isMatch = System.Text.RegularExpressions.Regex.IsMatch(fileName, "^" + filePattern + "$");
                 }
                 catch (Exception)
                 {
