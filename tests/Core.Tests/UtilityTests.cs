@@ -43,5 +43,24 @@ namespace Core.Tests
             Assert.False(Utility.IsFilePatternMatch("report.txt.bak", "*.txt", false));
             Assert.True(Utility.IsFilePatternMatch("a1.log", "a?.log", false));
         }
+
+        [Fact]
+        public void FilesAndFoldersAreWrittenAndDeletedWhole()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                Utility.SaveStringToFile("1.10.200", file);
+                Utility.SaveStringToFile("1.2", file);
+                Assert.Equal("1.2", File.ReadAllText(file));
+            }
+            finally { File.Delete(file); }
+
+            string folder = System.Windows.Forms.Application.UserAppDataPath;
+            File.WriteAllText(Path.Combine(folder, "settings.xml"), "<settings />");
+            Directory.CreateDirectory(Path.Combine(folder, "cache"));
+            Utility.DeleteUserAppDataFolder();
+            Assert.False(Directory.Exists(folder));
+        }
     }
 }

@@ -356,7 +356,7 @@ namespace RenneVo.Core
 		public static void DeleteUserAppDataFolder()
 		{
 			string path = Application.UserAppDataPath;
-			System.IO.Directory.Delete(path);
+			System.IO.Directory.Delete(path, true);
 		}
 
 		public static void DeleteAllTightVncKeys()
@@ -1115,9 +1115,9 @@ namespace RenneVo.Core
 
         public static void SaveStringToFile(string version, string fileName)
         {
-            // OpenWrite does not truncate, so writing a shorter string over a longer file leaves
-            // the old trailing bytes. Non-ASCII characters become "?".
-            FileStream fs = File.OpenWrite(fileName);
+            // Create truncates an existing file, so no old bytes are left after the string.
+            // Non-ASCII characters become "?".
+            FileStream fs = File.Create(fileName);
             byte[] b = new System.Text.ASCIIEncoding().GetBytes(version);
 
             fs.Write(b, 0, b.Length);
