@@ -2,6 +2,7 @@ using RenneVo.Common;
 using RenneVo.Common.Logger;
 using RenneVo.DMS.ServiceClient.AccessibilityService;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -191,10 +192,10 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
                         binding.ReaderQuotas.MaxNameTableCharCount = int.MaxValue;
                         int sessionID = Utility.GetSessionID();
                         EndpointAddress endpointAddress = new EndpointAddress(string.Format("{0}{1}/{1}", ACCESSIBILITYSERVICE_URI, sessionID));
-                        // Each connect creates a fresh callback object, so log handlers and the
-                        // filter subscribed on the previous one do not carry over after a
-                        // reconnect.
-                        _callback = new AccessibilityServiceCallback();
+                        // The callback object is made once, so log handlers and the filter
+                        // subscribed on it carry over to every later connection.
+                        if (_callback == null)
+                            _callback = new AccessibilityServiceCallback();
                         _client = new AccessibilityServiceClient(new InstanceContext(_callback), binding, endpointAddress);
                         _client.Open();
                         // Tells the host which client process this session belongs to.
@@ -232,13 +233,23 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
 
         /// <summary>
         /// Swallows every exception and reports only true or false, so it can be called from catch
-        /// blocks and the ping thread.
+        /// blocks and the ping thread. The new session is given this client's subscriptions and
+        /// log types again; an ID the host still holds for the old channel is dropped first.
         /// </summary>
         private bool ReConnectClient()
         {
             try
             {
-                return CreateServiceClient();
+                if (!CreateServiceClient())
+                    return false;
+                foreach (Guid subID in _subIDs.ToArray())
+                {
+                    _client.UnSubscribe(subID);
+                    _client.Subscribe(subID);
+                }
+                if (_logTypes != 0)
+                    _client.EnableLog(_logTypes);
+                return true;
             }
             catch (Exception e)
             {
@@ -281,6 +292,12 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
 
 #region ServiceOpertion
         private IAccessibilityServiceCallback _callback;
+
+        /// <summary>
+        /// What this client has asked of the host, sent again after a reconnect.
+        /// </summary>
+        private readonly List<Guid> _subIDs = new List<Guid>();
+        private MessageType _logTypes;
 
         /// <summary>
         /// A CommunicationException reconnects and returns null without retrying. A
@@ -481,6 +498,8 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
         /// </summary>
         public void Subscribe(Guid subID)
         {
+            if (!_subIDs.Contains(subID))
+                _subIDs.Add(subID);
             if (_client != null)
             {
                 int count = 0;
@@ -511,6 +530,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
 
         public void UnSubscribe(Guid subID)
         {
+            _subIDs.Remove(subID);
             if (_client != null)
             {
                 int count = 0;
@@ -541,6 +561,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
 
         public void EnableLog(MessageType types)
         {
+            _logTypes |= types;
             if (_client != null)
             {
                 int count = 0;
@@ -571,6 +592,7 @@ namespace RenneVo.DMS.ServiceClient.AccessibilityClient
 
         public void DisableLog(MessageType types)
         {
+            _logTypes &= ~types;
             if (_client != null)
             {
                 int count = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
@@ -59,6 +60,12 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
         private const string OCRSERVICEHOST_FILENAME = @"RenneVo.DMS.ServiceHost";
         private static OCRServiceClient _client = null;
         private IOCRServiceCallback _callback;
+
+        /// <summary>
+        /// What this client has asked of the host, sent again after a reconnect.
+        /// </summary>
+        private readonly List<Guid> _subIDs = new List<Guid>();
+        private Logger.MessageType _logTypes;
 
         /// <summary>
         /// Retry loops increment before the call and test with &lt;=, so they make four attempts
@@ -1059,6 +1066,8 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
         /// </summary>
         public void Subscribe(Guid subID)
         {
+            if (!_subIDs.Contains(subID))
+                _subIDs.Add(subID);
             if (_client != null)
             {
                 int tryTime = 0;
@@ -1094,6 +1103,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
 
         public void UnSubscribe(Guid subID)
         {
+            _subIDs.Remove(subID);
             if (_client != null)
             {
                 int tryTime = 0;
@@ -1135,6 +1145,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
         /// </summary>
         public void EnableLog(Logger.MessageType types)
         {
+            _logTypes |= types;
             if (_client != null)
             {
                 int tryTime = 0;
@@ -1169,6 +1180,7 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
         }
         public void DisableLog(Logger.MessageType types)
         {
+            _logTypes &= ~types;
             if (_client != null)
             {
                 int tryTime = 0;
@@ -1470,9 +1482,11 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
                             var endPointAddr = new EndpointAddress(OCRSERVICE_URI + KEY.ToString() + "/" + KEY.ToString());
 
                             // create connection
-                            _callback = new OCRServiceCallback();
                             // The callback object must exist before the client, since the
-                            // InstanceContext wraps it. A new one is made on every attempt.
+                            // InstanceContext wraps it. It is made once, so log handlers and the
+                            // filter carry over to a new connection.
+                            if (_callback == null)
+                                _callback = new OCRServiceCallback();
                             _client = new OCRServiceClient(new InstanceContext(_callback), netPipeBinding, endPointAddr);
                             _client.Open();
                             // Runs after Open. A failure here is caught like a failed Open, and
@@ -1513,13 +1527,24 @@ namespace RenneVo.DMS.ServiceClient.OCRClient
 
         /// <summary>
         /// Wraps CreateServiceClient and swallows its exceptions. After a failed reconnect _client
-        /// is null, so later calls return their defaults until a connect succeeds.
+        /// is null, so later calls return their defaults until a connect succeeds. The new session
+        /// is given this client's subscriptions and log types again; an ID the host still holds
+        /// for the old channel is dropped first.
         /// </summary>
         private bool ReConnectClient()
         {
             try
             {
-                return CreateServiceClient();
+                if (!CreateServiceClient())
+                    return false;
+                foreach (Guid subID in _subIDs.ToArray())
+                {
+                    _client.UnSubscribe(subID);
+                    _client.Subscribe(subID);
+                }
+                if (_logTypes != 0)
+                    _client.EnableLog(_logTypes);
+                return true;
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using RenneVo.DMS.ServiceClient.TextScraperService;
 using System.Diagnostics;
 using System.Threading;
@@ -38,6 +39,12 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
         }
 
         private ITextScraperServiceCallback _callback;
+
+        /// <summary>
+        /// What this client has asked of the host, sent again after a reconnect.
+        /// </summary>
+        private readonly List<Guid> _subIDs = new List<Guid>();
+        private MessageType _logTypes;
 
         public static void UnInit()
         {
@@ -185,7 +192,9 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
                         EndpointAddress endpoint = new EndpointAddress(string.Format("{0}{1}/{1}", TEXTSCRAPERSERVICE_URI, sessionId.ToString()));
 
-                        _callback = new TextScraperServiceCallback();
+                        // Made once, so log handlers and the filter carry over to a new connection.
+                        if (_callback == null)
+                            _callback = new TextScraperServiceCallback();
 
                         _client = new TextScraperServiceClient(
                             new InstanceContext(_callback), pipeBinding,
@@ -227,8 +236,18 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
             {
                 // Any exception, including one from starting the host, is written to the console
                 // and reported as false. Callers here ignore the result and rely on their own
-                // retry loops.
-                return CreateServiceClient();
+                // retry loops. The new session is given this client's subscriptions and log
+                // types again; an ID the host still holds for the old channel is dropped first.
+                if (!CreateServiceClient())
+                    return false;
+                foreach (Guid subID in _subIDs.ToArray())
+                {
+                    _client.UnSubscribe(subID);
+                    _client.Subscribe(subID);
+                }
+                if (_logTypes != 0)
+                    _client.EnableLog(_logTypes);
+                return true;
             }
             catch (Exception ex)
             {
@@ -508,6 +527,8 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
         public void Subscribe(Guid subID)
         {
+            if (!_subIDs.Contains(subID))
+                _subIDs.Add(subID);
             if (_client != null)
             {
                 int reTryTime = 0;
@@ -543,6 +564,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
         public void UnSubscribe(Guid subID)
         {
+            _subIDs.Remove(subID);
             if (_client != null)
             {
                 int reTryTime = 0;
@@ -577,6 +599,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
         public void EnableLog(MessageType types)
         {
+            _logTypes |= types;
             if (_client != null)
             {
                 int reTryTime = 0;
@@ -610,6 +633,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
         public void DisableLog(MessageType types)
         {
+            _logTypes &= ~types;
             if (_client != null)
             {
                 int reTryTime = 0;
@@ -643,8 +667,7 @@ namespace RenneVo.DMS.ServiceClient.TextScraperClient
 
         public void SubcribeLogCallback(MessageType types, CallBackLogEventHandler onSendLog)
         {
-            // Handlers attach to the current callback object only. CreateServiceClient builds a
-            // new one on every connection, and handlers added earlier are not carried over.
+            // Handlers attach to the callback object, which every connection shares.
             if (_callback != null)
             {
                 ((_callback as TextScraperServiceCallback)).Subcribe(types, onSendLog);
