@@ -1293,35 +1293,35 @@ namespace RenneVo.TesseractWrapper.Managed
             Pix.Pix pix = ImageProcessor.ConvertBitmapToPix(img);
 
             Logger.TraceDebug("ConvertRGBToGray");
-            pix = pix.ConvertRGBToGray(0.0f, 0.0f, 0.0f);
+            using (Pix.Pix previous = pix) pix = previous.ConvertRGBToGray(0.0f, 0.0f, 0.0f);
             ImageProcessor.SaveDebugImage(pix, "GrayScaleV3");
 
             //scale
             if (_configuration.ZoomFactor != 1)
             {
                 Logger.TraceDebug("ScaleGray");
-                pix = pix.ScaleGray((float)_configuration.ZoomFactor);
+                using (Pix.Pix previous = pix) pix = previous.ScaleGray((float)_configuration.ZoomFactor);
                 ImageProcessor.SaveDebugImage(pix, "ScaleImageV3");
             }
 
             if (_configuration.Sharpen)
             {
                 Logger.TraceDebug("UnsharpMaskingGray");
-                pix = pix.UnsharpMaskingGray(5, 2.5f);
+                using (Pix.Pix previous = pix) pix = previous.UnsharpMaskingGray(5, 2.5f);
                 ImageProcessor.SaveDebugImage(pix, "SharpenV3");
             }
 
             if (_configuration.ThreshHold > 0)
             {
                 Logger.TraceDebug("Threshold");
-                pix = pix.Threshold(_configuration.ThreshHold);
+                using (Pix.Pix previous = pix) pix = previous.Threshold(_configuration.ThreshHold);
             }
             else
             {
                 Logger.TraceDebug("OtsuAdaptiveThreshold");
                 // The result of OtsuAdaptiveThreshold is not assigned, so it applies only if the
-                // call changes pix in place.
-                pix.OtsuAdaptiveThreshold();
+                // call changes pix in place; the copy it returns is freed.
+                pix.OtsuAdaptiveThreshold().Dispose();
                 ImageProcessor.SaveDebugImage(pix, "OtsuAdaptiveThresholdV3");
             }
 
@@ -1335,7 +1335,7 @@ namespace RenneVo.TesseractWrapper.Managed
             if (_configuration.ThreshHold == 0)
             {
                 Logger.TraceDebug("Invert");
-                pix = pix.Invert();
+                using (Pix.Pix previous = pix) pix = previous.Invert();
             }
 
             //exclude some zone
@@ -1347,6 +1347,7 @@ namespace RenneVo.TesseractWrapper.Managed
             }
 
             img = pix.ToBitmap();
+            pix.Dispose();
             ImageProcessor.SaveDebugImage(img, "ToBitmapV3");
 
             if (_nMinBlobHeight > 0 && _nMinBlobWidth > 0)
